@@ -1,0 +1,10 @@
+using System;
+
+namespace InjecaoCompleta.Common
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public class EnumNotImplementedAttribute : Attribute
+    {
+        public string Version;
+    }
+}

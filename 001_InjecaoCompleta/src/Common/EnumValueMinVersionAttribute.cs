@@ -1,0 +1,10 @@
+using System;
+
+namespace InjecaoCompleta.Common
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public class EnumValueMinVersionAttribute : Attribute
+    {
+        public string Version;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using InjecaoCompleta.Common;
+using InjecaoCompleta.Model;
+using Almeto.Mvvm;
+
+namespace InjecaoCompleta.DatConfigs
+{
+    public class DataloggerConfigsViewModel : ModelViewModel<DataloggerConfigs>
+    { 
+        public DataloggerConfigsViewModel(DataloggerConfigs modelObject) : base(modelObject) 
+        {
+            GravacaoLoggerOptions = GetEnumValues<GravacaoLogger>();
+        }
+
+        public IEnumerable<GravacaoLogger> GravacaoLoggerOptions { get; private set; }
+    }
+}

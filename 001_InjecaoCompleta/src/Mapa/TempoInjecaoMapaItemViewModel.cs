@@ -1,0 +1,57 @@
+namespace InjecaoCompleta.Mapa
+{
+  internal class TempoInjecaoMapaItemViewModel<TData, TCarga> : ALMETO.Infrastructure.ViewModels.MapaItemViewModel<TData, TCarga, ALMETO.Core.RPM>
+    where TData : ALMETO.Infrastructure.Models.OperableTempoInjecao, new()
+    where TCarga : ALMETO.Core.ModelBase, new()
+  {
+    private readonly ALMETO.Infrastructure.ViewModels.MapaViewModel<TData, TCarga, ALMETO.Core.RPM> _mapa;
+
+    private readonly Almeto.Mvvm.PropertyObserver<ALMETO.Core.RPM> _linhaObserver;
+    private readonly Almeto.Mvvm.PropertyObserver<ALMETO.Infrastructure.ViewModels.MapaViewModel<TData, TCarga, ALMETO.Core.RPM>> _mapaObserver;
+
+    private Model.ConfiguracoesInjecao _configuracoesInjecao;
+    public Model.ConfiguracoesInjecao ConfigInjecao
+    {
+      get => _configuracoesInjecao;
+      set => SetAndRaiseIfNecessary(ref _configuracoesInjecao, value, OnConfigInjecaoChanged);
+    }
+    private Almeto.Mvvm.PropertyObserver<Model.ConfiguracoesInjecao> _configuracoesInjecaoObserver;
+
+    private void OnConfigInjecaoChanged(Model.ConfiguracoesInjecao oldValue, Model.ConfiguracoesInjecao newValue)
+    {
+      _configuracoesInjecaoObserver?.ClearHandlers();
+      if (newValue != null)
+      {
+        _configuracoesInjecaoObserver = new Almeto.Mvvm.PropertyObserver<Model.ConfiguracoesInjecao>(newValue);
+        _configuracoesInjecaoObserver.RegisterHandler(n => n.RotacaoMaxima, n => UpdateRotationForDutyCicle());
+      }
+      UpdateRotationForDutyCicle();
+    }
+
+    public void UpdateRotationForDutyCicle()
+    {
+      if (_mapa.IsSimplificadoLinhas)
+      {
+        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).RotationForDutyCicle
+          = _configuracoesInjecao?.RotacaoMaxima;
+        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).ValidatePorcentagem = false;
+      }
+      else
+      {
+        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).RotationForDutyCicle
+          = Linha?.Rotacoes;
+        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).ValidatePorcentagem = true;
+      }
+    }
+
+    private void OnMapaChanged(ALMETO.Infrastructure.ViewModels.MapaViewModel<TData, TCarga, ALMETO.Core.RPM> mapa)
+    {
+      UpdateRotationForDutyCicle();
+    }
+
+    private void OnLinhaChanged(ALMETO.Core.RPM linha)
+    {
+      UpdateRotationForDutyCicle();
+    }
+  }
+}

@@ -1,0 +1,10 @@
+namespace InjecaoCompleta.Model
+{
+	public enum AlmetoMaisState : byte
+	{
+		BotaoSolto,
+		Delay,
+		CtrlAtivo,
+		BotalApertado
+	}
+}

@@ -1,0 +1,8 @@
+namespace InjecaoCompleta.Model
+{
+	public enum ModeloWBOption : int
+	{
+		WB42,
+		WB49
+	}
+}

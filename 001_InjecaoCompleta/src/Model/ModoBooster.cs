@@ -1,0 +1,11 @@
+namespace InjecaoCompleta.Model
+{
+	public enum ModoBooster : byte
+	{
+		Desativado,
+		BotaoSimples,
+		BotaoPorTempo,
+		BotaoPorRPM,
+		AutomaticoRPM
+	}
+}

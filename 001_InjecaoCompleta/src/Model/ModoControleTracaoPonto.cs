@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Model
+{
+	public enum ModoControleTracaoPonto : int
+	{
+		Tempo,
+		Botao_EGS,
+		VariacaoRPM
+	}
+}

@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Model
+{
+	public enum ModoInjecao : byte
+	{
+		Normal,
+		Alternado,
+		Sequencial
+	}
+}

@@ -1,0 +1,10 @@
+namespace InjecaoCompleta.Model
+{
+	public enum ModoLimitadorRotacao : byte
+	{
+		Desligado,
+		Combustivel,
+		Ignicao,
+		IgnicaoECombustivel,
+	}
+}

@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Model
+{
+	public enum OutputColorOption
+	{
+		Gray,
+		Yellow,
+		Blue
+	}
+}

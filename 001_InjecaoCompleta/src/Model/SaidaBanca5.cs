@@ -1,0 +1,8 @@
+namespace InjecaoCompleta.Model
+{
+	public enum SaidaBanca5 : byte
+	{
+		Booster,
+		Banca3
+	}
+}

@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Model
+{
+	public enum SensorExterno1Choice : int
+	{
+		Desconectado,
+		MapExterno,
+		PressaoDeOleo
+	}
+}

@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Model
+{
+	public enum SensorExterno2Choice : int
+	{
+		Desativado,
+		Voltagem,
+		PressaoDeCombustivel
+	}
+}

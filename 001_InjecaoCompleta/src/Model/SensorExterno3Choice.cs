@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Model
+{
+	public enum SensorExterno3Choice : int
+	{
+		Desativado,
+		Voltagem,
+		Pressao
+	}
+}

@@ -1,0 +1,8 @@
+namespace InjecaoCompleta.Model
+{
+	enum SensorTemperaturaChoice : int
+	{
+		Desconectado,
+		Conectado
+	}
+}

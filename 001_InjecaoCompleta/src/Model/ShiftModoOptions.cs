@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Model
+{
+	public enum ShiftModoOptions : int
+	{
+		EstagiosOff,
+		EstagiosAutomatico,
+		EstagiosEgs
+	}
+}

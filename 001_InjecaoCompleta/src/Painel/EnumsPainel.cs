@@ -1,0 +1,16 @@
+using ALMETO.Infrastructure.Converters;
+
+namespace InjecaoCompleta.Painel
+{
+    public enum MedidorType
+    {
+        Numeric,
+        Digital
+    }
+
+    public enum MedidorState
+    {
+        Fixed,
+        Changeable
+    }
+}

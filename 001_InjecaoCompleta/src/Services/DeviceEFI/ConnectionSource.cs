@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Services.DeviceEFI
+{
+    public enum ConnectionSource
+    {
+        USB,
+        BT,
+        Serial
+    };
+}

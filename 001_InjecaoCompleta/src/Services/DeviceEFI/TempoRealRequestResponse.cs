@@ -1,0 +1,7 @@
+namespace InjecaoCompleta.Services.DeviceEFI
+{
+    public enum TempoRealRequestResponse
+    {
+        Granted, Denied, Delayed
+    }
+}

@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Settings
+{
+    public enum FileAssociationAction
+    {
+        OpenMainWindow,
+        OpenNewWindow,
+        AlwaysAsk
+    }
+}

@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Settings
+{
+    public enum PressureUnits
+    {
+        Bar,
+        Psi,
+        Kpa
+    }
+}

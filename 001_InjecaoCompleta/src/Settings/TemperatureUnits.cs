@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+
+namespace InjecaoCompleta.Settings
+{
+    public enum TemperatureUnits
+    {
+        Celsius,
+        Farenheit
+    }
+
+}

@@ -1,0 +1,11 @@
+namespace InjecaoCompleta.Wizards.NewMap
+{
+    public enum NivelGraduacao
+    {
+        BaixaGraduacao,
+
+        MediaGraduacao,
+
+        AltaGraduacao
+    }
+}

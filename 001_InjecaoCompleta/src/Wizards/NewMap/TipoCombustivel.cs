@@ -1,0 +1,9 @@
+namespace InjecaoCompleta.Wizards.NewMap
+{
+    public enum TipoCombustivel
+    {
+        Gasolina,
+        Etanol,
+        Metanol
+    }
+}

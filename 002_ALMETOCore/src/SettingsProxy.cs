@@ -1,0 +1,32 @@
+using Almeto.Mvvm;
+using System.Configuration;
+
+namespace ALMETO.Core
+{
+    public class SettingsProxy : PropertyNotificationObject
+    {
+        private static SettingsProxy _proxy;
+        private ApplicationSettingsBase _settings;
+
+        public static SettingsProxy Proxy
+        {
+            get
+            {
+                if (_proxy == null)
+                {
+                    _proxy = new SettingsProxy();
+                }
+                return _proxy;
+            }
+        }
+
+        public ApplicationSettingsBase Settings
+        {
+            get { return this._settings; }
+            set
+            {
+                PropertyNotifier.SetAndRaiseIfNecessary(ref this._settings, value, null, null, "Settings");
+            }
+        }
+    }
+}
