@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Interactivity;
 using System.Windows.Data;
-using System.Windows;
 
 namespace Almeto.Mvvm.Behaviors
 {

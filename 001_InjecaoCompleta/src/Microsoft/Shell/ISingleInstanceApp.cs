@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.ConstrainedExecution;
-using System.Runtime.Remoting;
-using System.Windows;
 
 namespace Microsoft.Shell
 {

@@ -1,5 +1,3 @@
-using ALMETO.Core;
-
 namespace InjecaoCompleta.Services.Helpers
 {
     internal enum SfiFuncaoSaidaOption

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace InjecaoCompleta
+{
+    public partial class App : Application
+    {
+    }
+}
