@@ -1,0 +1,39 @@
+using System;
+
+namespace ALMETO.Core
+{
+    /// <summary>Injector number (from 1): a column of an injection sequence table.</summary>
+    [Serializable]
+    public class Bico : ModelBase
+    {
+        private int _numero;
+
+        public Bico()
+        {
+        }
+
+        public Bico(int numero)
+        {
+            _numero = numero;
+        }
+
+        public int Numero
+        {
+            get { return _numero; }
+            set
+            {
+                if (_numero == value)
+                {
+                    return;
+                }
+                _numero = value;
+                RaisePropertyChanged(() => Numero);
+            }
+        }
+
+        public override string ToString()
+        {
+            return Numero.ToString();
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace ALMETO.Core
+{
+    /// <summary>Injection correction with decimals (%): the cell of a quick-adjust map.</summary>
+    [Serializable]
+    public class CorrecaoDecimal : ModelBase
+    {
+        private decimal _porcentagem;
+
+        public CorrecaoDecimal()
+        {
+        }
+
+        public CorrecaoDecimal(decimal porcentagem)
+        {
+            _porcentagem = porcentagem;
+        }
+
+        public decimal Porcentagem
+        {
+            get { return _porcentagem; }
+            set
+            {
+                if (_porcentagem == value)
+                {
+                    return;
+                }
+                _porcentagem = value;
+                RaisePropertyChanged(() => Porcentagem);
+            }
+        }
+
+        public override string ToString()
+        {
+            return Porcentagem.ToString();
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using ALMETO.Infrastructure.Models;
+
+namespace ALMETO.Core
+{
+    /// <summary>PWM duty cycle (%): the cell of a PWM map.</summary>
+    [Serializable]
+    public class PWM : ModelBase, IOperable, IEquatable<PWM>
+    {
+        private decimal _value;
+
+        public PWM()
+        {
+        }
+
+        public PWM(decimal value)
+        {
+            _value = value;
+        }
+
+        public decimal Value
+        {
+            get { return _value; }
+            set
+            {
+                if (_value == value)
+                {
+                    return;
+                }
+                _value = value;
+                RaisePropertyChanged(() => Value);
+            }
+        }
+
+        public bool Equals(PWM other)
+        {
+            return other != null && other.Value == Value;
+        }
+
+        public override string ToString()
+        {
+            return Value.ToString();
+        }
+    }
+}

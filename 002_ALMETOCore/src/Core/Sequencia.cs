@@ -1,0 +1,39 @@
+using System;
+
+namespace ALMETO.Core
+{
+    /// <summary>Step (from 1) of an injection or ignition sequence: a row of a sequence table.</summary>
+    [Serializable]
+    public class Sequencia : ModelBase
+    {
+        private int _numero;
+
+        public Sequencia()
+        {
+        }
+
+        public Sequencia(int numero)
+        {
+            _numero = numero;
+        }
+
+        public int Numero
+        {
+            get { return _numero; }
+            set
+            {
+                if (_numero == value)
+                {
+                    return;
+                }
+                _numero = value;
+                RaisePropertyChanged(() => Numero);
+            }
+        }
+
+        public override string ToString()
+        {
+            return Numero.ToString();
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace ALMETO.Core
+{
+    /// <summary>Injection time (ms): the cell of an injection map.</summary>
+    [Serializable]
+    public class TempoInjecao : ModelBase
+    {
+        private decimal _tempo;
+
+        public TempoInjecao()
+        {
+        }
+
+        public TempoInjecao(decimal tempo)
+        {
+            _tempo = tempo;
+        }
+
+        public decimal Tempo
+        {
+            get { return _tempo; }
+            set
+            {
+                if (_tempo == value)
+                {
+                    return;
+                }
+                _tempo = value;
+                RaisePropertyChanged(() => Tempo);
+            }
+        }
+
+        public override string ToString()
+        {
+            return Tempo.ToString();
+        }
+    }
+}

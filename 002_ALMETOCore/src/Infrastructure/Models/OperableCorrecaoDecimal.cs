@@ -1,0 +1,39 @@
+using System;
+using ALMETO.Core;
+
+namespace ALMETO.Infrastructure.Models
+{
+    /// <summary>CorrecaoDecimal that map views operate on through IOperable (Value is Porcentagem).</summary>
+    [Serializable]
+    public class OperableCorrecaoDecimal : CorrecaoDecimal, IOperable, IEquatable<OperableCorrecaoDecimal>
+    {
+        public OperableCorrecaoDecimal()
+        {
+        }
+
+        public OperableCorrecaoDecimal(decimal porcentagem)
+            : base(porcentagem)
+        {
+        }
+
+        public decimal Value
+        {
+            get { return Porcentagem; }
+            set { Porcentagem = value; }
+        }
+
+        public bool Equals(OperableCorrecaoDecimal other)
+        {
+            return other != null && other.Porcentagem == Porcentagem;
+        }
+
+        protected override void RaisePropertyChanged(string propertyName = null)
+        {
+            base.RaisePropertyChanged(propertyName);
+            if (propertyName == nameof(Porcentagem))
+            {
+                base.RaisePropertyChanged(nameof(Value));
+            }
+        }
+    }
+}
