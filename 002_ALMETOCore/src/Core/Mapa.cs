@@ -1,0 +1,169 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ALMETO.Core
+{
+    /// <summary>
+    /// IMapa kept as a list of rows, each a list of cells. Rows and columns are found by TLinha and TCarga equality
+    /// (IEquatable: the axis value); the indexer's setter appends a missing row or cell, so a map is built by setting its cells.
+    /// </summary>
+    [Serializable]
+    public class Mapa<TData, TCarga, TLinha> : IMapa<TData, TCarga, TLinha>
+    {
+        private readonly List<MapaLinhaItem> _linhas = new List<MapaLinhaItem>();
+
+        public TData this[TLinha linha, TCarga carga]
+        {
+            get
+            {
+                var item = FindLinha(linha)?.Find(carga);
+                if (item == null)
+                {
+                    throw new KeyNotFoundException(string.Format("O mapa não tem a célula [{0}, {1}]", linha, carga));
+                }
+                return item.Data;
+            }
+            set
+            {
+                var mapaLinha = FindLinha(linha);
+                if (mapaLinha == null)
+                {
+                    mapaLinha = new MapaLinhaItem(linha);
+                    _linhas.Add(mapaLinha);
+                }
+                var item = mapaLinha.Find(carga);
+                if (item == null)
+                {
+                    mapaLinha.Add(new MapaItem(linha, carga, value));
+                }
+                else
+                {
+                    item.Data = value;
+                }
+            }
+        }
+
+        public IEnumerable<IMapaLinhaItem<TData, TCarga, TLinha>> AsGenericEnumerable()
+        {
+            return _linhas;
+        }
+
+        public void ForEach(Action<IMapaLinhaItem<TData, TCarga, TLinha>> action)
+        {
+            foreach (var mapaLinha in _linhas)
+            {
+                action(mapaLinha);
+            }
+        }
+
+        public void ForEach(Action<TLinha> action)
+        {
+            foreach (var mapaLinha in _linhas)
+            {
+                action(mapaLinha.Linha);
+            }
+        }
+
+        public IEnumerator<IMapaLinhaItem<TData, TCarga, TLinha>> GetEnumerator()
+        {
+            return AsGenericEnumerable().GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        private MapaLinhaItem FindLinha(TLinha linha)
+        {
+            return _linhas.FirstOrDefault(n => EqualityComparer<TLinha>.Default.Equals(n.Linha, linha));
+        }
+
+        [Serializable]
+        private class MapaLinhaItem : IMapaLinhaItem<TData, TCarga, TLinha>
+        {
+            private readonly List<MapaItem> _itens = new List<MapaItem>();
+
+            public MapaLinhaItem(TLinha linha)
+            {
+                Linha = linha;
+            }
+
+            public TLinha Linha { get; private set; }
+
+            public IEnumerable<IMapaItem<TData, TCarga, TLinha>> AsGenericEnumerable()
+            {
+                return _itens;
+            }
+
+            public void ForEach(Action<TData> action)
+            {
+                foreach (var item in _itens)
+                {
+                    action(item.Data);
+                }
+            }
+
+            public void ForEach(Action<TCarga> action)
+            {
+                foreach (var item in _itens)
+                {
+                    action(item.Carga);
+                }
+            }
+
+            public IEnumerator<IMapaItem<TData, TCarga, TLinha>> GetEnumerator()
+            {
+                return AsGenericEnumerable().GetEnumerator();
+            }
+
+            IEnumerator IEnumerable.GetEnumerator()
+            {
+                return GetEnumerator();
+            }
+
+            public MapaItem Find(TCarga carga)
+            {
+                return _itens.FirstOrDefault(n => EqualityComparer<TCarga>.Default.Equals(n.Carga, carga));
+            }
+
+            public void Add(MapaItem item)
+            {
+                _itens.Add(item);
+            }
+        }
+
+        [Serializable]
+        private class MapaItem : ModelBase, IMapaItem<TData, TCarga, TLinha>
+        {
+            private TData _data;
+
+            public MapaItem(TLinha linha, TCarga carga, TData data)
+            {
+                Linha = linha;
+                Carga = carga;
+                _data = data;
+            }
+
+            public TLinha Linha { get; private set; }
+
+            public TCarga Carga { get; private set; }
+
+            public TData Data
+            {
+                get { return _data; }
+                set
+                {
+                    if (Equals(_data, value))
+                    {
+                        return;
+                    }
+                    _data = value;
+                    RaisePropertyChanged(() => Data);
+                }
+            }
+        }
+    }
+}
