@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Input;
+
+namespace Almeto.Mvvm
+{
+    /// <summary>The ICommand part the commands share; the owner calls CallRaiseCanExecuteChanged when CanExecute may have changed.</summary>
+    public abstract class CommandBase : ICommand
+    {
+        public event EventHandler CanExecuteChanged;
+
+        public void CallRaiseCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected abstract bool CanExecuteParameter(object parameter);
+
+        protected abstract void ExecuteParameter(object parameter);
+
+        bool ICommand.CanExecute(object parameter)
+        {
+            return CanExecuteParameter(parameter);
+        }
+
+        void ICommand.Execute(object parameter)
+        {
+            ExecuteParameter(parameter);
+        }
+    }
+}
