@@ -1,0 +1,10 @@
+namespace Almeto.Wpf.Graph
+{
+    public enum ChannelSource
+    {
+        CANBUS,
+        Canal01,
+        SemCanal,
+        Externo
+    }
+}
