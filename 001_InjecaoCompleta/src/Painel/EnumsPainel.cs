@@ -1,5 +1,3 @@
-using ALMETO.Infrastructure.Converters;
-
 namespace InjecaoCompleta.Painel
 {
     public enum MedidorType

@@ -1,37 +1,9 @@
 namespace InjecaoCompleta.Settings
 {
-    using HelixToolkit.Wpf;
-    using ALMETO.Controls;
-    using InjecaoCompleta.Collections;
-    using InjecaoCompleta.Converters;
-    using InjecaoCompleta.Model;
-    using InjecaoCompleta.Models.Formats;
-    using InjecaoCompleta.Model.Persistence;
-    using InjecaoCompleta.Modules.Monitoramento.Manual.Maps;
-    using InjecaoCompleta.Modules.Monitoramento.Manual.Settings;
-    using InjecaoCompleta.Modules.Monitoramento.Manual.Settings.ViewModels;
-    using InjecaoCompleta.Modules.Monitoramento.Manual_CAM.Settings;
     using InjecaoCompleta.Painel;
-    using InjecaoCompleta.Threads;
-    using InjecaoCompleta.Utils;
-    using InjecaoCompleta.Views.Monitoramento.Manual;
-    using InjecaoCompleta.Wizards.NewMap;
     using Almeto.Wpf.Graph;
-    using ALMETO.Communications;
-    using ALMETO.Controls.Configuration;
     using ALMETO.Core;
-    using ALMETO.Core.FileManager;
-    using ALMETO.Globals;
-    using ALMETO.Infrastructure;
-    using ALMETO.Serial;
-    using ALMETO.Serial.Protocolos;
-    using InjecaoCompleta.ModelComponents.Setup;
-    using ALMETO.Injecao.Services;
-    using Microsoft.Practices.Prism.Mvvm;
-    using Microsoft.Practices.Prism.ViewModel;
-    using Xceed.Wpf.Toolkit;
     using System;
-    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Configuration;
     using System.Linq;
@@ -719,6 +691,7 @@ namespace InjecaoCompleta.Settings
                         item.ScaleIncrement = Decimal.Divide(1, 10);
                         item.ScaleFormat = "F3";
                         break;
+                    case SensorTarget.Wb:
                     case SensorTarget.Pci :
                         item.Unit = new AirFuelRatioMeasurementUnit();
                         item.CanEditScale = true;
@@ -933,6 +906,7 @@ namespace InjecaoCompleta.Settings
                     case SensorTarget.Saida3:
                     case SensorTarget.Saida4:
                     case SensorTarget.Saida5:
+                    case SensorTarget.Saida6:
                     case SensorTarget.IsM:
                     case SensorTarget.PK:
                     case SensorTarget.VrVa:

@@ -1,8 +1,3 @@
-using TinyMessenger;
-using ALMETO.Infrastructure;
-using InjecaoCompleta.Messages;
-using Almeto.Mvvm;
-
 namespace InjecaoCompleta.Settings
 {
     public enum SensorExternoPreDefinido

@@ -1,0 +1,8 @@
+namespace InjecaoCompleta.Settings
+{
+    public enum MapasInjecaoViewModes
+    {
+        Completo,
+        Simplificado
+    }
+}

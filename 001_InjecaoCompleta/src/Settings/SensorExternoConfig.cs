@@ -1,0 +1,7 @@
+namespace InjecaoCompleta.Settings
+{
+    public class SensorExternoConfig
+    {
+        public SensorExternoPreDefinido Sensor { get; set; }
+    }
+}
