@@ -24,7 +24,8 @@ namespace InjecaoCompleta.Model
     {
         AspiradoTps = 0,
         AspiradoMap = 1,
-        TurboMap = 2
+        TurboMap = 2,
+        Monoponto = 3
     }
 
     public enum TipoMarchaLenta : byte

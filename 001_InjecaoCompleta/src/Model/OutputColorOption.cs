@@ -4,6 +4,7 @@ namespace InjecaoCompleta.Model
 	{
 		Gray,
 		Yellow,
-		Blue
+		Blue,
+		Orange
 	}
 }

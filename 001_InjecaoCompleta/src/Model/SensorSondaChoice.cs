@@ -3,6 +3,8 @@ namespace InjecaoCompleta.Model
 	public enum SensorSondaChoice : int
 	{
 		BandaEstreita,
-		BandaLarga
+		BandaLarga,
+		Lsu4_2,
+		Oniomterica
 	}
 }

@@ -26,4 +26,10 @@ namespace InjecaoCompleta.Model.EBC
     {
         Rampa, Degrau
     }
+
+    public enum ModoServico
+    {
+        Iniciar,
+        Resetar
+    }
 }

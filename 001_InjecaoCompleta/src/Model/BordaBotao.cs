@@ -1,0 +1,8 @@
+namespace InjecaoCompleta.Model
+{
+    public enum BordaBotao : byte
+    {
+        Descida,
+        Subida
+    }
+}

@@ -1,0 +1,8 @@
+namespace InjecaoCompleta.Model
+{
+    public enum ControleVelocidadeAtivacao : byte
+    {
+        TempoTodo,
+        SomenteAposTwoStep
+    }
+}

@@ -1,0 +1,7 @@
+namespace InjecaoCompleta.Model
+{
+    public enum ControleVelocidadeModo : byte
+    {
+        Tempo
+    }
+}

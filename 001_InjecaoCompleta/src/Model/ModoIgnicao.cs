@@ -1,0 +1,8 @@
+namespace InjecaoCompleta.Model
+{
+    public enum ModoIgnicao : byte
+    {
+        CentelhaPerdida,
+        Sequencial
+    }
+}

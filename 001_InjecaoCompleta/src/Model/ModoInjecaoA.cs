@@ -1,0 +1,10 @@
+namespace InjecaoCompleta.Model
+{
+    public enum ModoInjecaoA : byte
+    {
+        Desligado,
+        Normal,
+        Alternado,
+        Sequencial
+    }
+}

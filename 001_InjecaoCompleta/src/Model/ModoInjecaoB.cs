@@ -1,0 +1,10 @@
+namespace InjecaoCompleta.Model
+{
+    public enum ModoInjecaoB : byte
+    {
+        Desligado,
+        Normal,
+        Alternado,
+        Sequencial
+    }
+}

@@ -1,0 +1,11 @@
+namespace InjecaoCompleta.Model
+{
+    public enum TemperaturaOption
+    {
+        Customizado,
+        GM,
+        Fiat,
+        Volkswagen,
+        FiatDuasCabecas
+    }
+}
