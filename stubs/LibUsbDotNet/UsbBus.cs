@@ -1,0 +1,91 @@
+// Stand-in for LibUsbDotNet, which no package registry serves: the USB bus behind it. Where the real library asks the
+// operating system, this one keeps the devices plugged in here (a stand-in device calls Attach/Detach) and raises the
+// arrival/removal notification of DeviceNotify for them.
+
+using System.Collections.Generic;
+using LibUsbDotNet.DeviceNotify;
+
+namespace LibUsbDotNet.Main
+{
+    /// <summary>
+    /// The side of a device that the bus talks to: bytes sent to its OUT endpoints, bytes taken from its IN endpoints.
+    /// </summary>
+    internal interface IUsbFunction
+    {
+        int Vid { get; }
+
+        int Pid { get; }
+
+        void ReceiveOut(byte endpoint, byte[] buffer, int offset, int count);
+
+        /// <returns>bytes copied into buffer; 0 when nothing came within timeout milliseconds</returns>
+        int SendIn(byte endpoint, byte[] buffer, int offset, int count, int timeout);
+    }
+
+    internal static class UsbBus
+    {
+        private static readonly object sync = new object();
+        private static readonly List<IUsbFunction> devices = new List<IUsbFunction>();
+        private static readonly List<DeviceNotifier.Notifier> notifiers = new List<DeviceNotifier.Notifier>();
+
+        internal static void Attach(IUsbFunction device)
+        {
+            lock (sync)
+            {
+                devices.Add(device);
+            }
+            Notify(EventType.DeviceArrival, device);
+        }
+
+        internal static void Detach(IUsbFunction device)
+        {
+            bool removed;
+            lock (sync)
+            {
+                removed = devices.Remove(device);
+            }
+            if (removed)
+            {
+                Notify(EventType.DeviceRemoveComplete, device);
+            }
+        }
+
+        internal static bool IsAttached(IUsbFunction device)
+        {
+            lock (sync)
+            {
+                return devices.Contains(device);
+            }
+        }
+
+        internal static IUsbFunction Find(int vid, int pid)
+        {
+            lock (sync)
+            {
+                return devices.Find(d => d.Vid == vid && d.Pid == pid);
+            }
+        }
+
+        internal static void AddNotifier(DeviceNotifier.Notifier notifier)
+        {
+            lock (sync)
+            {
+                notifiers.Add(notifier);
+            }
+        }
+
+        private static void Notify(EventType eventType, IUsbFunction device)
+        {
+            DeviceNotifier.Notifier[] current;
+            lock (sync)
+            {
+                current = notifiers.ToArray();
+            }
+            var args = new DeviceNotifyEventArgs(eventType, new UsbDeviceNotifyInfo(device.Vid, device.Pid));
+            foreach (var notifier in current)
+            {
+                notifier.Raise(args);
+            }
+        }
+    }
+}
