@@ -1,0 +1,48 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Almeto.Collections
+{
+    /// <summary>An item that stays in a TimedObservableCollection for Duracao.</summary>
+    public class TimedItem<T>
+    {
+        public TimedItem(T item, TimeSpan duracao)
+        {
+            Item = item;
+            Duracao = duracao;
+        }
+
+        public T Item { get; private set; }
+
+        public TimeSpan Duracao { get; private set; }
+    }
+
+    /// <summary>
+    /// Observable collection whose items leave it by themselves when their time is up (e.g. recent actions shown for a
+    /// while). Removals run on the synchronization context the collection was made on (the UI thread), when there is one.
+    /// </summary>
+    public class TimedObservableCollection<T> : ObservableCollection<TimedItem<T>>
+    {
+        private readonly TaskScheduler _scheduler;
+
+        public TimedObservableCollection()
+        {
+            _scheduler = SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Default;
+        }
+
+        public TimedItem<T> Add(T item, TimeSpan duracao)
+        {
+            var timedItem = new TimedItem<T>(item, duracao);
+            Add(timedItem);
+            return timedItem;
+        }
+
+        protected override void InsertItem(int index, TimedItem<T> item)
+        {
+            base.InsertItem(index, item);
+            Task.Delay(item.Duracao).ContinueWith(n => Remove(item), _scheduler);
+        }
+    }
+}
