@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
 using ValidationHelpers;
 using Xunit;
 
@@ -41,6 +42,20 @@ namespace InjecaoCompleta.Tests
             Assert.False(limitador.HasErrors);
             Assert.Empty(limitador.GetErrors("Rpm"));
             Assert.Equal(new[] { "Rpm", "Rpm" }, changed);
+        }
+
+        [Fact]
+        public void InjectionTimeLongerThanTheCycleAtItsRotationIsReportedOnlyWhileValidated()
+        {
+            var tempo = new OperableTempoInjecao(10m) { RotationForDutyCicle = 12000 };
+            tempo.ValidatePorcentagem = true;
+            Assert.False(tempo.HasErrors);
+
+            tempo.Tempo = 11m;
+            Assert.Single(tempo.GetErrors("Tempo"));
+
+            tempo.ValidatePorcentagem = false;
+            Assert.False(tempo.HasErrors);
         }
     }
 }
