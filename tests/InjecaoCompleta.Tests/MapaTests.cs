@@ -40,6 +40,20 @@ namespace InjecaoCompleta.Tests
         }
 
         [Fact]
+        public void AxisPointsWithTheSameValueKeepTheirOwnRowsAndCells()
+        {
+            var linhas = new[] { new RPM(0), new RPM(0), new RPM(0) };
+            var cargas = new[] { new TPS(0), new TPS(0) };
+            var mapa = Mapa(linhas, cargas);
+
+            Assert.Equal(3, mapa.Count());
+            Assert.All(mapa, n => Assert.Equal(2, n.Count()));
+            mapa[linhas[2], cargas[1]] = new OperablePontoIgnicao(9);
+            Assert.Equal(9m, mapa.Last().Last().Data.Ponto);
+            Assert.Equal(0m, mapa.First().Last().Data.Ponto);
+        }
+
+        [Fact]
         public void ForEachVisitsRowsAxisAndCellsOrColumns()
         {
             var mapa = Mapa(new[] { new RPM(1000), new RPM(2000) }, new[] { new TPS(0), new TPS(50) });

@@ -6,8 +6,9 @@ using System.Linq;
 namespace ALMETO.Core
 {
     /// <summary>
-    /// IMapa kept as a list of rows, each a list of cells. Rows and columns are found by TLinha and TCarga equality
-    /// (IEquatable: the axis value); the indexer's setter appends a missing row or cell, so a map is built by setting its cells.
+    /// IMapa kept as a list of rows, each a list of cells. The indexer's setter finds the row and the column by the very
+    /// axis object (an axis may repeat a value, e.g. a blank one) and appends a missing row or cell, so a map is built by
+    /// setting its cells; the getter also finds them by axis value (TLinha/TCarga equality) when given other objects.
     /// </summary>
     [Serializable]
     public class Mapa<TData, TCarga, TLinha> : IMapa<TData, TCarga, TLinha>
@@ -18,7 +19,8 @@ namespace ALMETO.Core
         {
             get
             {
-                var item = FindLinha(linha)?.Find(carga);
+                var mapaLinha = FindLinha(linha, Mesmo) ?? FindLinha(linha, EqualityComparer<TLinha>.Default.Equals);
+                var item = mapaLinha?.Find(carga, Mesmo) ?? mapaLinha?.Find(carga, EqualityComparer<TCarga>.Default.Equals);
                 if (item == null)
                 {
                     throw new KeyNotFoundException(string.Format("O mapa não tem a célula [{0}, {1}]", linha, carga));
@@ -27,13 +29,13 @@ namespace ALMETO.Core
             }
             set
             {
-                var mapaLinha = FindLinha(linha);
+                var mapaLinha = FindLinha(linha, Mesmo);
                 if (mapaLinha == null)
                 {
                     mapaLinha = new MapaLinhaItem(linha);
                     _linhas.Add(mapaLinha);
                 }
-                var item = mapaLinha.Find(carga);
+                var item = mapaLinha.Find(carga, Mesmo);
                 if (item == null)
                 {
                     mapaLinha.Add(new MapaItem(linha, carga, value));
@@ -76,9 +78,15 @@ namespace ALMETO.Core
             return GetEnumerator();
         }
 
-        private MapaLinhaItem FindLinha(TLinha linha)
+        private MapaLinhaItem FindLinha(TLinha linha, Func<TLinha, TLinha, bool> igual)
         {
-            return _linhas.FirstOrDefault(n => EqualityComparer<TLinha>.Default.Equals(n.Linha, linha));
+            return _linhas.FirstOrDefault(n => igual(n.Linha, linha));
+        }
+
+        /// <summary>The same object (for a value type, an equal value).</summary>
+        private static bool Mesmo<T>(T a, T b)
+        {
+            return typeof(T).IsValueType ? EqualityComparer<T>.Default.Equals(a, b) : ReferenceEquals(a, b);
         }
 
         [Serializable]
@@ -124,9 +132,9 @@ namespace ALMETO.Core
                 return GetEnumerator();
             }
 
-            public MapaItem Find(TCarga carga)
+            public MapaItem Find(TCarga carga, Func<TCarga, TCarga, bool> igual)
             {
-                return _itens.FirstOrDefault(n => EqualityComparer<TCarga>.Default.Equals(n.Carga, carga));
+                return _itens.FirstOrDefault(n => igual(n.Carga, carga));
             }
 
             public void Add(MapaItem item)
