@@ -20,9 +20,9 @@ namespace Almeto.Mvvm
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        protected bool SetAndRaiseIfNecessary<T>(ref T field, T value, Action<T, T> onChanged = null, [CallerMemberName] string propertyName = null)
+        protected bool SetAndRaiseIfNecessary<T>(ref T field, T value, Action<T, T> onChanged = null, Action<T, T> onChanging = null, [CallerMemberName] string propertyName = null)
         {
-            return PropertyNotifier.SetAndRaiseIfNecessary(ref field, value, onChanged, null, propertyName);
+            return PropertyNotifier.SetAndRaiseIfNecessary(ref field, value, onChanged, onChanging, propertyName);
         }
     }
 }
