@@ -1,0 +1,104 @@
+namespace InjecaoCompleta.Resources.Strings {
+    /// <summary>
+    ///   Uma classe de recurso fortemente tipada, para pesquisar cadeias de caracteres localizadas etc.
+    /// </summary>
+    // Essa classe foi gerada automaticamente pela classe StronglyTypedResourceBuilder
+    // através de uma ferramenta como ResGen ou Visual Studio.
+    // Para adicionar ou remover um associado, edite o arquivo .ResX e execute ResGen novamente
+    // com a opção /str, ou recrie o projeto do VS.
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    public class TestUsbWizardViewStrings {
+
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal TestUsbWizardViewStrings() {
+        }
+
+        /// <summary>
+        ///   Retorna a instância de ResourceManager armazenadas em cache usada por essa classe.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("InjecaoCompleta.Resources.Strings.TestUsbWizardViewStrings", typeof(TestUsbWizardViewStrings).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        /// <summary>
+        ///   Substitui a propriedade CurrentUICulture do thread atual para todas as
+        ///   pesquisas de recursos que usam essa classe de recurso fortemente tipada.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a O módulo continua sem comunicação pela USB. Entre em contato com o suporte técnico..
+        /// </summary>
+        public static string StillUsbTroubleMsg {
+            get {
+                return ResourceManager.GetString("StillUsbTroubleMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a O problema na conexão USB continua.
+        /// </summary>
+        public static string StillUsbTroubleTitle {
+            get {
+                return ResourceManager.GetString("StillUsbTroubleTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Não foi possível comunicar com o módulo pela USB. Instale o driver USB e conecte o cabo novamente..
+        /// </summary>
+        public static string UsbTroubleMsg {
+            get {
+                return ResourceManager.GetString("UsbTroubleMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Problema na conexão USB.
+        /// </summary>
+        public static string UsbTroubleTitle {
+            get {
+                return ResourceManager.GetString("UsbTroubleTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Conecte o módulo ao computador pelo cabo USB..
+        /// </summary>
+        public static string WaitingUsbConMsg {
+            get {
+                return ResourceManager.GetString("WaitingUsbConMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Aguardando a conexão USB.
+        /// </summary>
+        public static string WaitingUsbConTitle {
+            get {
+                return ResourceManager.GetString("WaitingUsbConTitle", resourceCulture);
+            }
+        }
+    }
+}
