@@ -1,0 +1,26 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using Almeto.Wpf.Graph;
+
+namespace InjecaoCompleta.Graph
+{
+    // A datalogger read from the module or from a file: its name and its channels (analog inputs as CanalAnalogico,
+    // external pressures as CanalPressaoExterno, the others as DivCanal/SumDivCanal and their pressure forms).
+    public class DataloggerInjecaoCompleta : IDatalogger
+    {
+        public DataloggerInjecaoCompleta(string name)
+        {
+            Name = name;
+            Canais = new ObservableCollection<ICanal>();
+        }
+
+        public string Name { get; private set; }
+
+        public ObservableCollection<ICanal> Canais { get; private set; }
+
+        public ICanal this[SensorTarget target]
+        {
+            get { return Canais.FirstOrDefault(n => n.Target == target); }
+        }
+    }
+}

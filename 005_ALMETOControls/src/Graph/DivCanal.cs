@@ -1,0 +1,36 @@
+namespace Almeto.Wpf.Graph
+{
+    // A channel of signed 16-bit samples shown as raw / div.
+    public class DivCanal : ConvertGenericCanal<short, double>
+    {
+        private readonly double _div;
+
+        public DivCanal(double div)
+        {
+            _div = div;
+        }
+
+        protected override double ConvertValor(short rawValue)
+        {
+            return rawValue / _div;
+        }
+    }
+
+    // A channel of unsigned 16-bit samples shown as (raw + sum) / div.
+    public class SumDivCanal : ConvertGenericCanal<ushort, double>
+    {
+        private readonly double _sum;
+        private readonly double _div;
+
+        public SumDivCanal(double sum, double div)
+        {
+            _sum = sum;
+            _div = div;
+        }
+
+        protected override double ConvertValor(ushort rawValue)
+        {
+            return (rawValue + _sum) / _div;
+        }
+    }
+}

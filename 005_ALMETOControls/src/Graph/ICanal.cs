@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+
+namespace Almeto.Wpf.Graph
+{
+    // A datalogger channel: the samples of one sensor over time.
+    public interface ICanal : IEnumerable<ISensorData>, INotifyPropertyChanged, INotifyCollectionChanged
+    {
+        // The value at the instant: the one of the last sample at or before it.
+        object this[double instante] { get; }
+
+        object Max { get; }
+
+        object Min { get; }
+
+        string Nome { get; set; }
+
+        // The step between samples when they come at a fixed rate; null when they do not.
+        double? FixedStep { get; set; }
+
+        SensorTarget Target { get; set; }
+
+        // The instants of the first and of the last sample.
+        double MinInst { get; }
+
+        double MaxInst { get; }
+    }
+
+    public interface IGenericCanal<T> : ICanal, IEnumerable<IGenericSensorData<T>>
+    {
+        new T this[double instante] { get; }
+
+        new T Max { get; }
+
+        new T Min { get; }
+    }
+}
