@@ -25,6 +25,9 @@ namespace InjecaoCompleta.Painel
 
         public ChannelSource ChannelSource { get; set; }
 
+        // The input read by a gauge of an external sensor; null for the other gauges.
+        public MedidorEntrada Entrada { get; set; }
+
         public string Format { get; set; }
     }
 }

@@ -1,0 +1,48 @@
+namespace InjecaoCompleta.DashCalibracao
+{
+    // The gauge templates of the calibration dashboard: the sensor or output each gauge shows.
+    public enum TipoMedidorCalibracao
+    {
+        None,
+        Rpm,
+        Bateria,
+        MapInterno,
+        VelocidadeRodaTracao,
+        VelocidadeRodaLivre,
+        VelocidadeDestracionamento,
+        Tps1,
+        Tps2,
+        TpsAlvo,
+        Pedal1,
+        Pedal2,
+        CorrenteBorboletaEletronica,
+        TemperaturaAr,
+        TemperaturaMotor,
+        Sonda,
+        SondaWb,
+        SondaNb,
+        SondaBandaLarga2,
+        PorcentagemCorrecaoSonda,
+        PontoIgnicao,
+        PorcentagemInjecaoBanca1,
+        TempoInjecaoBanca1,
+        PorcentagemInjecaoBanca2,
+        TempoInjecaoBanca2,
+        PorcentagemInjecaoBanca3,
+        TempoInjecaoBanca3,
+        PorcentagemInjecaoBanca4,
+        TempoInjecaoBanca4,
+        AnguloInjecao,
+        TempoInjecaoBancaSuplementar,
+        GrauFase,
+        NitroPwm,
+        ComandoVariavelPwm1,
+        ComandoVariavelPwm2,
+        Ext1,
+        Ext2,
+        Ext3,
+        Ext4,
+        Ext5,
+        Ext6
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+using Almeto.Wpf.Graph;
+
+namespace InjecaoCompleta.Painel
+{
+    // Shows the peripheral choice of a gauge (WB, WB4-1..4, EGT-1..4) only for the targets read from a CAN device
+    // (Can*) or from the serial RX inputs (SerialRpmParalelo*).
+    public class ConfigMedidorCanVisibilityConverter : IValueConverter
+    {
+        public static bool IsCan(MedidorConfigTarget target)
+        {
+            return target.ToString().StartsWith("Can", StringComparison.Ordinal);
+        }
+
+        public static bool IsSerial(MedidorConfigTarget target)
+        {
+            return target.ToString().StartsWith("SerialRpmParalelo", StringComparison.Ordinal);
+        }
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (!(value is MedidorConfigTarget))
+                return Visibility.Collapsed;
+
+            var target = (MedidorConfigTarget)value;
+            return IsCan(target) || IsSerial(target) ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
