@@ -1,0 +1,40 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using InjecaoCompleta.Model;
+using InjecaoCompleta.Resources.Strings;
+
+namespace InjecaoCompleta.ConfigInjecao
+{
+    /// <summary>Label of an injection mode of bank A (ModoInjecaoA) or of bank B (ModoInjecaoB).</summary>
+    public class ModoInjecaoConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // ModoInjecaoB tem os mesmos valores de ModoInjecaoA.
+            if (value is ModoInjecaoB)
+            {
+                value = (ModoInjecaoA)(ModoInjecaoB)value;
+            }
+
+            switch (value as ModoInjecaoA?)
+            {
+                case ModoInjecaoA.Desligado:
+                    return ConfiguracoesInjecaoStrings.ModoInjecaoDesligadoLabel;
+                case ModoInjecaoA.Normal:
+                    return ConfiguracoesInjecaoStrings.ModoInjecaoNormalLabel;
+                case ModoInjecaoA.Alternado:
+                    return ConfiguracoesInjecaoStrings.ModoInjecaoAlternadoLabel;
+                case ModoInjecaoA.Sequencial:
+                    return ConfiguracoesInjecaoStrings.ModoInjecaoSequencialLabel;
+                default:
+                    return Binding.DoNothing;
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
