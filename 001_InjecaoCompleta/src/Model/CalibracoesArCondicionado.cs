@@ -1,5 +1,4 @@
 using ALMETO.Core;
-using Almeto.Mvvm;
 using System;
 
 namespace InjecaoCompleta.Model

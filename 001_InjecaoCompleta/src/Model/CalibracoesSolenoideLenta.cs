@@ -1,8 +1,5 @@
-using Almeto.Controls.Modelos;
 using ALMETO.Core;
-using Almeto.Mvvm;
 using System;
-using System.Linq.Expressions;
 using ValidationHelpers;
 
 namespace InjecaoCompleta.Model

@@ -1,6 +1,5 @@
 using ALMETO.Core;
 using Almeto.Mvvm;
-using System.Linq.Expressions;
 using ValidationHelpers;
 
 namespace InjecaoCompleta.Model
@@ -18,6 +17,11 @@ namespace InjecaoCompleta.Model
 
         private ushort _preCorteLimitadorRpm;
         private decimal _preCorteLimitadorTempo;
+
+        public CorteTemporizado()
+        {
+            _propertyNotifier = new PropertyNotifier(RaisePropertyChanged);
+        }
 
         public ushort PreCorteLimitadorRpm
         {
