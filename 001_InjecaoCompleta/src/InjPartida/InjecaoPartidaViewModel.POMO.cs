@@ -1,6 +1,5 @@
 using InjecaoCompleta.Common;
 using InjecaoCompleta.Model;
-using Almeto.Mvvm;
 
 namespace InjecaoCompleta.InjPartida
 {

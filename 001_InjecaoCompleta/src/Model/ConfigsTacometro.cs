@@ -1,0 +1,10 @@
+using System;
+using ALMETO.Core;
+
+namespace InjecaoCompleta.Model
+{
+    [Serializable]
+    public class ConfigsTacometro : ModelBase
+    {
+    }
+}
