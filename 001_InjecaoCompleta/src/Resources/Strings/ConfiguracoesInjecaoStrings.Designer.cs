@@ -10,15 +10,15 @@ namespace InjecaoCompleta.Resources.Strings {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public class ConfiguracoesInjecaoStrings {
-
+        
         private static global::System.Resources.ResourceManager resourceMan;
-
+        
         private static global::System.Globalization.CultureInfo resourceCulture;
-
+        
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal ConfiguracoesInjecaoStrings() {
         }
-
+        
         /// <summary>
         ///   Retorna a instância de ResourceManager armazenadas em cache usada por essa classe.
         /// </summary>
@@ -32,7 +32,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return resourceMan;
             }
         }
-
+        
         /// <summary>
         ///   Substitui a propriedade CurrentUICulture do thread atual para todas as
         ///   pesquisas de recursos que usam essa classe de recurso fortemente tipada.
@@ -46,27 +46,63 @@ namespace InjecaoCompleta.Resources.Strings {
                 resourceCulture = value;
             }
         }
-
+        
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Comando Variável.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Comando variável.
         /// </summary>
         public static string ComandoVariavelLabel {
             get {
                 return ResourceManager.GetString("ComandoVariavelLabel", resourceCulture);
             }
         }
-
+        
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Saída de Injeção.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Alternado.
+        /// </summary>
+        public static string ModoInjecaoAlternadoLabel {
+            get {
+                return ResourceManager.GetString("ModoInjecaoAlternadoLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Desligado.
+        /// </summary>
+        public static string ModoInjecaoDesligadoLabel {
+            get {
+                return ResourceManager.GetString("ModoInjecaoDesligadoLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Normal.
+        /// </summary>
+        public static string ModoInjecaoNormalLabel {
+            get {
+                return ResourceManager.GetString("ModoInjecaoNormalLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Sequencial.
+        /// </summary>
+        public static string ModoInjecaoSequencialLabel {
+            get {
+                return ResourceManager.GetString("ModoInjecaoSequencialLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Saída de injeção.
         /// </summary>
         public static string SaidaInjecaoLabel {
             get {
                 return ResourceManager.GetString("SaidaInjecaoLabel", resourceCulture);
             }
         }
-
+        
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Sem Função.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Sem função.
         /// </summary>
         public static string SemFuncaoLabel {
             get {

@@ -10,15 +10,15 @@ namespace InjecaoCompleta.Resources.Strings {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public class PainelStrings {
-
+        
         private static global::System.Resources.ResourceManager resourceMan;
-
+        
         private static global::System.Globalization.CultureInfo resourceCulture;
-
+        
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal PainelStrings() {
         }
-
+        
         /// <summary>
         ///   Retorna a instância de ResourceManager armazenadas em cache usada por essa classe.
         /// </summary>
@@ -32,7 +32,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return resourceMan;
             }
         }
-
+        
         /// <summary>
         ///   Substitui a propriedade CurrentUICulture do thread atual para todas as
         ///   pesquisas de recursos que usam essa classe de recurso fortemente tipada.
@@ -46,7 +46,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 resourceCulture = value;
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 10.
         /// </summary>
@@ -55,7 +55,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can10Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 11.
         /// </summary>
@@ -64,7 +64,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can11Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 12.
         /// </summary>
@@ -73,7 +73,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can12Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 1.
         /// </summary>
@@ -82,7 +82,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can1Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 2.
         /// </summary>
@@ -91,7 +91,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can2Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 3.
         /// </summary>
@@ -100,7 +100,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can3Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 4.
         /// </summary>
@@ -109,7 +109,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can4Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 5.
         /// </summary>
@@ -118,7 +118,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can5Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 6.
         /// </summary>
@@ -127,7 +127,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can6Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 7.
         /// </summary>
@@ -136,7 +136,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can7Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 8.
         /// </summary>
@@ -145,7 +145,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can8Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a CAN 9.
         /// </summary>
@@ -154,7 +154,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("Can9Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Entrada {0}.
         /// </summary>
@@ -163,7 +163,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("EntradaLabel", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 10.
         /// </summary>
@@ -172,7 +172,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno10Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 11.
         /// </summary>
@@ -181,7 +181,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno11Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 12.
         /// </summary>
@@ -190,7 +190,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno12Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 13.
         /// </summary>
@@ -199,7 +199,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno13Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 14.
         /// </summary>
@@ -208,7 +208,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno14Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 1.
         /// </summary>
@@ -217,7 +217,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno1Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 2.
         /// </summary>
@@ -226,7 +226,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno2Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 3.
         /// </summary>
@@ -235,7 +235,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno3Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 4.
         /// </summary>
@@ -244,7 +244,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno4Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 5.
         /// </summary>
@@ -253,7 +253,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno5Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 6.
         /// </summary>
@@ -262,7 +262,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno6Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 7.
         /// </summary>
@@ -271,7 +271,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno7Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 8.
         /// </summary>
@@ -280,7 +280,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno8Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Sensor Externo 9.
         /// </summary>
@@ -289,7 +289,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorExterno9Prefix", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Serial RX1 EGT Meter.
         /// </summary>
@@ -298,7 +298,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SerialRx1EgtMeterLabel", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Serial RX1.
         /// </summary>
@@ -307,7 +307,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SerialRx1Label", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Serial RX2 EGT Meter.
         /// </summary>
@@ -316,7 +316,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SerialRx2EgtMeterLabel", resourceCulture);
             }
         }
-
+        
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Serial RX2.
         /// </summary>
