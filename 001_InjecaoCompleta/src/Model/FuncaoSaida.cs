@@ -1,0 +1,53 @@
+using System;
+using System.Collections.ObjectModel;
+using ALMETO.Core;
+
+namespace InjecaoCompleta.Model
+{
+    /// <summary>Uma saída do módulo (pino, fio Color número IndexInColorGroup) e a função escolhida para ela.</summary>
+    [Serializable]
+    public class FuncaoSaida : ModelBase
+    {
+        private FuncaoSaidaOption _choice;
+
+        public FuncaoSaida(int pino, FuncaoSaidaOption choice, FuncaoSaidaOption[] options)
+        {
+            Pino = pino;
+            Options = new ObservableCollection<FuncaoSaidaOption>(options);
+            Choice = choice;
+        }
+
+        public int Pino { get; private set; }
+
+        public int Index { get; set; }
+
+        public OutputColorOption Color { get; set; }
+
+        public int IndexInColorGroup { get; set; }
+
+        /// <summary>As funções que o módulo oferece para esta saída.</summary>
+        public ObservableCollection<FuncaoSaidaOption> Options { get; private set; }
+
+        /// <summary>Só aceita uma das Options; outro valor é ignorado.</summary>
+        public FuncaoSaidaOption Choice
+        {
+            get { return _choice; }
+            set
+            {
+                if (Options.Contains(value))
+                {
+                    ForceChoiceSet(value);
+                }
+            }
+        }
+
+        /// <summary>Escolhe a função mesmo que não esteja entre as Options (cópia de um mapa feito para outro módulo).</summary>
+        public void ForceChoiceSet(FuncaoSaidaOption choice)
+        {
+            if (_choice == choice)
+                return;
+            _choice = choice;
+            RaisePropertyChanged(() => Choice);
+        }
+    }
+}
