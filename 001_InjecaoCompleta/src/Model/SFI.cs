@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
-using InjecaoCompleta.ConfigsDatalogger;
 using Almeto.Mvvm;
 using ValidationHelpers;
 using InjecaoCompleta.Model.EBC;
