@@ -1,14 +1,92 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq.Expressions;
 
 namespace Almeto.Mvvm
 {
     /// <summary>
-    /// The deep counterpart of CollectionItemObserver (property paths of each item). The first commit only
-    /// declares a field of this type (AjusteContentViewModel.cs), so no member is written yet.
+    /// The deep counterpart of CollectionItemObserver: calls a handler with the item when the value at the end of a
+    /// property path of an item (n => n.A.B) changes, for the items in the collection now and those added later;
+    /// items removed are no longer followed.
     /// </summary>
     public class CollectionItemDeepObserver<TCollection, TItem>
         where TCollection : IEnumerable<TItem>, INotifyCollectionChanged
     {
+        private readonly TCollection _collection;
+        private readonly List<Action<TItem, Func<bool>>> _listeners = new List<Action<TItem, Func<bool>>>();
+        private readonly List<TItem> _items = new List<TItem>();
+
+        public CollectionItemDeepObserver(TCollection collection)
+        {
+            _collection = collection;
+            _collection.CollectionChanged += OnCollectionChanged;
+            _items.AddRange(collection);
+        }
+
+        public CollectionItemDeepObserver<TCollection, TItem> AddListener<TValue>(Expression<Func<TItem, TValue>> path, Action<TItem> handler)
+        {
+            Action<TItem, Func<bool>> listener = (item, isFollowed) =>
+                new DeepPropertyObserver(item).AddListener<TItem, TValue>(path, (s, c, p) =>
+                {
+                    if (isFollowed())
+                    {
+                        handler(s);
+                    }
+                }, false);
+            _listeners.Add(listener);
+            foreach (var item in _items)
+            {
+                Follow(listener, item);
+            }
+            return this;
+        }
+
+        public void ClearHandlers()
+        {
+            _collection.CollectionChanged -= OnCollectionChanged;
+            _items.Clear();
+            _listeners.Clear();
+        }
+
+        private void Follow(Action<TItem, Func<bool>> listener, TItem item)
+        {
+            var listeners = _listeners;
+            listener(item, () => _items.Contains(item) && listeners.Contains(listener));
+        }
+
+        private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                _items.Clear();
+                Add(_collection);
+                return;
+            }
+            if (e.OldItems != null)
+            {
+                foreach (TItem item in e.OldItems)
+                {
+                    _items.Remove(item);
+                }
+            }
+            if (e.NewItems != null)
+            {
+                Add(e.NewItems);
+            }
+        }
+
+        private void Add(IEnumerable items)
+        {
+            foreach (TItem item in items)
+            {
+                _items.Add(item);
+                foreach (var listener in _listeners)
+                {
+                    Follow(listener, item);
+                }
+            }
+        }
     }
 }

@@ -5,9 +5,9 @@ using Almeto.Wpf.Graph;
 
 namespace InjecaoCompleta.DatConfigs
 {
-    public class DataloggerConfigsViewModel : ModelViewModel<DataloggerConfigs>
+    public class DataloggerConfigsViewModel : ModelViewModel<DataloggerConfig>
     { 
-        public DataloggerConfigsViewModel(DataloggerConfigs modelObject) : base(modelObject) 
+        public DataloggerConfigsViewModel(DataloggerConfig modelObject) : base(modelObject) 
         {
             GravacaoLoggerOptions = GetEnumValues<GravacaoLogger>();
         }

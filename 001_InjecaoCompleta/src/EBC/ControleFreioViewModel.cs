@@ -1,0 +1,12 @@
+using InjecaoCompleta.Common;
+using InjecaoCompleta.Model.EBC;
+
+namespace InjecaoCompleta.EBC
+{
+    public class ControleFreioViewModel : ModelViewModel<ControleFreio>
+    {
+        public ControleFreioViewModel(ControleFreio modelObject) : base(modelObject)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using InjecaoCompleta.Common;
+using InjecaoCompleta.Model.EGS;
+
+namespace InjecaoCompleta.EGS
+{
+    public class EgsViewModel : ModelViewModel<AjusteStrainGage>
+    {
+        public EgsViewModel(AjusteStrainGage modelObject) : base(modelObject)
+        {
+        }
+    }
+}
