@@ -1,15 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Linq.Expressions;
 using InjecaoCompleta.Mapa.Graph;
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
 using ALMETO.Infrastructure.ViewModels;
 using Almeto.Mvvm;
 using Almeto.Wpf.Graph;
-using Microsoft.Practices.Prism.ViewModel;
 
 namespace InjecaoCompleta.Mapa
 {
@@ -111,9 +108,12 @@ namespace InjecaoCompleta.Mapa
 
         private void RefreshGraphRange()
         {
+            if (MapaA == null)
+                return;
+
             var minInstante = MapaA.Colunas[0];
             var maxInstante = MapaA.Colunas[MapaA.Colunas.Count - 1];
-            var colunaFimAtivoMapaA = MapaA.Colunas.Last(n => n.IsVisible);
+            var colunaFimAtivoMapaA = MapaA.Colunas.LastOrDefault(n => n.IsVisible) ?? maxInstante;
 
             var minimoValor = MapaA.MinimumSettedValue.Value;
             var maximoValor = MapaA.MaximumSettedValue.Value;
@@ -125,7 +125,7 @@ namespace InjecaoCompleta.Mapa
             {
                 var minInstanteMapaB = MapaB.Colunas[0];
                 var maxInstanteMapaB = MapaB.Colunas[MapaB.Colunas.Count - 1];
-                var colunaFimAtivoMapaB = MapaB.Colunas.Last(n => n.IsVisible);
+                var colunaFimAtivoMapaB = MapaB.Colunas.LastOrDefault(n => n.IsVisible) ?? maxInstanteMapaB;
 
                 if (MapaB.MinimumSettedValue.Value < minimoValor)
                     minimoValor = MapaB.MinimumSettedValue.Value;
@@ -149,7 +149,8 @@ namespace InjecaoCompleta.Mapa
         private void OnMapaChanged(MapaLinhasRPMViewModel<TData, TCarga> arg1, MapaLinhasRPMViewModel<TData, TCarga> arg2)
         {
             Graph.Annotations.Remove(arg1);
-            Graph.Annotations.Add(arg2);
+            if (arg2 != null)
+                Graph.Annotations.Add(arg2);
         }
     }
 

@@ -9,6 +9,16 @@ namespace InjecaoCompleta.Mapa
     private readonly Almeto.Mvvm.PropertyObserver<ALMETO.Core.RPM> _linhaObserver;
     private readonly Almeto.Mvvm.PropertyObserver<ALMETO.Infrastructure.ViewModels.MapaViewModel<TData, TCarga, ALMETO.Core.RPM>> _mapaObserver;
 
+    public TempoInjecaoMapaItemViewModel(ALMETO.Infrastructure.ViewModels.MapaViewModel<TData, TCarga, ALMETO.Core.RPM> mapa, ALMETO.Core.IMapaItem<TData, TCarga, ALMETO.Core.RPM> mapaItem)
+      : base(mapaItem)
+    {
+      _mapa = mapa;
+      _linhaObserver = new Almeto.Mvvm.PropertyObserver<ALMETO.Core.RPM>(Linha).RegisterHandler(n => n.Rotacoes, OnLinhaChanged);
+      _mapaObserver = new Almeto.Mvvm.PropertyObserver<ALMETO.Infrastructure.ViewModels.MapaViewModel<TData, TCarga, ALMETO.Core.RPM>>(mapa)
+        .RegisterHandler(n => n.IsSimplificadoLinhas, OnMapaChanged);
+      UpdateRotationForDutyCicle();
+    }
+
     private Model.ConfiguracoesInjecao _configuracoesInjecao;
     public Model.ConfiguracoesInjecao ConfigInjecao
     {

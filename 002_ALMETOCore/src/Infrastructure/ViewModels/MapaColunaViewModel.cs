@@ -1,0 +1,23 @@
+using Almeto.Mvvm;
+
+namespace ALMETO.Infrastructure.ViewModels
+{
+    /// <summary>A column of a map view: its load value (ModelObject) and whether the view shows it.</summary>
+    public class MapaColunaViewModel<TCarga> : PropertyNotificationObject
+    {
+        private bool _isVisible = true;
+
+        public MapaColunaViewModel(TCarga modelObject)
+        {
+            ModelObject = modelObject;
+        }
+
+        public TCarga ModelObject { get; private set; }
+
+        public bool IsVisible
+        {
+            get { return _isVisible; }
+            set { SetAndRaiseIfNecessary(ref _isVisible, value); }
+        }
+    }
+}
