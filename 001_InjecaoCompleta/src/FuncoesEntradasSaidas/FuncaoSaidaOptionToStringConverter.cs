@@ -1,0 +1,27 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using InjecaoCompleta.Model;
+using InjecaoCompleta.Resources.Strings;
+
+namespace InjecaoCompleta.FuncoesEntradasSaidas
+{
+    /// <summary>Label of the function of an output (FuncaoSaidaOption); a value with no label shows its name.</summary>
+    public class FuncaoSaidaOptionToStringConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var option = value as FuncaoSaidaOption?;
+            if (!option.HasValue)
+                return Binding.DoNothing;
+
+            var name = option.Value.ToString();
+            return FuncaoSaidaOptionStrings.ResourceManager.GetString(name, culture) ?? name;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
