@@ -17,7 +17,7 @@ namespace InjecaoCompleta.Common
         public static SemVersion VersaoModulo { get; set; }
 
         /// <summary>
-        /// The values of TEnum, in declaration order, that the screens offer for VersaoModulo: a value marked
+        /// The values of TEnum that the screens offer for VersaoModulo: a value marked
         /// EnumNotImplemented is left out (when it names a Version, only for modules of that version on); a value marked
         /// EnumValueMinVersion is left out for modules older than its Version.
         /// </summary>
@@ -25,9 +25,8 @@ namespace InjecaoCompleta.Common
             where TEnum : struct, Enum
         {
             var versao = VersaoModulo;
-            return typeof(TEnum).GetFields(BindingFlags.Public | BindingFlags.Static)
-                .Where(n => IsOffered(n, versao))
-                .Select(n => (TEnum)n.GetValue(null))
+            return Enum.GetValues(typeof(TEnum)).Cast<TEnum>()
+                .Where(n => IsOffered(typeof(TEnum).GetField(n.ToString()), versao))
                 .ToList();
         }
 
