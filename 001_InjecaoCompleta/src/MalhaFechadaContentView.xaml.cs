@@ -1,4 +1,3 @@
-using InjecaoCompleta.Resources.Strings;
 using System.Windows.Controls;
 
 namespace InjecaoCompleta

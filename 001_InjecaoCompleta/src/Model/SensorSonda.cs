@@ -13,6 +13,7 @@ namespace InjecaoCompleta.Model
         private ModeloWBOption _modeloWB;
         private decimal _sondaAlvoLimite = DefSondaAlvoLimite;
         private byte _sondaAlvoLimiteTemperatura;
+        private TipoCarga _cargaMapa;
 
         public SensorSondaChoice Choice
         {
@@ -76,6 +77,20 @@ namespace InjecaoCompleta.Model
 
                 _sondaAlvoLimiteTemperatura = value;
                 RaisePropertyChanged(() => SondaAlvoLimiteTemperatura);
+            }
+        }
+
+        /// <summary>Carga do mapa da sonda em uso: o mapa por MAP ou o por TPS.</summary>
+        public TipoCarga CargaMapa
+        {
+            get { return _cargaMapa; }
+            set
+            {
+                if (_cargaMapa == value)
+                    return;
+
+                _cargaMapa = value;
+                RaisePropertyChanged(() => CargaMapa);
             }
         }
     }
