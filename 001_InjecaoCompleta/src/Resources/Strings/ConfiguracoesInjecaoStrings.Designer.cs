@@ -48,7 +48,7 @@ namespace InjecaoCompleta.Resources.Strings {
         }
         
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Comando variável.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Comando Variável.
         /// </summary>
         public static string ComandoVariavelLabel {
             get {
@@ -93,7 +93,7 @@ namespace InjecaoCompleta.Resources.Strings {
         }
         
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Saída de injeção.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Saída de Injeção.
         /// </summary>
         public static string SaidaInjecaoLabel {
             get {
@@ -102,7 +102,7 @@ namespace InjecaoCompleta.Resources.Strings {
         }
         
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Sem função.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Sem Função.
         /// </summary>
         public static string SemFuncaoLabel {
             get {
