@@ -7,6 +7,22 @@ namespace InjecaoCompleta.Tests
     public class ModelTests
     {
         [Fact]
+        public void NomeDoMapaComMaisDe16CaracteresDaErroEUmCurtoLimpa()
+        {
+            var sfi = new SFI("Mapa");
+
+            sfi.Nome = "Nome de mapa longo demais";
+
+            Assert.True(sfi.HasErrors);
+            Assert.NotEmpty(sfi.GetErrors(nameof(SFI.Nome)).Cast<object>());
+
+            sfi.Nome = "Arrancada";
+
+            Assert.False(sfi.HasErrors);
+            Assert.Equal("Arrancada", sfi.Nome);
+        }
+
+        [Fact]
         public void PreCorteLimitadorRpmForaDaFaixaDaErroEDentroLimpa()
         {
             var limitador = new LimitadorRotacao();

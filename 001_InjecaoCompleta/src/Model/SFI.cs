@@ -145,6 +145,14 @@ namespace InjecaoCompleta.Model
                 RaisePropertyChanged(() => CorrecaoPontoMAP);
             }
         }
+        public IMapa<OperablePontoIgnicao, TPS, RPM> MapaCorrecaoPontoTPS
+        {
+            get { return CorrecaoPontoTPS; }
+        }
+        public IMapa<OperablePontoIgnicao, MAP, RPM> MapaCorrecaoPontoMap
+        {
+            get { return CorrecaoPontoMAP; }
+        }
         public IMapa<OperablePontoIgnicao, Temperatura, RPM> MapaPontoTemperaturaMotor
         {
             get { return _mapaPontoTemperaturaMotor; }
