@@ -4,14 +4,8 @@ namespace InjecaoCompleta
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using ALMETO.Controls.ViewModels;
     using Almeto.Mvvm;
-    using InjecaoCompleta.Controls;
-    using MVVMHelpers;
     using ALMETO.Core;
-    using ALMETO.Core.Services.DataloggerReader;
-    using ALMETO.Core.Services.Memory;
-    using ALMETO.Core.Services.MotorParameters;
     using InjecaoCompleta.CalibracaoTps;
     using InjecaoCompleta.CanConfig;
     using InjecaoCompleta.ConfigEscalas;
@@ -25,7 +19,6 @@ namespace InjecaoCompleta
     using InjecaoCompleta.Arrancada;
     using InjecaoCompleta.AuxPartida;
     using InjecaoCompleta.CalAtuadores;
-    using InjecaoCompleta.Converters;
     using InjecaoCompleta.CorrecaoDec;
     using InjecaoCompleta.CorrecaoInjPartida;
     using InjecaoCompleta.CorteAquec;
@@ -37,10 +30,7 @@ namespace InjecaoCompleta
     using InjecaoCompleta.InjRapida;
     using InjecaoCompleta.LimRotacao;
     using InjecaoCompleta.NavBarGrp;
-    using InjecaoCompleta.Properties;
     using InjecaoCompleta.Resources.Strings;
-    using InjecaoCompleta.Services.Converters;
-    using InjecaoCompleta.Services.Events;
     using InjecaoCompleta.Settings;
     using InjecaoCompleta.ShiftLight;
     using InjecaoCompleta.ConfigCan;
@@ -48,32 +38,17 @@ namespace InjecaoCompleta
     using InjecaoCompleta.ConfigInjecao;
     using InjecaoCompleta.ConfigSensorVelocidade;
     using InjecaoCompleta.ControleEletroventilador;
-    using InjecaoCompleta.ConfigsDatalogger;
+    using InjecaoCompleta.DatConfigs;
     using InjecaoCompleta.ComandoVar;
-    using InjecaoCompleta.AtuadorFordV8;
-    using InjecaoCompleta.AcionamentoMAP;
+    using InjecaoCompleta.AtuadorFord;
     using InjecaoCompleta.ControleBooster;
     using InjecaoCompleta.FnStartStop;
     using InjecaoCompleta.ControleAntiLag;
     using InjecaoCompleta.ControleNitro;
     using InjecaoCompleta.SaidaTemp;
     using InjecaoCompleta.ControleTracao;
-    using ALMETO.Core.Database;
-    using ALMETO.Core.Database.FromService;
-    using ALMETO.Core.Database.Checks;
-    using ALMETO.Core.IO;
-    using ALMETO.Core.Backup;
-    using ALMETO.Core.Models.GearDetection;
-    using InjecaoCompleta.Protocol;
-    using InjecaoCompleta.Protocol.Commands;
-    using ALMETO.Core.Services.Vit;
     using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
-    using MIOPackage;
-    using Almeto.Wpf.WriteableBitmapEx;
     using UIInteractionService.Interfaces;
-    using ALMETO.Core.Services.Vit.Functions;
-    using Telerik.Windows.Controls;
-    using Xceed.Wpf.Toolkit;
     using System.Windows.Media;
     using CollectionExtensions;
 
@@ -467,7 +442,7 @@ namespace InjecaoCompleta
                 comandoVariavelPwm.NavBarItems.Add(comandoVariavelPwmTps);
             }
             // FIM - ComandoVariavelPwm
-            var dataloggerConfig = new NavBarItemViewModel<ConfigsDataloggerViewModel>
+            var dataloggerConfig = new NavBarItemViewModel<DataloggerConfigsViewModel>
             {
                 Label = MainWindowStrings.Datalogger,
                 HeaderBackground = Colors.LightGreen

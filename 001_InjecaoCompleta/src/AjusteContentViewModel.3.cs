@@ -2,33 +2,17 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
-using AutoMapper;
 using CollectionExtensions;
 using ALMETO.Collections;
-using ALMETO.Controls.ViewModel;
 using ALMETO.Core;
 using ALMETO.Infrastructure;
-using ALMETO.Infrastructure.Extensions.Diagnostics;
-using ALMETO.Infrastructure.Messaging;
 using ALMETO.Infrastructure.Models;
-using ALMETO.Mvvm.Extensions;
-using ALMETO.Mvvm.Messaging;
-using InjecaoCompleta.Attributes;
-using InjecaoCompleta.ConfigsDatalogger;
-using InjecaoCompleta.Extensions;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Model.EBC;
 using InjecaoCompleta.Services;
 using InjecaoCompleta.Settings;
-using InjecaoCompleta.Util;
-using InjecaoCompleta.ViewModels.Ajuste.AdvancedSettings;
-using InjecaoCompleta.Views;
 using Microsoft.Practices.Prism.ViewModel;
 using Semver;
-using HelperFor = InjecaoCompleta.Model.HelperFor;
-using Module = ALMETO.Core.Module;
-using ModuleAttribute = ALMETO.Infrastructure.ModuleAttribute;
-using SinalTemperaturaAttribute = InjecaoCompleta.Model.SinalTemperaturaAttribute;
 
 namespace InjecaoCompleta
 {
@@ -93,8 +77,8 @@ namespace InjecaoCompleta
                 sfi.BorboletaConfiguracoesGerais.Kd = 12;
 
 
-                sfi.CorteArrancada.SondaAlvo = CorteArrancada.DefaultSondaAlvo;
-                sfi.CorteAquecimento.SondaAlvo = CorteArrancada.DefaultSondaAlvo;
+                sfi.CorteArrancada.SondaAlvo = Model.CorteArrancada.DefaultSondaAlvo;
+                sfi.CorteAquecimento.SondaAlvo = Model.CorteArrancada.DefaultSondaAlvo;
 
 
                 foreach (var rpmOrBateria in sfi.CorrecaoInjecaoBateria.AsGenericEnumerable())
@@ -120,7 +104,7 @@ namespace InjecaoCompleta
             if (sfi.VersaoModulo < (SemVersion)"6.1.0-beta.5" && novaVersao >= (SemVersion)"6.1.0-beta.5")
             {
                 sfi.SaidaTemporizada.AcionarComReducaoDaCarga = false;
-                sfi.SaidaTemporizada.AlvoMap = SaidaTemporizada.DefaultAlvoMap;
+                sfi.SaidaTemporizada.AlvoMap = Model.SaidaTemporizada.DefaultAlvoMap;
                 sfi.SaidaTemporizada.AlvoTempo = 3;
                 sfi.SaidaTemporizada.AlvoTps = 0;
             }
@@ -128,7 +112,7 @@ namespace InjecaoCompleta
             if (sfi.VersaoModulo < (SemVersion)"6.1.2-alpha.1" && novaVersao >= (SemVersion)"6.1.2-alpha.1")
             {
                 sfi.Ebc.AcionamentoParaquedas.AcionarComReducaoDaCarga = false;
-                sfi.Ebc.AcionamentoParaquedas.AlvoMap = AcionamentoParaquedas.DefaultAlvoMap;
+                sfi.Ebc.AcionamentoParaquedas.AlvoMap = Model.EBC.AcionamentoParaquedas.DefaultAlvoMap;
                 sfi.Ebc.AcionamentoParaquedas.AlvoTempo = 3;
                 sfi.Ebc.AcionamentoParaquedas.AlvoTps = 0;
                 sfi.Ebc.AcionamentoParaquedas.Duracao = 5;
@@ -336,7 +320,7 @@ namespace InjecaoCompleta
             }
 
 
-            if (sfi.VersaoModulo < (SemVersion)"7.2.0-beta.4.alpha" && novaVersao > (SemVersion)"7.2.0-beta.4.alpha")
+            if (sfi.VersaoModulo < (SemVersion)"7.2.0-beta.4.alpha" && novaVersao >= (SemVersion)"7.2.0-beta.4.alpha")
             {
                 foreach (var i in sfi.FuncoesEntrada.Where(n => SinalPressaoAttribute.IsSinalPressao(n.Choice)))
                 {

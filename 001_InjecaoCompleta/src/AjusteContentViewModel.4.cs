@@ -1,30 +1,16 @@
-using AutoMapper;
 using CollectionExtensions;
-using HelixToolkit.Wpf;
 using ALMETO.Core;
 using ALMETO.Infrastructure;
 using ALMETO.Infrastructure.Models;
-using ALMETO.Infrastructure.Services;
 using ALMETO.Infrastructure.ViewModels;
-using ALMETO.InterfacesGraficas;
 using Almeto.Mvvm;
-using InjecaoCompleta.Enums;
-using InjecaoCompleta.Eventos;
-using InjecaoCompleta.Helpers;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Services;
-using InjecaoCompleta.Views.Contents;
-using InjecaoCompleta.Views.Contents.ConfigsMapas;
-using ALMETO.Wpf.Controls;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using Semver;
 using System;
 using System.Linq;
-using System.Windows.Media.Media3D;
-using UIInteractionInterface;
-using UIInteractionInterface.Services;
-using Window = System.Windows.Window;
 
 
 namespace InjecaoCompleta

@@ -6,6 +6,8 @@ namespace ALMETO.Core
         Injecao8BicoPC817,
         Advanced,
         VeloxIgnitionModule,
-        ALMETO_3410EGS
+        ALMETO_3410EGS,
+        Fim,
+        Fim2
     }
 }

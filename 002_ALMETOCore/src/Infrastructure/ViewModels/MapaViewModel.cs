@@ -12,9 +12,10 @@ namespace ALMETO.Infrastructure.ViewModels
     /// View model of a map (IMapa): its columns (the load axis of the first row), its rows with an item per cell, the
     /// lowest and the highest value set in its cells (kept as the cells change), and how its view and graph show it.
     /// </summary>
-    public class MapaViewModel<TData, TCarga, TLinha> : PropertyNotificationObject
+    public class MapaViewModel<TData, TCarga, TLinha> : PropertyNotificationObject, IMapaViewModel
         where TData : ModelBase, IOperable
     {
+        private bool _maxAndMinVerificationDisabled;
         private string _description;
         private bool _isSelected;
         private bool _isSimplificadoLinhas;
@@ -88,9 +89,31 @@ namespace ALMETO.Infrastructure.ViewModels
             return new MapaItemViewModel<TData, TCarga, TLinha>(mapaItem);
         }
 
+        /// <summary>Stops following the lowest and highest values while many cells change (a whole map being copied).</summary>
+        public void DisableMaxAndMinVerification()
+        {
+            _maxAndMinVerificationDisabled = true;
+        }
+
+        /// <summary>Follows the lowest and highest values again, taking them from the cells as they are now.</summary>
+        public void EnableMaxAndMinVerification()
+        {
+            _maxAndMinVerificationDisabled = false;
+            RefreshSettedValues();
+        }
+
+        /// <summary>Shows the rows in the reverse order (the highest row value on top, or back).</summary>
+        public void InverterLinhas()
+        {
+            for (var i = 0; i < Linhas.Count - 1; i++)
+            {
+                Linhas.Move(Linhas.Count - 1, i);
+            }
+        }
+
         private void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "Value")
+            if (e.PropertyName == "Value" && !_maxAndMinVerificationDisabled)
             {
                 RefreshSettedValues();
             }

@@ -1,8 +1,9 @@
+using System.Windows.Input;
 using ALMETO.Core;
 using InjecaoCompleta.Common;
 using InjecaoCompleta.Model;
 
-namespace InjecaoCompleta.FuncoesEntradasSaidas
+namespace InjecaoCompleta
 {
     /// <summary>
     /// The setup of one input of the module (its function, calibration, name...) and, for a temperature sensor, the
@@ -22,6 +23,7 @@ namespace InjecaoCompleta.FuncoesEntradasSaidas
 
         private readonly ConvertionTable[] _tabelas;
         private ConvertionTable _tabela;
+        private ICommand _calibrarCommand;
 
         public FuncaoEntradaSetupViewModel(FuncaoEntrada modelObject, ConvertionTable[] tabelas) : base(modelObject)
         {
@@ -34,6 +36,13 @@ namespace InjecaoCompleta.FuncoesEntradasSaidas
         {
             get { return _tabela; }
             private set { SetAndRaiseIfNecessary(ref _tabela, value); }
+        }
+
+        /// <summary>Calibrates the input (the screen's CalibrarEntradaCommand for this input).</summary>
+        public ICommand CalibrarCommand
+        {
+            get { return _calibrarCommand; }
+            set { SetAndRaiseIfNecessary(ref _calibrarCommand, value); }
         }
 
         /// <summary>Takes the table that the input's function uses now.</summary>

@@ -1,0 +1,17 @@
+using InjecaoCompleta.Common;
+using InjecaoCompleta.Mapa;
+using InjecaoCompleta.Model;
+
+namespace InjecaoCompleta.CtrlContraPressao
+{
+    /// <summary>The back-pressure control: its settings and its target map.</summary>
+    public class ControleContraPressaoViewModel : ModelViewModel<ControleContraPressao>
+    {
+        public ControleContraPressaoViewModel(ControleContraPressao modelObject) : base(modelObject)
+        {
+            Mapa = new MapaContraPressaoViewModel(modelObject.Mapa);
+        }
+
+        public MapaContraPressaoViewModel Mapa { get; private set; }
+    }
+}

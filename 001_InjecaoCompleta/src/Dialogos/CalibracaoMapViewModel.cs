@@ -1,0 +1,34 @@
+using Almeto.Mvvm;
+using InjecaoCompleta.Services.DeviceEFI;
+
+namespace InjecaoCompleta.CalibracaoMap
+{
+    /// <summary>Calibration of the MAP sensor: zero it, try an offset (Calibracao) and store it in the module.</summary>
+    public class CalibracaoMapViewModel : PropertyNotificationObject
+    {
+        private short _calibracao;
+
+        public CalibracaoMapViewModel(IDeviceEFIService deviceEFIService)
+        {
+            ZerarCommand = new DelegateCommand(() =>
+            {
+                deviceEFIService.ZerarCalibracaoMAP();
+                Calibracao = 0;
+            });
+            CalibrarCommand = new DelegateCommand(() => deviceEFIService.CalibrarMAP(Calibracao));
+            GravarCommand = new DelegateCommand(deviceEFIService.GravarCalibracaoMAP);
+        }
+
+        public short Calibracao
+        {
+            get { return _calibracao; }
+            set { SetAndRaiseIfNecessary(ref _calibracao, value); }
+        }
+
+        public DelegateCommand ZerarCommand { get; private set; }
+
+        public DelegateCommand CalibrarCommand { get; private set; }
+
+        public DelegateCommand GravarCommand { get; private set; }
+    }
+}

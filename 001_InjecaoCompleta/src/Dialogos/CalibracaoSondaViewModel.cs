@@ -1,0 +1,34 @@
+using Almeto.Mvvm;
+using InjecaoCompleta.Services.DeviceEFI;
+
+namespace InjecaoCompleta.CalibracaoSonda
+{
+    /// <summary>Calibration of the lambda sensor: zero it, try an offset (Calibracao) and store it in the module.</summary>
+    public class CalibracaoSondaViewModel : PropertyNotificationObject
+    {
+        private short _calibracao;
+
+        public CalibracaoSondaViewModel(IDeviceEFIService deviceEFIService)
+        {
+            ZerarCommand = new DelegateCommand(() =>
+            {
+                deviceEFIService.ZerarCalibracaoSonda();
+                Calibracao = 0;
+            });
+            CalibrarCommand = new DelegateCommand(() => deviceEFIService.CalibrarSonda(Calibracao));
+            GravarCommand = new DelegateCommand(deviceEFIService.GravarCalibracaoSonda);
+        }
+
+        public short Calibracao
+        {
+            get { return _calibracao; }
+            set { SetAndRaiseIfNecessary(ref _calibracao, value); }
+        }
+
+        public DelegateCommand ZerarCommand { get; private set; }
+
+        public DelegateCommand CalibrarCommand { get; private set; }
+
+        public DelegateCommand GravarCommand { get; private set; }
+    }
+}

@@ -1,0 +1,21 @@
+using Almeto.Mvvm;
+using InjecaoCompleta.Common;
+using InjecaoCompleta.Model;
+using InjecaoCompleta.Services.DeviceEFI;
+
+namespace InjecaoCompleta.CalibracaoTps
+{
+    /// <summary>Calibration of the driver's pedal: the module takes its lowest and highest positions when told to.</summary>
+    public class CalibracaoTpsViewModel : ModelViewModel<CalibracoesBorboleta>
+    {
+        public CalibracaoTpsViewModel(CalibracoesBorboleta modelObject, IDeviceEFIService deviceEFIService) : base(modelObject)
+        {
+            CalibrarPedalBaixoCommand = new DelegateCommand(deviceEFIService.CalibrarPedalBaixo);
+            CalibrarPedalAltoCommand = new DelegateCommand(deviceEFIService.CalibrarPedalAlto);
+        }
+
+        public DelegateCommand CalibrarPedalBaixoCommand { get; private set; }
+
+        public DelegateCommand CalibrarPedalAltoCommand { get; private set; }
+    }
+}

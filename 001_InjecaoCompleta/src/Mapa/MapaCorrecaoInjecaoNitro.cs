@@ -1,0 +1,14 @@
+using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
+
+namespace InjecaoCompleta.Mapa
+{
+    /// <summary>Injection correction while the nitro is on, by rotation and nitro load.</summary>
+    public class MapaCorrecaoInjecaoNitro : MapaLinhasRPMViewModel<CorrecaoNitro, CargaCorrecaoNitro>
+    {
+        public MapaCorrecaoInjecaoNitro(IMapa<CorrecaoNitro, CargaCorrecaoNitro, RPM> mapa)
+            : base(mapa)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
+
+namespace InjecaoCompleta.Mapa
+{
+    /// <summary>Injection correction (%) by rotation.</summary>
+    public class MapaCorrecaoRPMViewModel : MapaRPMRPMViewModel<OperableCorrecao>
+    {
+        public MapaCorrecaoRPMViewModel(IMapa<OperableCorrecao, RPM, RPM> mapa)
+            : base(mapa)
+        {
+        }
+    }
+}

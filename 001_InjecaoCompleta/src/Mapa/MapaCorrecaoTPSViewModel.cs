@@ -1,0 +1,14 @@
+using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
+
+namespace InjecaoCompleta.Mapa
+{
+    /// <summary>Injection correction (%) by TPS.</summary>
+    public class MapaCorrecaoTPSViewModel : MapaLinhasRPMViewModel<OperableCorrecao, TPS>
+    {
+        public MapaCorrecaoTPSViewModel(IMapa<OperableCorrecao, TPS, RPM> mapa)
+            : base(mapa)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
+
+namespace InjecaoCompleta.Mapa
+{
+    /// <summary>Ignition advance correction by TPS.</summary>
+    public class MapaIgnicaoTPSViewModel : MapaLinhasRPMViewModel<OperablePontoIgnicao, TPS>
+    {
+        public MapaIgnicaoTPSViewModel(IMapa<OperablePontoIgnicao, TPS, RPM> mapa)
+            : base(mapa)
+        {
+        }
+    }
+}

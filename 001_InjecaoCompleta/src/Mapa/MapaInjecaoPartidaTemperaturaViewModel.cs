@@ -1,0 +1,14 @@
+using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
+
+namespace InjecaoCompleta.Mapa
+{
+    /// <summary>Cranking injection time by engine temperature.</summary>
+    public class MapaInjecaoPartidaTemperaturaViewModel : MapaLinhasRPMViewModel<OperableTempoInjecao, Temperatura>
+    {
+        public MapaInjecaoPartidaTemperaturaViewModel(IMapa<OperableTempoInjecao, Temperatura, RPM> mapa)
+            : base(mapa)
+        {
+        }
+    }
+}
