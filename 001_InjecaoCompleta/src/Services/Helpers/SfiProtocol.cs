@@ -6,7 +6,7 @@ using System;
 /// </summary>
 namespace InjecaoCompleta.Services.Helpers
 {
-    internal class SfiProtocol
+    internal partial class SfiProtocol
     {
         public const int MapaSize = 32768;
         public const int NomeAjusteSize = 16;
