@@ -11,6 +11,8 @@ namespace InjecaoCompleta.Services.Helpers
     /// </summary>
     internal static partial class SfiProtocol
     {
+        private const ushort RpmLimitadorRotacaoBeDesligado = 900;
+
         private static int Bit(bool ligado, int posicao)
         {
             return ligado ? 1 << posicao : 0;
@@ -58,8 +60,8 @@ namespace InjecaoCompleta.Services.Helpers
                 | Bit(enviarMedidores, PosicaoBitEnviarMedidores));
         }
 
-        public static byte CoerceConfiguracoes2Back(TipoCarga tipoMapaInjecao, SensorRodaFonica sensorRodaFonica,
-            BordaSinal bordaFaseComando, TipoSaidaIgnicao tipoSaidaIgnicao, bool antiLagAtivo, SensorSondaChoice tipoSonda,
+        public static byte CoerceConfiguracoes2Back(TipoMapa tipoMapaInjecao, SensorRodaFonica sensorRodaFonica,
+            bool bordaFaseComando, TipoSaidaIgnicao tipoSaidaIgnicao, bool antiLagAtivo, SensorSondaChoice tipoSonda,
             bool iniciarDatalogger, SinalIgnicao sinalIgnicao)
         {
             return (byte)(Bit(antiLagAtivo, PosicaoBitAntiLagAtivo)
@@ -73,8 +75,8 @@ namespace InjecaoCompleta.Services.Helpers
         }
 
         public static byte CoerceConfiguracoes3Back(SaidaBanca5 saidaBanca5, TipoCarga cargaCorrecaoSonda,
-            AtivacaoNitro ativacaoNitro, BordaSinal bordaSensorRotacao, EbcControlePressaoTracaoModoAtivacaoOptions modoAtivacaoTracao,
-            bool acionamentoArCondicionadoEletroV1, AcionamentoBooster acionamentoBooster)
+            bool ativacaoNitro, bool bordaSensorRotacao, EbcControlePressaoTracaoModoAtivacaoOptions modoAtivacaoTracao,
+            bool acionamentoArCondicionadoEletroV1, bool acionamentoBooster)
         {
             return (byte)(Bit(saidaBanca5, PosicaoBitSaidaBanca5)
                 | Bit(cargaCorrecaoSonda, BitCargaCorrecaoSonda)
@@ -85,7 +87,7 @@ namespace InjecaoCompleta.Services.Helpers
                 | Bit(acionamentoBooster, PosicaoBitAcionamentoBooster));
         }
 
-        public static byte CoerceConfiguracoes4Back(TipoCarga tipoMapaIgnicao, SincronismoFase sincronismoFase,
+        public static byte CoerceConfiguracoes4Back(TipoMapa tipoMapaIgnicao, SincronismoFase sincronismoFase,
             SincronismoInjecao sincronismoInjecao, TipoMotor tipoMotor, TipoCarga cargaMapaNitroPwm,
             TipoCarga cargaMapaComandoVariavel, bool acionamentoArCondicionadoEletroV2,
             ComandoVariavel.ModoAcionamentoOptions modoAcionamentoComandoVariavel)
@@ -111,13 +113,13 @@ namespace InjecaoCompleta.Services.Helpers
                 | Bit(corteSegurancaAcionarComReducaoDaCarga, PosicaoBitCorteSegurancaAcionarComReducaoDaCarga)
                 | Bit(modoAvancadoTwoStep, PosicaoBit2StepModoAvancado)
                 | Bit(modoStartStop, PosicaoBitModoFuncaoStartStop)
-                | Bit(ativacaoControleVelocidade, PosicaoBitControleVelocidadeAtivacao)
+                | Bit(ativacaoControleVelocidade == ControleVelocidadeAtivacao.TempoTodo, PosicaoBitControleVelocidadeAtivacao)
                 | Bit(multiplosDentes, PosicaoBitFaseMultiDentes));
         }
 
         /// <summary>Os bits das funções que vieram depois do byte só são gravados a partir da versão delas.</summary>
         public static uint CoerceConfiguracoes6Back(this bool ativarTransBrake3Step, bool ativarTransBrake2Step,
-            bool ativarControleAlinhamento3Step, bool ativarControleAlinhamento2Step, EixoLeituraVelocidade eixoLeituraVelocidade,
+            bool ativarControleAlinhamento3Step, bool ativarControleAlinhamento2Step, bool eixoLeituraVelocidade,
             ModoDelayNitro modoDelayNitro, bool manterCorteBotaoApertado, bool saidaTemporizadaAcionamentoInvertido,
             SemVersion versao)
         {
@@ -129,6 +131,19 @@ namespace InjecaoCompleta.Services.Helpers
                 | (versao >= VersaoModoDelayNitroPwm ? Bit(modoDelayNitro, PosicaoBitModoDelayNitroPwm) : 0)
                 | (versao >= VersaoManterCorteBotaoApertado ? Bit(manterCorteBotaoApertado, PosicaoBitManterCorteBotaoApertado) : 0)
                 | (versao >= VersaoSaidaTemporizadaAcionamentoInvertido ? Bit(saidaTemporizadaAcionamentoInvertido, PosicaoBitSaidaTemporizadaAcionamentoInvertido) : 0));
+        }
+
+        /// <summary>
+        /// Configurações da borboleta eletrônica. A lenta automática (por rotação) só existe antes de
+        /// <see cref="VersaoBorboletaSemAutomatico"/>; o limitador da borboleta desligado é lido como 900 rpm.
+        /// </summary>
+        public static ushort CoerceConfiguracoesBeBack(SemVersion versao, ModoControleMarchaLenta modo,
+            ushort rpmLimitadorRotacao, decimal correcaoArCondicionado)
+        {
+            return (ushort)(Bit(modo == ModoControleMarchaLenta.LentaPorTemperatura, PosicaoBitDesabilitarRpmBe)
+                | Bit(correcaoArCondicionado > 0, PosicaoBitArCondicionadoBe)
+                | Bit(rpmLimitadorRotacao != RpmLimitadorRotacaoBeDesligado, PosicaoBitLimitadorRotacaoBe)
+                | Bit(versao < VersaoBorboletaSemAutomatico && modo == ModoControleMarchaLenta.LentaPorRPM, PosicaoBitAutomaticaBe));
         }
 
         public static ushort CoerceEbcConfiguracoes(decimal paraquedasAcionamentoApos, TipoBuscaPressao buscaPressao,
@@ -175,11 +190,9 @@ namespace InjecaoCompleta.Services.Helpers
             return ConvertToEnum<ModoFuncaoStartStop>(configuracoes5, PosicaoBitModoFuncaoStartStop);
         }
 
-        public static EixoLeituraVelocidade CoerceEixoLeituraVelocidade(uint configuracoes6, SemVersion versao)
+        public static bool CoerceEixoLeituraVelocidade(uint configuracoes6, SemVersion versao)
         {
-            return versao >= VersaoEixoLeituraVelocidade
-                ? ConvertToEnum<EixoLeituraVelocidade>(configuracoes6, PosicaoBitEixoLeituraVelocidade)
-                : default(EixoLeituraVelocidade);
+            return versao >= VersaoEixoLeituraVelocidade && ConvertToBool(configuracoes6, PosicaoBitEixoLeituraVelocidade);
         }
 
         /// <summary>Só os bits da sonda do byte de configurações (o tempo real envia só eles).</summary>

@@ -504,6 +504,11 @@ namespace InjecaoCompleta.Services.Helpers
             return campo == 0 ? padrao : 1000m / campo;
         }
 
+        public static byte CoerceFrazeologiaBackToByte(decimal frase)
+        {
+            return (byte)ParaCampo(frase, 0, 1);
+        }
+
         public static byte CoerceEgsSensibilidadeBack(decimal sensibilidade)
         {
             return (byte)ParaCampo(sensibilidade, 0, 1);
