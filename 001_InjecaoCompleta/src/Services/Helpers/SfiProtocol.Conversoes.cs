@@ -403,10 +403,11 @@ namespace InjecaoCompleta.Services.Helpers
             return (ushort)ParaCampo(tempo, SomadorTempo10Ms, DivisorTempo10Ms);
         }
 
-        /// <summary>O mesmo campo em todas as versões; a versão fica para o chamador.</summary>
         public static byte CoerceCorrecaoBateriaBack(decimal tempo, SemVersion versao)
         {
-            return (byte)ParaCampo(tempo, SomadorCorrecaoBateria, DivisorCorrecaoBateria);
+            return CorrecaoBateriaComSinal(versao)
+                ? ParaByteComSinal(tempo, SomadorCorrecaoBateria, DivisorCorrecaoBateria)
+                : (byte)ParaCampo(tempo, SomadorCorrecaoBateria, DivisorCorrecaoBateria);
         }
 
         public static ushort CoerceVelocidadeBackToUshort(decimal velocidade)

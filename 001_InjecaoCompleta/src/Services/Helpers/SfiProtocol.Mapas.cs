@@ -192,7 +192,7 @@ namespace InjecaoCompleta.Services.Helpers
             where TLinha : new()
         {
             return ConvertToMapaLinha<OperableCorrecaoBateria, TCarga, TLinha>(colunas,
-                j => new OperableCorrecaoBateria(DoCampo(CorrecaoBateriaComSinal(versao) ? (sbyte)tempos[j] : tempos[j],
+                j => new OperableCorrecaoBateria(DoCampo(CorrecaoBateriaComSinal(versao) ? (sbyte)tempos[j] : (int)tempos[j],
                     SomadorCorrecaoBateria, DivisorCorrecaoBateria)));
         }
 
