@@ -345,7 +345,7 @@ namespace InjecaoCompleta.Services.Helpers
             ushort velocidadeFatorRodaTracao = CoerceVelocidadeFatorVelocidadeTracaoBack(200m);
             ushort saidaTemporizadaAlvoTps = CoerceTpsBack(0m);
             short saidaTemporizadaAlvoMap = CoerceEscalaPressaoBackToShort(InjecaoCompleta.Model.SaidaTemporizada.DefaultAlvoMap);
-            byte saidaTemporizadaAlvoTempo = CoerceTempoBack(3m);
+            byte saidaTemporizadaAlvoTempo = CoerceTempo100MsBack(3m);
             byte delayAlarmeOleoRpmMin = CoerceTempo100MsBack(0.1m);
             byte delayAlarmeOleo = CoerceTempo100MsBack(0.5m);
             byte delayAlarmeOleoPartida = CoerceTempo100MsBack(5m);
@@ -380,8 +380,8 @@ namespace InjecaoCompleta.Services.Helpers
             byte ctrlAlinhamentoTempoSaida = CoerceTempo100MsBack(0m);
             byte ctrlAlinhamentoTentativasAdicional = 5;
             ushort ctrlAlinhamentoIntensidadeAdicional = CoerceControleAlinhamentoIntensidadeBack(0m);
-            short ctrlFreioAlvoBurnout = CoerceEbcPressaoBackToShort(InjecaoCompleta.Model.EBC.ControleFreio.DefAlvoBurnout);
-            short ctrlFreioAlvoTwoStep = CoerceEbcPressaoBackToShort(InjecaoCompleta.Model.EBC.ControleFreio.DefAlvoTwoStep);
+            short ctrlFreioAlvoBurnout = CoerceAlvoCtrlPressaoFreioBackToShort(InjecaoCompleta.Model.EBC.ControleFreio.DefAlvoBurnout);
+            short ctrlFreioAlvoTwoStep = CoerceAlvoCtrlPressaoFreioBackToShort(InjecaoCompleta.Model.EBC.ControleFreio.DefAlvoTwoStep);
             ushort ctrlFreioFrequencia = CoerceFrequenciaBase1000BackToUShort(100m);
             byte ctrlFreioIntensidade = 40;
             byte[] sensorExterno = new byte[NumEntradas];

@@ -23,12 +23,12 @@ namespace InjecaoCompleta.Services.Helpers
             return Bit(Convert.ToInt64(opcao) != 0, posicao);
         }
 
-        private static bool ConvertToBool(uint valor, int posicao)
+        internal static bool ConvertToBool(uint valor, int posicao)
         {
             return ((valor >> posicao) & 1) == 1;
         }
 
-        private static T ConvertToEnum<T>(uint valor, int posicao)
+        internal static T ConvertToEnum<T>(uint valor, int posicao)
         {
             return (T)Enum.ToObject(typeof(T), ConvertToBool(valor, posicao) ? 1 : 0);
         }

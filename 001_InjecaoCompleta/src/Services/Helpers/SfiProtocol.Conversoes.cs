@@ -41,7 +41,7 @@ namespace InjecaoCompleta.Services.Helpers
             return Math.Round(valor * divisor + somador, MidpointRounding.AwayFromZero);
         }
 
-        private static decimal DoCampo(decimal campo, int somador, int divisor)
+        internal static decimal DoCampo(decimal campo, int somador, int divisor)
         {
             return (campo - somador) / divisor;
         }
@@ -500,7 +500,7 @@ namespace InjecaoCompleta.Services.Helpers
         }
 
         /// <summary>A frequência de um período em ms; um campo zerado fica com o padrão do modelo.</summary>
-        private static decimal ConvertFrequenciaBase1000(ushort campo, decimal padrao)
+        internal static decimal ConvertFrequenciaBase1000(ushort campo, decimal padrao)
         {
             return campo == 0 ? padrao : 1000m / campo;
         }
@@ -537,7 +537,7 @@ namespace InjecaoCompleta.Services.Helpers
         }
 
         /// <summary>Uma temperatura em °C, na unidade do usuário.</summary>
-        private static decimal DeCelsius(decimal celsius)
+        internal static decimal DeCelsius(decimal celsius)
         {
             return InjecaoCompletaSettings.Default.GetTemperature(celsius);
         }

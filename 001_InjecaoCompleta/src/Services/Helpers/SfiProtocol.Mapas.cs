@@ -57,7 +57,7 @@ namespace InjecaoCompleta.Services.Helpers
 
         #region Mapas
 
-        private static IMapa<TData, TCarga, TLinha> ConvertToMapa<TData, TCarga, TLinha>(IList<TLinha> linhas,
+        internal static IMapa<TData, TCarga, TLinha> ConvertToMapa<TData, TCarga, TLinha>(IList<TLinha> linhas,
             IList<TCarga> colunas, System.Func<int, int, TData> dado)
         {
             IMapa<TData, TCarga, TLinha> mapa = new Mapa<TData, TCarga, TLinha>();
@@ -71,7 +71,7 @@ namespace InjecaoCompleta.Services.Helpers
             return mapa;
         }
 
-        private static IMapa<TData, TCarga, TLinha> ConvertToMapaLinha<TData, TCarga, TLinha>(IList<TCarga> colunas,
+        internal static IMapa<TData, TCarga, TLinha> ConvertToMapaLinha<TData, TCarga, TLinha>(IList<TCarga> colunas,
             System.Func<int, TData> dado)
             where TLinha : new()
         {

@@ -170,7 +170,7 @@ namespace InjecaoCompleta.Services.Helpers
         }
 
         /// <summary>Linhas (sequência 1..linhas) por colunas (bico/bobina 1..colunas) de marcações.</summary>
-        private static IMapa<BooleanField, TCarga, Sequencia> ConvertToSequencia<TCarga>(int linhas, int colunas,
+        internal static IMapa<BooleanField, TCarga, Sequencia> ConvertToSequencia<TCarga>(int linhas, int colunas,
             System.Func<int, TCarga> carga, System.Func<int, int, bool> marcado)
         {
             var sequencias = Enumerable.Range(1, linhas).Select(n => new Sequencia(n)).ToList();
@@ -543,6 +543,15 @@ namespace InjecaoCompleta.Services.Helpers
                 ManterPor = manterPor,
                 Enriquecimento = enriquecimento
             };
+        }
+
+        public static CalibracoesBorboleta ConvertToCalibracoesBorboleta(byte calibrandoBorboleta, byte sentidoAceleracao,
+            ushort pedal1OffsetBaixo, ushort pedal1OffsetAlto, ushort pedal2OffsetBaixo, ushort pedal2OffsetAlto,
+            ushort tps1OffsetBaixo, ushort tps1OffsetAlto, ushort tps2OffsetBaixo, ushort tps2OffsetAlto)
+        {
+            return SfiToS8000Protocol.ConvertToCalibracoesBorboleta(calibrandoBorboleta, sentidoAceleracao, pedal1OffsetBaixo,
+                pedal1OffsetAlto, pedal2OffsetBaixo, pedal2OffsetAlto, tps1OffsetBaixo, tps1OffsetAlto, tps2OffsetBaixo,
+                tps2OffsetAlto);
         }
 
         /// <summary>Como a conversão do formato SFI (SfiToS8000Protocol), mais os ganhos Kp, Ki e Kd.</summary>

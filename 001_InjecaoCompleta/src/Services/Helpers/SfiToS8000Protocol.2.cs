@@ -332,8 +332,8 @@ namespace InjecaoCompleta.Services.Helpers
                     else
                     {
                         byte[] shiftBytes = BitConverter.GetBytes(shiftRpmCan[0]);
-                        shiftRpm = shiftBytes[1];
-                        shiftModo = shiftBytes[0];
+                        shiftRpm = shiftBytes[0];
+                        shiftModo = shiftBytes[1];
                         converterShift = true;
                     }
                 }
@@ -705,7 +705,7 @@ namespace InjecaoCompleta.Services.Helpers
             }
 
             outIndex++;
-            defaultSFI.FuncoesSaida[chtOutIndex] = ConvertToFuncaoSaida(outIndex, 38, funcoesSaida[outIndex++], OutputColorOption.Yellow, 5, Saida12Options);
+            defaultSFI.FuncoesSaida[chtOutIndex] = ConvertToFuncaoSaida(chtOutIndex, 38, funcoesSaida[outIndex++], OutputColorOption.Yellow, 5, Saida12Options);
             chtOutIndex++;
 
             var chtYellowOutIndex = chtOutIndex;
