@@ -93,6 +93,24 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Não foi possível parear o computador com o módulo. Verifique se o Bluetooth do computador está ligado e tente novamente..
+        /// </summary>
+        public static string PairErrorMsg {
+            get {
+                return ResourceManager.GetString("PairErrorMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Pareando o computador com o módulo....
+        /// </summary>
+        public static string PairingMsg {
+            get {
+                return ResourceManager.GetString("PairingMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Selecione o módulo na lista de dispositivos encontrados..
         /// </summary>
         public static string PickingDeviceFromListMsg {

@@ -399,6 +399,15 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a O driver USB do módulo não foi encontrado na pasta {0}..
+        /// </summary>
+        public static string DriverNotFoundDlgMsg {
+            get {
+                return ResourceManager.GetString("DriverNotFoundDlgMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a EBC.
         /// </summary>
         public static string EbcLabel {
@@ -485,6 +494,15 @@ namespace InjecaoCompleta.Resources.Strings {
         public static string InjecaoxTemperaturaMotor {
             get {
                 return ResourceManager.GetString("InjecaoxTemperaturaMotor", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Instalação do driver USB.
+        /// </summary>
+        public static string InstallDriverDlgTitle {
+            get {
+                return ResourceManager.GetString("InstallDriverDlgTitle", resourceCulture);
             }
         }
 

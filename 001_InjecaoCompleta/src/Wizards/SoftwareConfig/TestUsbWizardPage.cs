@@ -69,6 +69,8 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
                     ShowInstallDriverButton = false;
                     ShowUsbAlreadyConnectedButton = true;
                     _timer.Interval = TimeSpan.FromMinutes(1);
+                    _timer.Tick -= StillUsbTroubleState;
+                    _timer.Tick -= UsbTroubleState;
                     _timer.Tick += UsbTroubleState;
                     _timer.IsEnabled = true;
                     break;
@@ -131,6 +133,8 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
             MainWindowViewModel.InstallDriver(Wizard.UIService);
 
             _timer.Interval = TimeSpan.FromSeconds(30);
+            _timer.Tick -= UsbTroubleState;
+            _timer.Tick -= StillUsbTroubleState;
             _timer.Tick += StillUsbTroubleState;
             _timer.IsEnabled = true;
         }
@@ -216,7 +220,7 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
         private void OnServiceAvailable()
         {
             var service = DeviceEFIServiceFactory.Instance.DeviceEFIService;
-            if (service == null || service.Source != DeviceEFIServiceSource.UsbPort)
+            if (service == null || service.Source != ConnectionSource.USB)
             {
                 return;
             }
