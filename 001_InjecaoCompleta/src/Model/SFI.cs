@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
-using InjecaoCompleta.ConfigsDatalogger;
 using Almeto.Mvvm;
 using ValidationHelpers;
 using InjecaoCompleta.Model.EBC;
@@ -146,6 +144,14 @@ namespace InjecaoCompleta.Model
                 _correcaoPontoMAP = value;
                 RaisePropertyChanged(() => CorrecaoPontoMAP);
             }
+        }
+        public IMapa<OperablePontoIgnicao, TPS, RPM> MapaCorrecaoPontoTPS
+        {
+            get { return CorrecaoPontoTPS; }
+        }
+        public IMapa<OperablePontoIgnicao, MAP, RPM> MapaCorrecaoPontoMap
+        {
+            get { return CorrecaoPontoMAP; }
         }
         public IMapa<OperablePontoIgnicao, Temperatura, RPM> MapaPontoTemperaturaMotor
         {

@@ -10,15 +10,15 @@ namespace InjecaoCompleta.Resources.Strings {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public class FuncoesEntradasSaidasStrings {
-        
+
         private static global::System.Resources.ResourceManager resourceMan;
-        
+
         private static global::System.Globalization.CultureInfo resourceCulture;
-        
+
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal FuncoesEntradasSaidasStrings() {
         }
-        
+
         /// <summary>
         ///   Retorna a instância de ResourceManager armazenadas em cache usada por essa classe.
         /// </summary>
@@ -32,7 +32,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return resourceMan;
             }
         }
-        
+
         /// <summary>
         ///   Substitui a propriedade CurrentUICulture do thread atual para todas as
         ///   pesquisas de recursos que usam essa classe de recurso fortemente tipada.
@@ -46,7 +46,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 resourceCulture = value;
             }
         }
-        
+
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Acionamento por MAP.
         /// </summary>
@@ -55,25 +55,25 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("AcionamentoMapLabel", resourceCulture);
             }
         }
-        
+
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Entradas.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Configurações das Entradas.
         /// </summary>
         public static string ConfiguracoesEntradasLabel {
             get {
                 return ResourceManager.GetString("ConfiguracoesEntradasLabel", resourceCulture);
             }
         }
-        
+
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Saídas.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Configurações das Saídas.
         /// </summary>
         public static string ConfiguracoesSaidasLabel {
             get {
                 return ResourceManager.GetString("ConfiguracoesSaidasLabel", resourceCulture);
             }
         }
-        
+
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Injeção {0}.
         /// </summary>
@@ -82,7 +82,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("InjecaoLabel", resourceCulture);
             }
         }
-        
+
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Customizado.
         /// </summary>
@@ -91,7 +91,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorTemperaturaCustomizadoLabel", resourceCulture);
             }
         }
-        
+
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Fiat.
         /// </summary>
@@ -100,7 +100,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorTemperaturaFiatLabel", resourceCulture);
             }
         }
-        
+
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a GM.
         /// </summary>
@@ -109,7 +109,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return ResourceManager.GetString("SensorTemperaturaGmLabel", resourceCulture);
             }
         }
-        
+
         /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Volkswagen.
         /// </summary>
