@@ -8,13 +8,13 @@ namespace InjecaoCompleta.Model
     {
         public static readonly decimal DefaultAlvoMap = 0m;
 
-        private bool _desligarMotorAposTwoStep;
+        private decimal _desligarMotorAposTwoStep;
         private decimal _alvoTps;
         private decimal _alvoMap = DefaultAlvoMap;
         private decimal _alvoTempo;
         private bool _acionarComReducaoDaCarga;
 
-        public bool DesligarMotorAposTwoStep
+        public decimal DesligarMotorAposTwoStep
         {
             get { return _desligarMotorAposTwoStep; }
             set

@@ -129,11 +129,12 @@ namespace InjecaoCompleta.Services.Helpers
             return pontos;
         }
 
+        /// <summary>Mapas de injeção das bancadas, cujas células podem ser mostradas alternadas (tempo dobrado).</summary>
         public static IMapa<OperableTempoInjecao, TCarga, TLinha> ConvertToMapaInjecao<TCarga, TLinha>(IList<TLinha> linhas,
             IList<TCarga> colunas, ushort[,] tempos)
         {
             return ConvertToMapa<OperableTempoInjecao, TCarga, TLinha>(linhas, colunas,
-                (i, j) => new OperableTempoInjecao(DoCampo(tempos[i, j], SomadorTempoInjecao, DivisorTempoInjecao)));
+                (i, j) => new AlternableTempoInjecao(DoCampo(tempos[i, j], SomadorTempoInjecao, DivisorTempoInjecao)));
         }
 
         public static IMapa<OperableTempoInjecao, TCarga, TLinha> ConvertToMapaInjecao<TCarga, TLinha>(IList<TCarga> colunas,
@@ -141,15 +142,15 @@ namespace InjecaoCompleta.Services.Helpers
             where TLinha : new()
         {
             return ConvertToMapaLinha<OperableTempoInjecao, TCarga, TLinha>(colunas,
-                j => new OperableTempoInjecao(DoCampo(tempos[j], SomadorTempoInjecao, DivisorTempoInjecao)));
+                j => new AlternableTempoInjecao(DoCampo(tempos[j], SomadorTempoInjecao, DivisorTempoInjecao)));
         }
 
-        /// <summary>Mapas 3 e 4 de injeção, que o comando variável também usa como PWM.</summary>
+        /// <summary>Mapas 3 e 4 de injeção, que o comando variável e o nitro também usam como PWM: nunca alternados.</summary>
         public static IMapa<OperableTempoInjecao, TCarga, TLinha> ConvertToMapaInjecaoPwm<TCarga, TLinha>(IList<TLinha> linhas,
             IList<TCarga> colunas, ushort[,] tempos)
         {
             return ConvertToMapa<OperableTempoInjecao, TCarga, TLinha>(linhas, colunas,
-                (i, j) => new TempoInjecaoPwm(DoCampo(tempos[i, j], SomadorTempoInjecao, DivisorTempoInjecao)));
+                (i, j) => new OperableTempoInjecao(DoCampo(tempos[i, j], SomadorTempoInjecao, DivisorTempoInjecao)));
         }
 
         public static IMapa<OperableCorrecao, TCarga, TLinha> ConvertToMapaCorrecao<TCarga, TLinha>(IList<TCarga> colunas,

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Model.EBC;
 using InjecaoCompleta.Model.EGS;
@@ -549,9 +550,19 @@ namespace InjecaoCompleta.Services.Helpers
             ushort pedal1OffsetBaixo, ushort pedal1OffsetAlto, ushort pedal2OffsetBaixo, ushort pedal2OffsetAlto,
             ushort tps1OffsetBaixo, ushort tps1OffsetAlto, ushort tps2OffsetBaixo, ushort tps2OffsetAlto)
         {
-            return SfiToS8000Protocol.ConvertToCalibracoesBorboleta(calibrandoBorboleta, sentidoAceleracao, pedal1OffsetBaixo,
-                pedal1OffsetAlto, pedal2OffsetBaixo, pedal2OffsetAlto, tps1OffsetBaixo, tps1OffsetAlto, tps2OffsetBaixo,
-                tps2OffsetAlto);
+            return new CalibracoesBorboleta
+            {
+                CalibrandoBorboleta = calibrandoBorboleta,
+                SentidoAceleracao = sentidoAceleracao,
+                Pedal1OffsetBaixo = pedal1OffsetBaixo,
+                Pedal1OffsetAlto = pedal1OffsetAlto,
+                Pedal2OffsetBaixo = pedal2OffsetBaixo,
+                Pedal2OffsetAlto = pedal2OffsetAlto,
+                Tps1OffsetBaixo = tps1OffsetBaixo,
+                Tps1OffsetAlto = tps1OffsetAlto,
+                Tps2OffsetBaixo = tps2OffsetBaixo,
+                Tps2OffsetAlto = tps2OffsetAlto
+            };
         }
 
         /// <summary>Como a conversão do formato SFI (SfiToS8000Protocol), mais os ganhos Kp, Ki e Kd.</summary>
@@ -882,6 +893,77 @@ namespace InjecaoCompleta.Services.Helpers
                 TempoFrio = DoCampo(tempoFrio, SomadorTempo100Ms, DivisorTempo100Ms),
                 TempoQuente = DoCampo(tempoQuente, SomadorTempo100Ms, DivisorTempo100Ms)
             };
+        }
+
+        /// <summary>
+        /// A saída <paramref name="index"/> (pino <paramref name="pino"/>, fio <paramref name="indexInColorGroup"/> da cor
+        /// <paramref name="color"/>), com as funções que o módulo e a versão oferecem nesse fio; outra função fica sem função.
+        /// </summary>
+        public static FuncaoSaida ConvertToFuncaoSaida(AlmetoDevice modulo, SemVersion versao, int index, int pino,
+            byte funcao, OutputColorOption color, int indexInColorGroup)
+        {
+            var options = FuncaoSaidaOptionExistenceConditionAttribute.GetOptions(modulo, versao)
+                .Where(n => FuncaoSaidaOptionWireOptionAttribute.IsOption(n, color, indexInColorGroup))
+                .ToArray();
+            return new FuncaoSaida(pino, (FuncaoSaidaOption)funcao, options)
+            {
+                Color = color,
+                IndexInColorGroup = indexInColorGroup,
+                Index = index
+            };
+        }
+
+        /// <summary>
+        /// A entrada <paramref name="index"/> (fio a partir de 1). A calibração tem sinal e o tipo do sensor de pressão
+        /// vem no seu próprio campo a partir de <see cref="VersaoPressaoExternosAvancados"/>; antes, o tipo sai da pressão
+        /// máxima (10, 14 ou 17). O bit index - 1 de <paramref name="pullUp"/> diz se o sensor é compartilhado e o de
+        /// <paramref name="borda"/> se o botão dispara na subida.
+        /// </summary>
+        public static FuncaoEntrada ConvertToFuncaoEntrada(AlmetoDevice modulo, SemVersion versao, int index, byte funcao,
+            byte calibracao, byte pressaoMaxima, ushort pullUp, byte configuracoes, string nome, byte tipoSensorPressao,
+            short tensao1, short tensao2, short pressao1, short pressao2, ushort filtro, ushort borda, byte tensaoDisparo)
+        {
+            var options = FuncaoEntradaOptionExistenceConditionAttribute.GetOptions(modulo, versao)
+                .Where(n => FuncaoEntradaOptionWireOptionAttribute.IsOption(n, index))
+                .ToArray();
+            var calibracaoComSinal = versao >= VersaoPressaoExternosAvancados;
+            var entrada = new FuncaoEntrada((FuncaoEntradaOption)funcao, 0, options)
+            {
+                Index = index,
+                MinCalibracao = calibracaoComSinal ? sbyte.MinValue : byte.MinValue,
+                MaxCalibracao = calibracaoComSinal ? sbyte.MaxValue : byte.MaxValue
+            };
+            entrada.Calibracao = calibracaoComSinal ? (sbyte)calibracao : calibracao;
+            entrada.PressaoMaxima = pressaoMaxima;
+            entrada.PressaoMaximaOption = calibracaoComSinal ? (PressaoOption)tipoSensorPressao : ConvertToPressaoOption(pressaoMaxima);
+            entrada.Compartilhado = EntradasCompartilhadas.Contains(entrada.Choice) && ConvertToBool(pullUp, index - 1);
+            entrada.Conectado = (entrada.Choice == FuncaoEntradaOption.TempMotor && ConvertToBool(configuracoes, PosicaoBitSensorTemperaturaMotor))
+                || (entrada.Choice == FuncaoEntradaOption.TempAr && ConvertToBool(configuracoes, PosicaoBitSensorTemperaturaAr));
+            entrada.Nome = NomesReplaceRegex.Replace(nome ?? string.Empty, "").Trim();
+            entrada.ConvPressaoTensao1 = DoCampo(tensao1, SomadorTensao, DivisorTensaoShort);
+            entrada.ConvPressaoTensao2 = DoCampo(tensao2, SomadorTensao, DivisorTensaoShort);
+            entrada.ConvPressaoPressao1 = DoCampo(pressao1, 0, DivisorConvPressao);
+            entrada.ConvPressaoPressao2 = DoCampo(pressao2, 0, DivisorConvPressao);
+            entrada.Filtro = filtro;
+            entrada.DisparoBotao = ConvertToBool(borda, index - 1) ? BordaBotao.Subida : BordaBotao.Descida;
+            entrada.LimiarBotao = DoCampo(tensaoDisparo, SomadorTensao, DivisorTensao);
+            return entrada;
+        }
+
+        /// <summary>As pressões máximas que SerializeSFI grava para os sensores SPI.</summary>
+        private static PressaoOption ConvertToPressaoOption(byte pressaoMaxima)
+        {
+            switch (pressaoMaxima)
+            {
+                case 10:
+                    return PressaoOption.Spi10;
+                case NumEntradas:
+                    return PressaoOption.Spi14;
+                case 17:
+                    return PressaoOption.Spi17;
+                default:
+                    return PressaoOption.Outros;
+            }
         }
     }
 }

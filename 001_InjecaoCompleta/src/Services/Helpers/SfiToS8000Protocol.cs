@@ -1,14 +1,6 @@
 using System;
 using StreamExtensions;
-using ALMETO.Core.Infrastructure.Interface;
-using ALMETO.Core.Turbo.Interface;
-using ALMETO.Core.Wrappers.Implementation;
-using ALMETO.Core.Wrappers.Interface;
-using CKS16;
-using CKS32;
 using InjecaoCompleta.Model;
-using ALMETO.Core.Infrastructure.Interface.Protocol;
-using ALMETO.Core.Turbo.Protocol;
 
 namespace InjecaoCompleta.Services.Helpers
 {
