@@ -403,6 +403,12 @@ namespace InjecaoCompleta.Services.Helpers
             return (ushort)ParaCampo(tempo, SomadorTempo10Ms, DivisorTempo10Ms);
         }
 
+        /// <summary>Depois de 6.0.0-beta.32 a correção por bateria tem sinal (até 1,27 ms, AjusteContentViewModel.CoerceMap).</summary>
+        private static bool CorrecaoBateriaComSinal(SemVersion versao)
+        {
+            return versao > "6.0.0-beta.32";
+        }
+
         public static byte CoerceCorrecaoBateriaBack(decimal tempo, SemVersion versao)
         {
             return CorrecaoBateriaComSinal(versao)

@@ -197,12 +197,6 @@ namespace InjecaoCompleta.Services.Helpers
                     SomadorCorrecaoBateria, DivisorCorrecaoBateria)));
         }
 
-        /// <summary>Depois de 6.0.0-beta.32 a correção por bateria tem sinal (até 1,27 ms, AjusteContentViewModel.CoerceMap).</summary>
-        private static bool CorrecaoBateriaComSinal(SemVersion versao)
-        {
-            return versao > "6.0.0-beta.32";
-        }
-
         public static OperableSonda[,] ConvertToSondaMatrix(ushort[,] sonda)
         {
             var resultado = new OperableSonda[sonda.GetLength(0), sonda.GetLength(1)];
