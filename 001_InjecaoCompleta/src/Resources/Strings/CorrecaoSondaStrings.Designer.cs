@@ -10,15 +10,15 @@ namespace InjecaoCompleta.Resources.Strings {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public class CorrecaoSondaStrings {
-        
+
         private static global::System.Resources.ResourceManager resourceMan;
-        
+
         private static global::System.Globalization.CultureInfo resourceCulture;
-        
+
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal CorrecaoSondaStrings() {
         }
-        
+
         /// <summary>
         ///   Retorna a instância de ResourceManager armazenadas em cache usada por essa classe.
         /// </summary>
@@ -32,7 +32,7 @@ namespace InjecaoCompleta.Resources.Strings {
                 return resourceMan;
             }
         }
-        
+
         /// <summary>
         ///   Substitui a propriedade CurrentUICulture do thread atual para todas as
         ///   pesquisas de recursos que usam essa classe de recurso fortemente tipada.
@@ -46,27 +46,27 @@ namespace InjecaoCompleta.Resources.Strings {
                 resourceCulture = value;
             }
         }
-        
+
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Abaixo de {0:0.0} {1}.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Vácuo ({0:0.0} {1}).
         /// </summary>
         public static string Label1Turbo {
             get {
                 return ResourceManager.GetString("Label1Turbo", resourceCulture);
             }
         }
-        
+
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Até {0:0.0} {1}.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Turbo até {0:0.00} {1}.
         /// </summary>
         public static string Label2Turbo {
             get {
                 return ResourceManager.GetString("Label2Turbo", resourceCulture);
             }
         }
-        
+
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Acima de {0:0.0} {1}.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Turbo acima de {0:0.00} {1}.
         /// </summary>
         public static string Label3Turbo {
             get {
