@@ -492,7 +492,7 @@ namespace InjecaoCompleta.Services.Helpers
         /// </summary>
         public static ushort CoerceFrequenciaBase1000BackToUShort(decimal frequencia)
         {
-            return (ushort)Math.Round(1000m / frequencia, MidpointRounding.AwayFromZero);
+            return frequencia == 0 ? (ushort)0 : (ushort)Math.Round(1000m / frequencia, MidpointRounding.AwayFromZero);
         }
 
         public static byte CoerceComandoVariavelFrequenciaBack(decimal frequencia)
@@ -505,7 +505,7 @@ namespace InjecaoCompleta.Services.Helpers
             return (byte)CoerceFrequenciaBase1000BackToUShort(frequencia);
         }
 
-        /// <summary>A frequência de um período em ms; um campo zerado fica com o padrão do modelo.</summary>
+        /// <summary>A frequência de um período em ms; o campo zerado (frequência zero) fica com o padrão do modelo.</summary>
         internal static decimal ConvertFrequenciaBase1000(ushort campo, decimal padrao)
         {
             return campo == 0 ? padrao : 1000m / campo;
@@ -548,9 +548,11 @@ namespace InjecaoCompleta.Services.Helpers
             return InjecaoCompletaSettings.Default.GetTemperature(celsius);
         }
 
+        /// <summary>O campo de um byte não tem sinal: abaixo de 0 °C (o mínimo da lenta é -20 °C) grava 0.</summary>
         public static byte CoerceTemperaturaBackToByte(decimal temperatura, int somador = 0, int divisor = 1, int decimals = 0)
         {
-            return (byte)ParaCampo(Math.Round(ParaCelsius(temperatura), decimals, MidpointRounding.AwayFromZero), somador, divisor);
+            var campo = ParaCampo(Math.Round(ParaCelsius(temperatura), decimals, MidpointRounding.AwayFromZero), somador, divisor);
+            return (byte)Math.Min(Math.Max(campo, byte.MinValue), byte.MaxValue);
         }
 
         public static short CoerceEscalaTemperaturaBackToShort(decimal temperatura)
