@@ -9,11 +9,14 @@ namespace StreamExtensions
     /// stream), so a field can later be written back to the module on its own. An array read under a path records the
     /// path (its first element) and each element as path[i], i being the row-major position
     /// (NomeCampo[Indice1 * Indice1Length + Indice2]); CreatePath makes the same name for a field read element by element.
-    /// A path read again keeps its last address.
+    /// A path read again keeps its last address. Each path's size (of one element) is recorded too, and the lengths of an
+    /// array read in several dimensions, so CreatePath can name an element by its indexes.
     /// </summary>
     public class TrackAddressBinaryReader : ExtendedBinaryReader
     {
         private readonly Dictionary<string, long> _enderecos = new Dictionary<string, long>();
+        private readonly Dictionary<string, int> _tamanhos = new Dictionary<string, int>();
+        private readonly Dictionary<string, int[]> _dimensoes = new Dictionary<string, int[]>();
 
         public TrackAddressBinaryReader(Stream input)
             : base(input)
@@ -23,6 +26,12 @@ namespace StreamExtensions
         public IReadOnlyDictionary<string, long> Enderecos
         {
             get { return _enderecos; }
+        }
+
+        /// <summary>Bytes of the field (of one element of an array) read under each path.</summary>
+        public IReadOnlyDictionary<string, int> Tamanhos
+        {
+            get { return _tamanhos; }
         }
 
         public long GetAddress(string path)
@@ -38,6 +47,25 @@ namespace StreamExtensions
         public string CreatePath(string path, int index)
         {
             return string.Format("{0}[{1}]", path, index);
+        }
+
+        /// <summary>
+        /// The path of an element of an array read in several dimensions under path: NomeCampo[Indice1 * Indice1Length +
+        /// Indice2] (row-major, with the lengths of that read); one index gives CreatePath(path, index).
+        /// </summary>
+        public string CreatePath(string path, params int[] indices)
+        {
+            var posicao = indices[0];
+            for (var i = 1; i < indices.Length; i++)
+            {
+                int[] dimensoes;
+                if (!_dimensoes.TryGetValue(path, out dimensoes) || dimensoes.Length != indices.Length)
+                {
+                    throw new KeyNotFoundException(string.Format("O campo {0} não foi lido com {1} dimensões", path, indices.Length));
+                }
+                posicao = posicao * dimensoes[i] + indices[i];
+            }
+            return CreatePath(path, posicao);
         }
 
         public byte ReadByte(string path)
@@ -77,6 +105,7 @@ namespace StreamExtensions
 
         public byte[,] ReadBytes(int length1, int length2, string path)
         {
+            _dimensoes[path] = new[] { length1, length2 };
             return Track(path, length1 * length2, 1, () => ReadBytes(length1, length2));
         }
 
@@ -92,11 +121,13 @@ namespace StreamExtensions
 
         public short[,] ReadShorts(int length1, int length2, string path)
         {
+            _dimensoes[path] = new[] { length1, length2 };
             return Track(path, length1 * length2, 2, () => ReadShorts(length1, length2));
         }
 
         public short[,,] ReadShorts(int length1, int length2, int length3, string path)
         {
+            _dimensoes[path] = new[] { length1, length2, length3 };
             return Track(path, length1 * length2 * length3, 2, () => ReadShorts(length1, length2, length3));
         }
 
@@ -107,11 +138,13 @@ namespace StreamExtensions
 
         public ushort[,] ReadUshorts(int length1, int length2, string path)
         {
+            _dimensoes[path] = new[] { length1, length2 };
             return Track(path, length1 * length2, 2, () => ReadUshorts(length1, length2));
         }
 
         public ushort[,,] ReadUshorts(int length1, int length2, int length3, string path)
         {
+            _dimensoes[path] = new[] { length1, length2, length3 };
             return Track(path, length1 * length2 * length3, 2, () => ReadUshorts(length1, length2, length3));
         }
 
@@ -122,11 +155,13 @@ namespace StreamExtensions
             var endereco = BaseStream.Position;
             var value = read();
             _enderecos[path] = endereco;
+            _tamanhos[path] = size;
             if (count > 1)
             {
                 for (var i = 0; i < count; i++)
                 {
                     _enderecos[CreatePath(path, i)] = endereco + i * size;
+                    _tamanhos[CreatePath(path, i)] = size;
                 }
             }
             return value;

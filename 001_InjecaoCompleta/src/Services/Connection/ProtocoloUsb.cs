@@ -46,6 +46,7 @@ namespace InjecaoCompleta.Services.Connection
         public const string ErroBoot = "BOOT";
 
         // Canais do bloco de medidores (um short cada).
+        public const int NumeroCanais = 16;
         public const int CanalRotacao = 0;
         public const int CanalBorboleta = 1;
         public const int CanalPedal = 2;

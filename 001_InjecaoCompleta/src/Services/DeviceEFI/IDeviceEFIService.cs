@@ -1,7 +1,5 @@
 using InjecaoCompleta.Graph;
 using InjecaoCompleta.Model;
-using InjecaoCompleta.Services.Helpers;
-using ALMETO.Controls.XceedWpfToolkit;
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
 using Semver;

@@ -1,30 +1,9 @@
-using HidSharp;
 using InjecaoCompleta.Model;
-using InjecaoCompleta.Model.PackageDataModels;
 using InjecaoCompleta.Services.Helpers;
-using InjecaoCompleta.Services.Interfaces;
-using InjecaoCompleta.Settings;
-using InjecaoCompleta.Utilities;
-using ALMETO.Core.Extensions;
-using ALMETO.Infrastructure.DeviceEFI;
-using ALMETO.Infrastructure.Ini;
-using ALMETO.Infrastructure.StreamTransferData;
-using ALMETO.Infrastructure.USB;
-using LibUsbDotNet;
-using LibUsbDotNet.Main;
-using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.ViewModel;
-using PedalForTestsNamespace;
-using PedaisForTestsSharedMemoryClient;
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Windows;
-using System.Windows.Threading;
-using ALMETO.Core.Exceptions;
-using TempoRealRequestResponse = System.Tuple<System.Collections.Generic.IEnumerable<byte>, System.Collections.Generic.IEnumerable<byte>>;
-using static InjecaoCompleta.Resources.Resources;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
@@ -117,13 +96,15 @@ namespace InjecaoCompleta.Services.DeviceEFI
       ObservarTempoReal(model, n => OnPropertyChanged(n, fieldPath, tempoRealRequest, coerce), propertyNames);
     }
 
-    private static void ObservarTempoReal<T>(T model, Action<T> handler, params string[] propertyNames) where T : INotifyPropertyChanged
+    private void ObservarTempoReal<T>(T model, Action<T> handler, params string[] propertyNames) where T : INotifyPropertyChanged
     {
-      model.PropertyChanged += (sender, e) =>
+      PropertyChangedEventHandler observador = (sender, e) =>
       {
         if (propertyNames.Contains(e.PropertyName))
           handler(model);
       };
+      model.PropertyChanged += observador;
+      desligamentosTempoReal.Add(() => model.PropertyChanged -= observador);
     }
     #endregion
   }

@@ -1,12 +1,7 @@
 using System;
-using ALMETO.Infrastructure.Diagnostics;
 using InjecaoCompleta.Model;
-using Almeto.Mvvm;
-using InjecaoCompleta.Services.Devices;
 using InjecaoCompleta.Services.Helpers;
-using ALMETO.Core.Infrastructure;
 using Microsoft.Practices.Prism.ViewModel;
-using ALMETO.Core.Extensions;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
@@ -73,39 +68,50 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         private void EnviarAlteracoesEstagioControleVelocidade(EstagioControleVelocidade estagioControleVelocidade, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
         {
-            OnPropertyChanged(estagioControleVelocidade, "FechamentoBECtrlVelFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.FechamentoBE), 0);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade2FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo2FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto2FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes2FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte2FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao2FieldPath", tempoRealRequest, m => m.Correcao);
+            // Cada estágio vai aos campos do seu número: sua posição em ControleVelocidade.Estagios (o estágio 1 tem os
+            // outros campos enviados pelo gs).
+            var indice = GetIndexOf(mapaSfi.ControleVelocidade.Estagios, estagioControleVelocidade);
+            OnPropertyChanged(estagioControleVelocidade, "FechamentoBECtrlVelFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.FechamentoBE), indice);
 
-            OnPropertyChanged(estagioControleVelocidade, "FechamentoBECtrlVelFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.FechamentoBE), 1);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade3FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo3FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto3FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes3FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte3FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao3FieldPath", tempoRealRequest, m => m.Correcao);
+            if (indice == 1)
+            {
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade2FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo2FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto2FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes2FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte2FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao2FieldPath", tempoRealRequest, m => m.Correcao);
+            }
 
-            OnPropertyChanged(estagioControleVelocidade, "FechamentoBECtrlVelFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.FechamentoBE), 2);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade4FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo4FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto4FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes4FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte4FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao4FieldPath", tempoRealRequest, m => m.Correcao);
+            if (indice == 2)
+            {
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade3FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo3FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto3FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes3FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte3FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao3FieldPath", tempoRealRequest, m => m.Correcao);
+            }
 
-            OnPropertyChanged(estagioControleVelocidade, "FechamentoBECtrlVelFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.FechamentoBE), 3);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto5FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte5FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
-            OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao5FieldPath", tempoRealRequest, m => m.Correcao);
+            if (indice == 3)
+            {
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade4FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo4FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto4FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes4FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte4FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao4FieldPath", tempoRealRequest, m => m.Correcao);
+            }
 
-            OnPropertyChanged(estagioControleVelocidade, "FechamentoBECtrlVelFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.FechamentoBE), 4);
+            if (indice == 4)
+            {
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocidade5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeTempo5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoControleVelocBack(m.Tempo));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePonto5FieldPath", tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.Ponto));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeVelocAntes5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadePorcentCorte5FieldPath", tempoRealRequest, m => m.PorcentagemCorte);
+                OnPropertyChanged(estagioControleVelocidade, "ControleVelocidadeCorrecao5FieldPath", tempoRealRequest, m => m.Correcao);
+            }
         }
 
         private void EnviarAlteracoesCorrecaoAposTwoStep(CorrecaoAposTwoStep correcaoAposTwoStep, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
@@ -138,7 +144,16 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         private void EnviarAlteracoesSensorSonda(SensorSonda sensorSonda, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
         {
-            OnPropertyChanged(sensorSonda, "Configuracoes", tempoRealRequest, m => SfiProtocol.CoerceSondaBackToByte(m.AtivarCorrecao, m.Choice)); 
+            OnPropertyChanged(sensorSonda, "Configuracoes", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoesBack(VersaoModulo,
+                mapaSfi.ConfiguracoesInjecao.TipoMarchaLenta,
+                mapaSfi.ConfiguracoesInjecao.TipoInjecaoRapida,
+                mapaSfi.ConfiguracoesIgnicao.SinalIgnicao,
+                m.AtivarCorrecao,
+                mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor),
+                mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr),
+                mapaSfi.ComandoVariavel.TipoControle,
+                mapaSfi.ConfiguracoesCan.EnviarMedidores,
+                mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout));
         }
     }
 }

@@ -1,20 +1,8 @@
-using InjecaoCompleta.Helpers;
-using InjecaoCompleta.Interfaces;
 using InjecaoCompleta.Model;
-using ALMETO.Controls;
 using ALMETO.Core;
-using ALMETO.Infrastructure;
 using InjecaoCompleta.Services.Helpers;
-using ALMETO.Infrastructure.Helpers;
-using LibUsbDotNet;
-using LibUsbDotNet.DeviceNotify;
-using LibUsbDotNet.Main;
 using Microsoft.Practices.Prism.ViewModel;
-using MVVMHelpers.Message;
-using MVVMHelpers.PropertyHelpers;
 using System;
-using System.IO;
-using System.Windows.Threading;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {

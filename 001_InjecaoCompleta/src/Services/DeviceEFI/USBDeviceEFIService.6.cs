@@ -1,17 +1,8 @@
 using InjecaoCompleta.Model;
-using InjecaoCompleta.Services.DeviceSerials;
 using InjecaoCompleta.Services.Helpers;
-using Almeto.Mvvm.Notifications;
-using LibUsbDotNet;
-using LibUsbDotNet.Main;
 using Microsoft.Practices.Prism.ViewModel;
 using Semver;
 using System;
-using System.Linq.Expressions;
-using System.Windows;
-using System.Windows.Threading;
-using InjecaoCompleta.Resources;
-using InjecaoCompleta.Pages.MinimapaEGS;
 
 
 namespace InjecaoCompleta.Services.DeviceEFI
@@ -233,6 +224,9 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void OnDestracaoMarchaDestracaoChanged(DestracaoMarcha n)
             {
+                // Só as marchas 1 a 6 têm velocidade de destração no módulo (SfiProtocol.VelocidadesMarchasLength).
+                if (mapaSfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.IndexOf(n) >= SfiProtocol.VelocidadesMarchasLength)
+                    return;
                 bvo.OnPropertyChanged(n, "VelocidadesMarchasFieldPath", tempoRealRequest, new Func<DestracaoMarcha, ushort>(m => SfiProtocol.CoerceVelocidadeDestracaoMarchaBackToUshort(m.Destracao)), new int[] { mapaSfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.IndexOf(n) });
             }
 

@@ -1,18 +1,9 @@
 using System;
 using System.Linq;
-using InjecaoCompleta.Helpers;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Model.EBC;
-using InjecaoCompleta.Model.Extensions;
-using InjecaoCompleta.Model.Projection;
 using InjecaoCompleta.Services.Helpers;
 using ALMETO.Core;
-using ALMETO.Infrastructure.Models.HardwareComponents.Registrables;
-using Almeto.Collections.ObjectModel;
-using LibUsbDotNet;
-using LibUsbDotNet.LibUsb;
-using LibUsbDotNet.Main;
-using LibUsbDotNet.WinUsb;
 using Microsoft.Practices.Prism.ViewModel;
 
 namespace InjecaoCompleta.Services.DeviceEFI

@@ -1,16 +1,11 @@
 using System;
 using System.Linq;
 using InjecaoCompleta.Model;
-using InjecaoCompleta.Services.DeviceEFI;
 using InjecaoCompleta.Services.Helpers;
-using Almeto.Collections;
 using ALMETO.Core;
-using ALMETO.Infrastructure;
 using ALMETO.Infrastructure.Models;
-using LibUsbDotNet;
-using Microsoft.Practices.Prism.Logging;
+using CollectionExtensions;
 using Microsoft.Practices.Prism.ViewModel;
-using UIInteractionService.Interfaces;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
@@ -155,12 +150,12 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				new Func<RPM, ushort>(m => m.Rotacoes),
 				GetIndexOf(mapaSfi.ControleContraPressao.Mapa, n)));
 
-			mapaSfi.MapaDefasagemMap.AsGenericEnumerable().First().ForEach(n => OnPropertyChanged(
-				n,
+			mapaSfi.ControleContraPressao.Mapa.AsGenericEnumerable().First().AsGenericEnumerable().ForEach(n => OnPropertyChanged(
+				n.Carga,
 				"ContraPressaoEscalaMapFieldPath",
 				tempoRealRequest,
-				new Func<MAP, ushort>(m => m.Pressao.CoerceMapBack()),
-				GetIndexOfCarga(mapaSfi.MapaDefasagemMap.AsGenericEnumerable().First(), n)));
+				new Func<MAP, ushort>(m => m.Pressao.CoerceEbcPressaoBackToUShort()),
+				GetIndexOfCarga(mapaSfi.ControleContraPressao.Mapa.AsGenericEnumerable().First(), n.Carga)));
 
 			OnPropertyChanged(
 				mapaSfi.ControleContraPressao,

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Microsoft.Practices.Prism.ViewModel;
+
+namespace InjecaoCompleta.Services.DeviceEFI
+{
+    /// <summary>
+    /// As avarias registradas no módulo, pelos seus códigos, como lidas na última UpdateAvarias.
+    /// </summary>
+    public class Faults : NotificationObject
+    {
+        private IReadOnlyList<byte> _codes = new byte[0];
+
+        public IReadOnlyList<byte> Codes
+        {
+            get { return _codes; }
+            internal set
+            {
+                _codes = value;
+                RaisePropertyChanged(nameof(Codes));
+            }
+        }
+    }
+}

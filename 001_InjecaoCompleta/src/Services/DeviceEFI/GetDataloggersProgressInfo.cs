@@ -1,0 +1,22 @@
+namespace InjecaoCompleta.Services.DeviceEFI
+{
+    /// <summary>
+    /// Andamento de GetDataloggersAsync: qual datalogger está sendo lido, de quantos, e a porcentagem lida dele.
+    /// </summary>
+    public class GetDataloggersProgressInfo
+    {
+        public GetDataloggersProgressInfo(int datalogger, int count, int percentage)
+        {
+            Datalogger = datalogger;
+            Count = count;
+            Percentage = percentage;
+        }
+
+        /// <summary>O datalogger sendo lido, a partir de 1.</summary>
+        public int Datalogger { get; }
+
+        public int Count { get; }
+
+        public int Percentage { get; }
+    }
+}

@@ -1,0 +1,106 @@
+using InjecaoCompleta.Services.Connection;
+using InjecaoCompleta.Services.Helpers;
+using Microsoft.Practices.Prism.ViewModel;
+
+namespace InjecaoCompleta.Services.DeviceEFI
+{
+    /// <summary>
+    /// As leituras do módulo (bloco MEDIDORES), nas unidades do programa: cada canal vem na escala do campo
+    /// correspondente da imagem do mapa (SfiProtocol), temperaturas em °C.
+    /// </summary>
+    public class Medidores : NotificationObject
+    {
+        private decimal _rotacao;
+        private decimal _tps;
+        private decimal _pedal;
+        private decimal _map;
+        private decimal _sonda;
+        private decimal _tempMotor;
+        private decimal _tempAr;
+        private decimal _bateria;
+        private decimal _motorPasso;
+
+        public decimal Rotacao
+        {
+            get { return _rotacao; }
+            private set { Set(ref _rotacao, value, nameof(Rotacao)); }
+        }
+
+        /// <summary>Abertura da borboleta, em %.</summary>
+        public decimal Tps
+        {
+            get { return _tps; }
+            private set { Set(ref _tps, value, nameof(Tps)); }
+        }
+
+        /// <summary>Posição do pedal, em %.</summary>
+        public decimal Pedal
+        {
+            get { return _pedal; }
+            private set { Set(ref _pedal, value, nameof(Pedal)); }
+        }
+
+        /// <summary>Pressão no coletor, em bar relativos.</summary>
+        public decimal Map
+        {
+            get { return _map; }
+            private set { Set(ref _map, value, nameof(Map)); }
+        }
+
+        /// <summary>Lambda lida pela sonda.</summary>
+        public decimal Sonda
+        {
+            get { return _sonda; }
+            private set { Set(ref _sonda, value, nameof(Sonda)); }
+        }
+
+        public decimal TempMotor
+        {
+            get { return _tempMotor; }
+            private set { Set(ref _tempMotor, value, nameof(TempMotor)); }
+        }
+
+        public decimal TempAr
+        {
+            get { return _tempAr; }
+            private set { Set(ref _tempAr, value, nameof(TempAr)); }
+        }
+
+        /// <summary>Tensão da bateria, em V.</summary>
+        public decimal Bateria
+        {
+            get { return _bateria; }
+            private set { Set(ref _bateria, value, nameof(Bateria)); }
+        }
+
+        /// <summary>Posição do motor de passo, em passos.</summary>
+        public decimal MotorPasso
+        {
+            get { return _motorPasso; }
+            private set { Set(ref _motorPasso, value, nameof(MotorPasso)); }
+        }
+
+        internal void Atualizar(short[] leituras)
+        {
+            Rotacao = leituras[ProtocoloUsb.CanalRotacao];
+            Tps = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalBorboleta], SfiProtocol.SomadorTps, SfiProtocol.DivisorTps);
+            Pedal = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalPedal], SfiProtocol.SomadorTps, SfiProtocol.DivisorTps);
+            Map = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalMap], SfiProtocol.SomadorMap, SfiProtocol.DivisorMap);
+            Sonda = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalSonda], SfiProtocol.SomadorSondaMapa, SfiProtocol.DivisorSondaMapa);
+            TempMotor = leituras[ProtocoloUsb.CanalTempMotor];
+            TempAr = leituras[ProtocoloUsb.CanalTempAr];
+            Bateria = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalBateria], SfiProtocol.SomadorTensao, SfiProtocol.DivisorTensao);
+            MotorPasso = leituras[ProtocoloUsb.CanalMotorPasso];
+        }
+
+        private void Set(ref decimal campo, decimal valor, string propertyName)
+        {
+            if (campo == valor)
+            {
+                return;
+            }
+            campo = valor;
+            RaisePropertyChanged(propertyName);
+        }
+    }
+}

@@ -1,0 +1,542 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
+using InjecaoCompleta.Model;
+using InjecaoCompleta.Model.EBC;
+using InjecaoCompleta.Services.Connection;
+using InjecaoCompleta.Services.Helpers;
+using StreamExtensions;
+
+namespace InjecaoCompleta.Services.DeviceEFI
+{
+    /// <summary>
+    /// Ativar e desativar o tempo real: a imagem do mapa vai à RAM do módulo e cada ligação que as peças guardam
+    /// (SetTempoReal, gs, TempoRealBindings, os Get*Path, field_path_sending, os EnviarAlteracoes*, UpdateSfiData) passa
+    /// a observar a parte do mapa que envia, uma vez cada.
+    /// </summary>
+    internal partial class USBDeviceEFIService
+    {
+        /// <summary>Desfazem, cada uma, uma observação ligada por ObservarTempoReal.</summary>
+        private readonly List<Action> desligamentosTempoReal = new List<Action>();
+
+        private bool updateSfiDataAgendado;
+
+        public void AtivarTempoReal(SFI mapaSfi, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
+        {
+            DesligarTempoReal();
+            this.mapaSfi = mapaSfi;
+            var imagem = Serializar(mapaSfi);
+            IniciarTempoReal(imagem, LerCampos(imagem, mapaSfi.Modulo), tempoRealRequest);
+
+            SetTempoReal(tempoRealRequest);
+            LigarGs();
+            LigarTempoRealBindings();
+            LigarGetPaths();
+            LigarFieldPathSending();
+            LigarEnviarAlteracoes();
+            LigarUpdateSfiData();
+        }
+
+        public void DesativarTempoReal()
+        {
+            Conexao().PararTempoReal();
+            DesligarTempoReal();
+        }
+
+        public void SalvarAlteracoesTempoReal(byte mapa)
+        {
+            Conexao().SalvarAlteracoes(mapa);
+        }
+
+        private void DesligarTempoReal()
+        {
+            timerMedidores?.Dispose();
+            timerMedidores = null;
+            foreach (var desligar in desligamentosTempoReal)
+            {
+                desligar();
+            }
+            desligamentosTempoReal.Clear();
+            pedidosAdiados.Clear();
+            imagemTempoReal = null;
+            leitorImagem = null;
+        }
+
+        /// <summary>A imagem do mapa (ProtocoloUsb.TamanhoMapa bytes) para a versão do módulo.</summary>
+        private byte[] Serializar(SFI sfi)
+        {
+            var escrita = new MemoryStream();
+            var writer = new ExtendedBinaryWriter(escrita);
+            SfiProtocol.SerializeSFI(sfi, writer, VersaoModulo);
+            writer.Flush();
+            var imagem = new byte[ProtocoloUsb.TamanhoMapa];
+            Array.Copy(escrita.ToArray(), imagem, Math.Min(escrita.Length, imagem.Length));
+            return imagem;
+        }
+
+        /// <summary>Lê a imagem como o módulo a entende, para registrar o endereço de cada campo.</summary>
+        private TrackAddressBinaryReader LerCampos(byte[] imagem, AlmetoDevice modulo)
+        {
+            var leitor = new TrackAddressBinaryReader(new MemoryStream(imagem));
+            SfiProtocol.DeserializeSFI(leitor, VersaoModulo, modulo);
+            return leitor;
+        }
+
+        private void LigarGs()
+        {
+            var g = new gs { bvo = this, tempoRealRequest = tempoRealRequest, mapaSfi = mapaSfi };
+
+            var marchaLenta = mapaSfi.ControleMarchaLenta;
+            ObservarTempoReal(marchaLenta, g.bzt, nameof(MarchaLenta.MotorPassoAbrirAC));
+            ObservarTempoReal(marchaLenta, g.bzu, nameof(MarchaLenta.MotorPassoAbrirTpsAlto));
+            ObservarTempoReal(marchaLenta, g.bzv, nameof(MarchaLenta.MotorPassoAbrirFrio));
+            ObservarTempoReal(marchaLenta, g.bzw, nameof(MarchaLenta.MotorPassoEnriquecimento));
+            ObservarTempoReal(marchaLenta, g.bzx, nameof(MarchaLenta.RpmArCondicionado));
+
+            var injecaoRapida = mapaSfi.InjecaoRapida;
+            ObservarTempoReal(injecaoRapida, g.bzy, nameof(InjecaoRapida.MotorFrio));
+            ObservarTempoReal(injecaoRapida, g.bzz, nameof(InjecaoRapida.PulsoMaximo));
+            ObservarTempoReal(injecaoRapida, g.caa, nameof(InjecaoRapida.PulsoTotal));
+            ObservarTempoReal(injecaoRapida, g.cab, nameof(InjecaoRapida.RPM));
+            ObservarTempoReal(injecaoRapida, g.cac, nameof(InjecaoRapida.TempoInjecaoRapida));
+            ObservarTempoReal(injecaoRapida, g.cad, nameof(InjecaoRapida.VariacaoCargaRapida));
+            ObservarTempoReal(injecaoRapida, g.cae, nameof(InjecaoRapida.RotacaoIntermediaria));
+            ObservarTempoReal(injecaoRapida, g.caf, nameof(InjecaoRapida.PulsoIntermediario));
+
+            var debito = mapaSfi.DebitoCombustivel;
+            ObservarTempoReal(debito, g.cag, nameof(DebitoCombustivel.DebitoRpmMaximo));
+            ObservarTempoReal(debito, g.cah, nameof(DebitoCombustivel.DebitoVariacaoCarga));
+            ObservarTempoReal(debito, g.cai, nameof(DebitoCombustivel.DebitoPorcentagem));
+            ObservarTempoReal(debito, g.caj, nameof(DebitoCombustivel.DebitoTempo));
+
+            var injecao = mapaSfi.ConfiguracoesInjecao;
+            ObservarTempoReal(injecao, g.cak, nameof(ConfiguracoesInjecao.DeadTimeInjetores));
+            ObservarTempoReal(injecao, g.cal, nameof(ConfiguracoesInjecao.ModoInjecao));
+            ObservarTempoReal(injecao, g.cam, nameof(ConfiguracoesInjecao.PressaoMaximaTurbo));
+            ObservarTempoReal(injecao, g.can, nameof(ConfiguracoesInjecao.RotacaoMaxima));
+            ObservarTempoReal(injecao, g.cao, nameof(ConfiguracoesInjecao.SaidaBanca5));
+            ObservarTempoReal(injecao, g.cax, nameof(ConfiguracoesInjecao.CargaCorrecaoSonda));
+            ObservarTempoReal(injecao, g.caq, nameof(ConfiguracoesInjecao.TipoInjecaoMotor));
+            ObservarTempoReal(injecao, g.car, nameof(ConfiguracoesInjecao.TipoMarchaLenta));
+            ObservarTempoReal(injecao, g.cav, nameof(ConfiguracoesInjecao.TipoInjecaoRapida));
+            ObservarTempoReal(injecao, g.cat, nameof(ConfiguracoesInjecao.TipoMapaInjecao));
+            ObservarTempoReal(injecao, g.caz, nameof(ConfiguracoesInjecao.SincronismoInjecao));
+            foreach (var selecao in injecao.SelecaoMapaInjecao)
+            {
+                ObservarTempoReal(selecao, g.cbb, nameof(SelecaoMapaField.Value));
+            }
+            ObservarTempoReal(injecao.SelecaoMapaSuplementar, g.cbc, nameof(SelecaoMapaField.Value));
+
+            var ignicao = mapaSfi.ConfiguracoesIgnicao;
+            ObservarTempoReal(ignicao, g.cbd, nameof(ConfiguracoesIgnicao.AjusteDistribuidor));
+            ObservarTempoReal(ignicao, g.cbe, nameof(ConfiguracoesIgnicao.AlinhamentoPrimeiroDente));
+            ObservarTempoReal(ignicao, g.cbf, nameof(ConfiguracoesIgnicao.AlinhamentoRoda));
+            ObservarTempoReal(ignicao, g.cbg, nameof(ConfiguracoesIgnicao.SensorRodaFonica));
+            ObservarTempoReal(ignicao, g.cbp, nameof(ConfiguracoesIgnicao.BordaFaseComando));
+            ObservarTempoReal(ignicao, g.cbr, nameof(ConfiguracoesIgnicao.TipoSaidaIgnicao));
+            ObservarTempoReal(ignicao, g.cbi, nameof(ConfiguracoesIgnicao.DwellFinal));
+            ObservarTempoReal(ignicao, g.cbj, nameof(ConfiguracoesIgnicao.DwellInicial));
+            ObservarTempoReal(ignicao, g.cbk, nameof(ConfiguracoesIgnicao.FaseComando));
+            ObservarTempoReal(ignicao, g.cbl, nameof(ConfiguracoesIgnicao.JanelaDistribuidor));
+            ObservarTempoReal(ignicao, g.cbm, nameof(ConfiguracoesIgnicao.NumeroCilindros));
+            ObservarTempoReal(ignicao, g.cbn, nameof(ConfiguracoesIgnicao.NumeroDentesFonica));
+            ObservarTempoReal(ignicao, g.cbo, nameof(ConfiguracoesIgnicao.NumeroFalhasFonica));
+            ObservarTempoReal(ignicao, g.cbt, nameof(ConfiguracoesIgnicao.TipoIgnicao));
+            ObservarTempoReal(ignicao, g.cbu, nameof(ConfiguracoesIgnicao.TipoMapaIgnicao), nameof(ConfiguracoesIgnicao.SincronismoFase), nameof(ConfiguracoesIgnicao.TipoMotor));
+            ObservarTempoReal(ignicao, g.cbw, nameof(ConfiguracoesIgnicao.SinalIgnicao));
+
+            var corteArrancada = mapaSfi.CorteArrancada;
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaRotacaoFieldPath, nameof(CorteArrancada.RotacaoPonto));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaPontoFieldPath, nameof(CorteArrancada.AtrasoPonto));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaPorcentagemFieldPath, nameof(CorteArrancada.PorcentagemCorte));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaPorcentagemNitroTwoStepFieldPath, nameof(CorteArrancada.PorcentagemNitroTwoStep));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaTPS, nameof(CorteArrancada.TpsTwoStep));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaPorcentagemCorteFieldPath, nameof(CorteArrancada.PorcentagemCorteTwoStep));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaSondaAlvoFieldPath, nameof(CorteArrancada.SondaAlvo));
+            ObservarTempoReal(corteArrancada, g.Configuracoes5FieldPath, nameof(CorteArrancada.ModoAvancado));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaAberturaFieldPath, nameof(CorteArrancada.AberturaBE));
+            ObservarTempoReal(corteArrancada, g.CorteArrancadaRotacaoAcimaFieldPath, nameof(CorteArrancada.RotacaoAcima));
+
+            ObservarTempoReal(mapaSfi.ControleRotacao, g.ControleRotacaoRpmInicialFieldPath, nameof(ControleRotacao.RpmInicial));
+            var estagiosRotacao = new[]
+            {
+                new Action<EstagioCorteArrancada>[] { g.CorteArrancadaEstagio1TempoFieldPath, g.CorteArrancadaEstagio1RpmFieldPath, g.CorteArrancadaEstagio1PontoFieldPath, g.CorteArrancadaEstagio1EnriquecimentoFieldPath, g.CorteArrancadaEstagio1PorcentagemCorteFieldPath, g.CorteArrancadaEstagio1RpmAntesFieldPath, g.CorteArrancadaEstagio1AberturaFieldPath, g.CorteArrancadaEstagio1TempoLegadoFieldPath },
+                new Action<EstagioCorteArrancada>[] { g.CorteArrancadaEstagio2TempoFieldPath, g.CorteArrancadaEstagio2RpmFieldPath, g.CorteArrancadaEstagio2PontoFieldPath, g.CorteArrancadaEstagio2EnriquecimentoFieldPath, g.CorteArrancadaEstagio2PorcentagemCorteFieldPath, g.CorteArrancadaEstagio2RpmAntesFieldPath, g.CorteArrancadaEstagio2AberturaFieldPath, g.CorteArrancadaEstagio2TempoLegadoFieldPath },
+                new Action<EstagioCorteArrancada>[] { g.CorteArrancadaEstagio3TempoFieldPath, g.CorteArrancadaEstagio3RpmFieldPath, g.CorteArrancadaEstagio3PontoFieldPath, g.CorteArrancadaEstagio3EnriquecimentoFieldPath, g.CorteArrancadaEstagio3PorcentagemCorteFieldPath, g.CorteArrancadaEstagio3RpmAntesFieldPath, g.CorteArrancadaEstagio3AberturaFieldPath, g.CorteArrancadaEstagio3TempoLegadoFieldPath },
+                new Action<EstagioCorteArrancada>[] { g.CorteArrancadaEstagio4TempoFieldPath, g.CorteArrancadaEstagio4RpmFieldPath, g.CorteArrancadaEstagio4PontoFieldPath, g.CorteArrancadaEstagio4EnriquecimentoFieldPath, g.CorteArrancadaEstagio4PorcentagemCorteFieldPath, g.CorteArrancadaEstagio4RpmAntesFieldPath, g.CorteArrancadaEstagio4AberturaFieldPath },
+                new Action<EstagioCorteArrancada>[] { g.CorteArrancadaEstagio5TempoFieldPath, g.CorteArrancadaEstagio5RpmFieldPath, g.CorteArrancadaEstagio5PontoFieldPath, g.CorteArrancadaEstagio5EnriquecimentoFieldPath, g.CorteArrancadaEstagio5PorcentagemCorteFieldPath, g.CorteArrancadaEstagio5RpmAntesFieldPath, g.CorteArrancadaEstagio5AberturaFieldPath }
+            };
+            var propriedadesEstagioRotacao = new[]
+            {
+                nameof(EstagioCorteArrancada.Tempo), nameof(EstagioCorteArrancada.Rpm), nameof(EstagioCorteArrancada.Ponto),
+                nameof(EstagioCorteArrancada.Enriquecimento), nameof(EstagioCorteArrancada.PorcentagemCorte),
+                nameof(EstagioCorteArrancada.RpmAntes), nameof(EstagioCorteArrancada.AberturaBE), nameof(EstagioCorteArrancada.Tempo)
+            };
+            for (var i = 0; i < estagiosRotacao.Length && i < mapaSfi.ControleRotacao.Estagios.Count; i++)
+            {
+                for (var j = 0; j < estagiosRotacao[i].Length; j++)
+                {
+                    ObservarTempoReal(mapaSfi.ControleRotacao.Estagios[i], estagiosRotacao[i][j], propriedadesEstagioRotacao[j]);
+                }
+            }
+
+            var controleVelocidade = mapaSfi.ControleVelocidade;
+            ObservarTempoReal(controleVelocidade, g.ControleVelocidadeModoFieldPath, nameof(ControleVelocidade.Modo));
+            ObservarTempoReal(controleVelocidade, g.ControleVelocidadeConfiguracoes5FieldPath, nameof(ControleVelocidade.Ativacao));
+            var estagio1 = controleVelocidade.Estagios[0];
+            ObservarTempoReal(estagio1, g.ControleVelocidadeVelocidade1FieldPath, nameof(EstagioControleVelocidade.Velocidade));
+            ObservarTempoReal(estagio1, g.ControleVelocidadeTempo1FieldPath, nameof(EstagioControleVelocidade.Tempo));
+            ObservarTempoReal(estagio1, g.ControleVelocidadePonto1FieldPath, nameof(EstagioControleVelocidade.Ponto));
+            ObservarTempoReal(estagio1, g.ControleVelocidadeVelocAntes1FieldPath, nameof(EstagioControleVelocidade.VelocidadeAntes));
+            ObservarTempoReal(estagio1, g.ControleVelocidadePorcentCorte1FieldPath, nameof(EstagioControleVelocidade.PorcentagemCorte));
+            ObservarTempoReal(estagio1, g.ControleVelocidadeCorrecao1FieldPath, nameof(EstagioControleVelocidade.Correcao));
+        }
+
+        private void LigarTempoRealBindings()
+        {
+            var b = new TempoRealBindings { bvo = this, tempoRealRequest = tempoRealRequest, mapaSfi = mapaSfi };
+
+            ObservarTempoReal(mapaSfi.CorteAquecimento, b.OnCorteAquecimentoSondaAlvoChanged, nameof(CorteAquecimento.SondaAlvo));
+            ObservarTempoReal(mapaSfi.CorteAquecimento, b.OnCorteAquecimentoBurnOutPorcentagemCorteChanged, nameof(CorteAquecimento.BurnOutPorcentagemCorte));
+
+            var gerais = mapaSfi.BorboletaConfiguracoesGerais;
+            ObservarTempoReal(gerais, b.OnBorboletaProporcionalChanged, nameof(BorboletaConfiguracoesGerais.ForcaAtuacao));
+            ObservarTempoReal(gerais, b.OnBorboletaLimiteAberturaChanged, nameof(BorboletaConfiguracoesGerais.LimiteAbertura));
+            ObservarTempoReal(gerais, b.OnBorboletaModoFuncionamentoChanged, nameof(BorboletaConfiguracoesGerais.ModoFuncionamento));
+            ObservarTempoReal(gerais, b.OnBorboletaRotacaoMaximaChanged, nameof(BorboletaConfiguracoesGerais.RPMLimitadorRotacao));
+            ObservarTempoReal(gerais, b.OnBorboletaTempoMaximaRotacaoChanged, nameof(BorboletaConfiguracoesGerais.TempoMaximaRotacao));
+            ObservarTempoReal(gerais, b.OnBorboletaKpChanged, nameof(BorboletaConfiguracoesGerais.Kp));
+            ObservarTempoReal(gerais, b.OnBorboletaKiChanged, nameof(BorboletaConfiguracoesGerais.Ki));
+            ObservarTempoReal(gerais, b.OnBorboletaKdChanged, nameof(BorboletaConfiguracoesGerais.Kd));
+
+            var lenta = mapaSfi.BorboletaMarchaLenta;
+            ObservarTempoReal(lenta, b.OnMarchaLentaConfiguracoesChanged, nameof(BorboletaMarchaLenta.Modo));
+            // ConfiguracoesBE leva também o limitador de rotação das configurações gerais.
+            ObservarTempoReal(gerais, n => b.OnMarchaLentaConfiguracoesChanged(lenta), nameof(BorboletaConfiguracoesGerais.RPMLimitadorRotacao));
+            ObservarTempoReal(lenta, b.OnMarchaLentaAberturaMaximaChanged, nameof(BorboletaMarchaLenta.AberturaMaxima));
+            ObservarTempoReal(lenta, b.OnMarchaLentaCorrecaoArCondicionadoChanged, nameof(BorboletaMarchaLenta.CorrecaoArCondicionado));
+            ObservarTempoReal(lenta, b.OnMarchaLentaCorrecaoMotorFrioChanged, nameof(BorboletaMarchaLenta.CorrecaoMotorFrio));
+            ObservarTempoReal(lenta, b.OnMarchaLentaFechamentoMaximoChanged, nameof(BorboletaMarchaLenta.FechamentoMaximo));
+            ObservarTempoReal(lenta, b.OnMarchaLentaTempoAberturaChanged, nameof(BorboletaMarchaLenta.TempoAbertura));
+            ObservarTempoReal(lenta, b.OnMarchaLentaTempoFechamentoChanged, nameof(BorboletaMarchaLenta.TempoFechamento));
+            ObservarTempoReal(lenta, b.OnMarchaLentaEnriquecimentoArCondicionadoChanged, nameof(BorboletaMarchaLenta.EnriquecimentoArCondicionado));
+            ObservarTempoReal(lenta, b.OnMarchaLentaTPSDesativaArCondicionadoChanged, nameof(BorboletaMarchaLenta.TPSDesativaArCondicionado));
+            ObservarTempoReal(lenta, b.OnMarchaLentaPosicaoMinimaFrioChanged, nameof(BorboletaMarchaLenta.PosicaoMinimaFrio));
+            ObservarTempoReal(lenta, b.OnMarchaLentaPosicaoPartidaFrioChanged, nameof(BorboletaMarchaLenta.PosicaoPartidaFrio));
+            ObservarTempoReal(lenta, b.OnMarchaLentaRpmFrioChanged, nameof(BorboletaMarchaLenta.RPMFrio));
+            ObservarTempoReal(lenta, b.OnMarchaLentaTemperaturaMotorFrioChanged, nameof(BorboletaMarchaLenta.TemperaturaMotorFrio));
+            ObservarTempoReal(lenta, b.OnMarchaLentaPosicaoMinimaQuenteChanged, nameof(BorboletaMarchaLenta.PosicaoMinimaQuente));
+            ObservarTempoReal(lenta, b.OnMarchaLentaPosicaoPartidaQuenteChanged, nameof(BorboletaMarchaLenta.PosicaoPartidaQuente));
+            ObservarTempoReal(lenta, b.OnMarchaLentaRpmQuenteChanged, nameof(BorboletaMarchaLenta.RPMQuente));
+            ObservarTempoReal(lenta, b.OnMarchaLentaTemperaturaMotorQuenteChanged, nameof(BorboletaMarchaLenta.TemperaturaMotorQuente));
+
+            foreach (var saida in mapaSfi.FuncoesSaida)
+            {
+                ObservarTempoReal(saida, b.OnFuncaoSaidaChoiceChanged, nameof(FuncaoSaida.Choice));
+            }
+            foreach (var entrada in mapaSfi.FuncoesEntrada)
+            {
+                ObservarTempoReal(entrada, b.OnFuncaoEntradaChoiceChanged, nameof(FuncaoEntrada.Choice));
+                ObservarTempoReal(entrada, b.OnFuncaoEntradaCalibracaoChanged, nameof(FuncaoEntrada.Calibracao));
+                ObservarTempoReal(entrada, b.OnFuncaoEntradaFiltroChanged, nameof(FuncaoEntrada.Filtro));
+                ObservarTempoReal(entrada, b.OnFuncaoEntradaPressaoMaximaChanged, nameof(FuncaoEntrada.PressaoMaxima));
+                ObservarTempoReal(entrada, b.OnFuncaoEntradaNomeChanged, nameof(FuncaoEntrada.Nome));
+            }
+
+            var velocidade = mapaSfi.ConfiguracoesSensorVelocidade;
+            ObservarTempoReal(velocidade, b.OnDiametroRodaLivreChanged, nameof(ConfiguracoesSensorVelocidade.DiametroRodaLivre));
+            ObservarTempoReal(velocidade, b.OnNumeroDentesRodaLivreChanged, nameof(ConfiguracoesSensorVelocidade.NumeroDentesRodaLivre));
+            ObservarTempoReal(velocidade, b.OnNumeroDentesRodaTracaoChanged, nameof(ConfiguracoesSensorVelocidade.NumeroDentesRodaTracao));
+            ObservarTempoReal(velocidade, b.OnDiametroRodaTracaoChanged, nameof(ConfiguracoesSensorVelocidade.DiametroRodaTracao));
+            ObservarTempoReal(velocidade, b.OnRelacaoDiferencialChanged, nameof(ConfiguracoesSensorVelocidade.RelacaoDiferencial));
+            ObservarTempoReal(velocidade, b.OnFatorRodaTracaoChanged, nameof(ConfiguracoesSensorVelocidade.FatorRodaTracao));
+            ObservarTempoReal(velocidade, b.OnVelocidadeFatorRodaTracaoChanged, nameof(ConfiguracoesSensorVelocidade.VelocidadeFatorRodaTracao));
+            ObservarTempoReal(velocidade, b.OnSensorVelocidadeConfiguracoes6Changed, nameof(ConfiguracoesSensorVelocidade.EixoLeituraVelocidade));
+            foreach (var marcha in velocidade.DestracaoMarchas)
+            {
+                ObservarTempoReal(marcha, b.OnDestracaoMarchaDestracaoChanged, nameof(DestracaoMarcha.Destracao));
+                ObservarTempoReal(marcha, b.OnDestracaoMarchaRelacaoChanged, nameof(DestracaoMarcha.Relacao));
+            }
+
+            var egs = mapaSfi.Egs.Geral;
+            ObservarTempoReal(egs, b.OnEgsTipoAtuacaoChanged, nameof(Model.EGS.Geral.TipoAtuacao));
+            ObservarTempoReal(egs, b.OnEgsForcaAtuacaoChanged, nameof(Model.EGS.Geral.ForcaAtuacao));
+            ObservarTempoReal(egs, b.OnEgsForcaAtuacaoAbaixoChanged, nameof(Model.EGS.Geral.ForcaAtuacaoAbaixo));
+            ObservarTempoReal(egs, b.OnEgsSensibilidadeChanged, nameof(Model.EGS.Geral.SensibilidadeStrainGage));
+            ObservarTempoReal(egs, b.OnEgsPorcentagemCorteChanged, nameof(Model.EGS.Geral.EgsPorcentagemCorte));
+            ObservarTempoReal(egs, b.OnEgsConfiguracoes6Changed, nameof(Model.EGS.Geral.ManterCorteBotaoApertado));
+        }
+
+        private void LigarGetPaths()
+        {
+            var calibracao = mapaSfi.Ebc.CalibracaoAtuadores;
+            ObservarTempoReal(calibracao, GetCalibracaoAtuadoresMinimoPath, nameof(CalibracaoAtuadores.PulsoInjecaoMinimo));
+            ObservarTempoReal(calibracao, GetCalibracaoAtuadoresMaximoPath, nameof(CalibracaoAtuadores.PulsoAlivioMaximo));
+            ObservarTempoReal(calibracao, GetCalibracaoAtuadoresAlivioMinimoPath, nameof(CalibracaoAtuadores.PulsoAlivioMinimo));
+
+            mapaSfi.MapaDefasagemMap.ForEach(rpm => ObservarTempoReal(rpm, GetEscalaRpmDefasagemPath, nameof(RPM.Rotacoes)));
+            foreach (var tps in mapaSfi.MapaDefasagemTps.AsGenericEnumerable().First().AsGenericEnumerable())
+            {
+                ObservarTempoReal(tps.Carga, GetEscalaTpsDefasagemPath, nameof(TPS.Porcentagem));
+            }
+            foreach (var map in mapaSfi.MapaDefasagemMap.AsGenericEnumerable().First().AsGenericEnumerable())
+            {
+                ObservarTempoReal(map.Carga, GetEscalaMapDefasagemPath, nameof(MAP.Pressao));
+            }
+
+            var nitro = mapaSfi.NitroPwmConfig;
+            ObservarTempoReal(nitro, GetNitroPressaoMinimaPath, nameof(NitroPwmConfig.MinPressaoComb));
+            ObservarTempoReal(nitro, GetNitroTemperaturaMinimaPath, nameof(NitroPwmConfig.MinTempMotor));
+            ObservarTempoReal(nitro, GetPorcentagemNitroTwoStepPath, nameof(NitroPwmConfig.PorcentagemTwoStep));
+            ObservarTempoReal(nitro, GetConfiguracoes4Path, nameof(NitroPwmConfig.CargaMapa));
+            ObservarTempoReal(nitro, GetDelayNitroPath, nameof(NitroPwmConfig.DelayNitro));
+            ObservarTempoReal(nitro, GetConfiguracoes3OpcoesPath, nameof(NitroPwmConfig.AtivacaoNitro));
+            ObservarTempoReal(nitro, GetFrequenciaNitroPwmPath, nameof(NitroPwmConfig.Frequencia));
+            ObservarTempoReal(nitro, GetConfiguracoes5Path, nameof(NitroPwmConfig.EnablePorcentagemNitroMarchas));
+            ObservarTempoReal(nitro, GetConfiguracoes6OpcoesPath, nameof(NitroPwmConfig.ModoDelayNitro));
+
+            ObservarTempoReal(mapaSfi.ConfiguracoesCan, GetTipoMotorOption, nameof(ConfiguracoesCan.TipoPainelCan));
+            ObservarTempoReal(mapaSfi.ConfiguracoesCan, GetConfiguracoesOpcoesPath, nameof(ConfiguracoesCan.EnviarMedidores));
+
+            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidProporcionalPath, nameof(PidSonda.Proporcional));
+            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidIntegralPath, nameof(PidSonda.Integral));
+            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidDerivativoPath, nameof(PidSonda.Derivativo));
+            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidFrequenciaAtuacaoPath, nameof(PidSonda.Frequencia));
+
+            ObservarTempoReal(mapaSfi.AcionamentoMAP, GetAcionamentoMAPPath, nameof(AcionamentoMAP.ValorMAP));
+
+            var saida = mapaSfi.SaidaTemporizada;
+            ObservarTempoReal(saida, GetOptionPath, nameof(SaidaTemporizada.SaidaTemporizadaOption));
+            ObservarTempoReal(saida, GetTemposPath, nameof(SaidaTemporizada.Duracao));
+            ObservarTempoReal(saida, GetAlvoPath, nameof(SaidaTemporizada.AlvoTps));
+            ObservarTempoReal(saida, GetAlvoMapPath, nameof(SaidaTemporizada.AlvoMap));
+            ObservarTempoReal(saida, GetAlvoTempoPath, nameof(SaidaTemporizada.AlvoTempo));
+            ObservarTempoReal(saida, GetConfiguracoes5OpcoesSaida, nameof(SaidaTemporizada.AcionarComReducaoDaCarga));
+            ObservarTempoReal(saida, GetDelayV3Path, nameof(SaidaTemporizada.Delay));
+            ObservarTempoReal(saida, GetDelayPath, nameof(SaidaTemporizada.Delay));
+
+            var injecaoRapida = mapaSfi.InjecaoRapidaV2;
+            ObservarTempoReal(injecaoRapida, GetPulsoInicialPath, nameof(InjecaoRapidaV2.VariacaoCargaRapida));
+            ObservarTempoReal(injecaoRapida, GetPulsoMaximoPath, nameof(InjecaoRapidaV2.PulsoMaximo));
+            ObservarTempoReal(injecaoRapida.Frio, GetTemperaturaFrioPath, nameof(EstagioInjecaoRapida.Temperatura));
+            ObservarTempoReal(injecaoRapida.Frio, GetPulsoInicialFrioPath, nameof(EstagioInjecaoRapida.PulsoInicial));
+            ObservarTempoReal(injecaoRapida.Frio, GetPulsoIntermediarioFrioPath, nameof(EstagioInjecaoRapida.PulsoIntermediario));
+            ObservarTempoReal(injecaoRapida.Frio, GetRpmIntermediariaFrioPath, nameof(EstagioInjecaoRapida.RotacaoIntermediaria));
+            ObservarTempoReal(injecaoRapida.Frio, GetRpmMaximaFrioPath, nameof(EstagioInjecaoRapida.RotacaoMaxima));
+            ObservarTempoReal(injecaoRapida.Frio, GetManterPorFrioPath, nameof(EstagioInjecaoRapida.TempoInjecaoRapida));
+            ObservarTempoReal(injecaoRapida.Quente, GetTemperaturaQuentePath, nameof(EstagioInjecaoRapida.Temperatura));
+            ObservarTempoReal(injecaoRapida.Quente, GetPulsoInicialQuentePath, nameof(EstagioInjecaoRapida.PulsoInicial));
+            ObservarTempoReal(injecaoRapida.Quente, GetPulsoIntermediarioQuentePath, nameof(EstagioInjecaoRapida.PulsoIntermediario));
+            ObservarTempoReal(injecaoRapida.Quente, GetRpmIntermediariaQuentePath, nameof(EstagioInjecaoRapida.RotacaoIntermediaria));
+            ObservarTempoReal(injecaoRapida.Quente, GetRpmMaximaQuentePath, nameof(EstagioInjecaoRapida.RotacaoMaxima));
+            ObservarTempoReal(injecaoRapida.Quente, GetManterPorQuentePath, nameof(EstagioInjecaoRapida.TempoInjecaoRapida));
+
+            ObservarTempoReal(mapaSfi.AtuadorFordV8, GetTpsAtuadorFordRacingPath, nameof(AtuadorFordV8.TpsMinimo));
+            ObservarTempoReal(mapaSfi.AtuadorFordV8, GetRpmAtuadorFordRacingPath, nameof(AtuadorFordV8.RotacaoAtuacao));
+
+            ObservarTempoReal(mapaSfi.StartStop, GetConfiguracoes5StartStopPath, nameof(FuncaoStartStop.Modo));
+            ObservarTempoReal(mapaSfi.StartStop, GetTempoStartStopPath, nameof(FuncaoStartStop.TempoMaxAcionamento));
+        }
+
+        private void LigarFieldPathSending()
+        {
+            ObservarFieldPaths(mapaSfi.SensorSonda,
+                nameof(SensorSonda.Choice), "Configuracoes2",
+                nameof(SensorSonda.SondaAlvoLimiteTemperatura), "SondaAlvoLimiteTemperaturaFieldPath",
+                nameof(SensorSonda.SondaAlvoLimite), "SondaAlvoLimiteFieldPath",
+                nameof(SensorSonda.AtivarCorrecao), "Configuracoes");
+            for (var i = 0; i < mapaSfi.CorrecaoIndividualSonda.Length; i++)
+            {
+                ObservarFieldPaths(mapaSfi.CorrecaoIndividualSonda[i],
+                    nameof(CorrecaoIndividualSonda.CorrecaoIndividual), i == 0 ? "CorrecoesIndividuaisSondaFieldPath" : "CorrecoesIndividuaisSondaFieldPath.[" + i + "].CorrecaoIndividual",
+                    nameof(CorrecaoIndividualSonda.CanalCorrecaoIndividual), i == 0 ? "CorrecaoSondaIdsFieldPath" : "CorrecaoSondaIdsFieldPath.[" + i + "].CanalIndividual");
+            }
+            ObservarFieldPaths(mapaSfi.CorrecaoInjecaoAposPartida,
+                nameof(CorrecaoInjecaoAposPartida.Enriquecimento), "EnriquecimentoAposPartida",
+                nameof(CorrecaoInjecaoAposPartida.ManterPor), "TempoAposPartida");
+            ObservarFieldPaths(mapaSfi.AjusteRapidoInjecaoTotal, nameof(CorrecaoDecimal.Porcentagem), "AjusteRapidoInjecaoTotal");
+            ObservarFieldPaths(mapaSfi.AjusteRapidoIgnicaoTotal, nameof(PontoIgnicao.Ponto), "AjusteRapidoIgnicaoTotal");
+            ObservarFieldPaths(mapaSfi.Nitro,
+                nameof(Nitro.AtrasoPonto), "NitroPonto",
+                nameof(Nitro.Enriquecimento), "NitroInjecao");
+            ObservarFieldPaths(mapaSfi.Booster,
+                nameof(Booster.Modo), "BoosterModo",
+                nameof(Booster.Acionamento), "Configuracoes3");
+            for (var i = 0; i < mapaSfi.Booster.Estagios.Count; i++)
+            {
+                ObservarFieldPaths(mapaSfi.Booster.Estagios[i],
+                    nameof(EstagioBooster.Pressao), "BoosterPressao" + (i + 1),
+                    nameof(EstagioBooster.RPM), "BoosterRPM" + (i + 1),
+                    nameof(EstagioBooster.Tempo), "BoosterTempo" + (i + 1));
+            }
+            ObservarFieldPaths(mapaSfi.ComandoVariavel,
+                nameof(ComandoVariavel.AtivarTPSEm), "ComandoVariavelTPS",
+                nameof(ComandoVariavel.Rotacao), "ComandoVariavelRPM",
+                nameof(ComandoVariavel.Frequencia), "ComandoVariavelFrequencia",
+                nameof(ComandoVariavel.CargaMapa), "Configuracoes4",
+                nameof(ComandoVariavel.ModoAcionamento), "Configuracoes4",
+                nameof(ComandoVariavel.TipoControle), "Configuracoes");
+            ObservarFieldPaths(mapaSfi.ControleTracaoPonto,
+                nameof(ControleTracaoPonto.Modo), "TracaoPontoModo",
+                nameof(ControleTracaoPonto.Rotacao), "TracaoPontoRPM",
+                nameof(ControleTracaoPonto.TempoTroca), "TracaoTempoTrocaFieldPath",
+                nameof(ControleTracaoPonto.CorrecaoInjecao), "CorrecaoInjecaoControlePontoFieldPath");
+            ObservarFieldPaths(mapaSfi.CorteAquecimento,
+                nameof(CorteAquecimento.RotacaoCorte), "RPMAquecimento",
+                nameof(CorteAquecimento.PontoIgnicao), "CorteAquecimentoPonto",
+                nameof(CorteAquecimento.AtivacaoCorrecoes), "CorteAquecimentoRPMCorrecao",
+                nameof(CorteAquecimento.Enriquecimento), "CorteAquecimentoEnriquecimento",
+                nameof(CorteAquecimento.TPS), "CorteAquecimentoTPS",
+                nameof(CorteAquecimento.RotacaoPonto), "CorteIgnicaoRpmFieldPath",
+                nameof(CorteAquecimento.AtrasoPonto), "CorteIgnicaoPontoFieldPath",
+                nameof(CorteAquecimento.PorcentagemCorte), "CorteIgnicaoPorcentagemFieldPath",
+                nameof(CorteAquecimento.LimitadorRotacao), "LimitacaoRotacaoBurnoutFieldPath",
+                nameof(CorteAquecimento.TwoStepTempo), "BurnOutTwoStepTempo");
+        }
+
+        /// <summary>
+        /// Para cada par (propriedade, campo): quando a propriedade do model muda, field_path_sending envia o campo.
+        /// </summary>
+        private void ObservarFieldPaths(INotifyPropertyChanged model, params string[] propriedadesCampos)
+        {
+            for (var i = 0; i < propriedadesCampos.Length; i += 2)
+            {
+                var fieldPath = propriedadesCampos[i + 1];
+                ObservarTempoReal(model, n => field_path_sending(n, fieldPath, mapaSfi, tempoRealRequest), propriedadesCampos[i]);
+            }
+        }
+
+        private void LigarEnviarAlteracoes()
+        {
+            ObservarTempoReal(mapaSfi.DataloggerConfig, n => EnviarAlteracoesDataloggerConfig(n, tempoRealRequest, mapaSfi),
+                nameof(DataloggerConfig.IniciarDataLogger), nameof(DataloggerConfig.IniciarDataLoggerBurnout), nameof(DataloggerConfig.RPMIniciarDataLogger));
+            ObservarTempoReal(mapaSfi.CorteSegurancaAposTwoStep, n => EnviarAlteracoesCorteSegurancaAposTwoStep(n, tempoRealRequest, mapaSfi),
+                nameof(CorteSegurancaAposTwoStep.DesligarMotorAposTwoStep), nameof(CorteSegurancaAposTwoStep.AlvoTps), nameof(CorteSegurancaAposTwoStep.AlvoMap),
+                nameof(CorteSegurancaAposTwoStep.AlvoTempo), nameof(CorteSegurancaAposTwoStep.AcionarComReducaoDaCarga));
+            ObservarTempoReal(mapaSfi.AuxiliarPartida, n => EnviarAlteracoesAuxiliarPartida(n, tempoRealRequest),
+                nameof(AuxiliarPartida.TemperaturaFrio), nameof(AuxiliarPartida.TemperaturaQuente), nameof(AuxiliarPartida.TempoFrio), nameof(AuxiliarPartida.TempoQuente));
+            foreach (var estagio in mapaSfi.ControleVelocidade.Estagios)
+            {
+                ObservarTempoReal(estagio, n => EnviarAlteracoesEstagioControleVelocidade(n, tempoRealRequest),
+                    nameof(EstagioControleVelocidade.FechamentoBE), nameof(EstagioControleVelocidade.Velocidade), nameof(EstagioControleVelocidade.Tempo),
+                    nameof(EstagioControleVelocidade.Ponto), nameof(EstagioControleVelocidade.VelocidadeAntes), nameof(EstagioControleVelocidade.PorcentagemCorte),
+                    nameof(EstagioControleVelocidade.Correcao));
+            }
+            ObservarTempoReal(mapaSfi.CorrecaoAposTwoStep, n => EnviarAlteracoesCorrecaoAposTwoStep(n, tempoRealRequest),
+                nameof(CorrecaoAposTwoStep.PosTwoStepCorrecaoInjecao), nameof(CorrecaoAposTwoStep.PosTwoStepTempo));
+            ObservarTempoReal(mapaSfi.AntiLag, n => EnviarAlteracoesAntiLag(n, tempoRealRequest, mapaSfi),
+                nameof(AntiLag.Ativo), nameof(AntiLag.PontoIgnicao), nameof(AntiLag.PressaoMinima), nameof(AntiLag.RotacaoMinima),
+                nameof(AntiLag.TempoInjecao), nameof(AntiLag.TempoMaximoAtivacao), nameof(AntiLag.AntiLagTpsAtivacao));
+            ObservarTempoReal(mapaSfi.SensorSonda, n => EnviarAlteracoesSensorSonda(n, tempoRealRequest),
+                nameof(SensorSonda.AtivarCorrecao), nameof(SensorSonda.Choice));
+        }
+
+        /// <summary>
+        /// UpdateSfiData envia controle de alinhamento, punta taco, contrapressão e os mapas de ponto e de injeção:
+        /// roda quando muda um valor, uma escala ou uma célula deles (só os campos alterados chegam ao módulo).
+        /// </summary>
+        private void LigarUpdateSfiData()
+        {
+            Action<INotifyPropertyChanged> atualizar = n => AgendarUpdateSfiData();
+
+            ObservarTempoReal(mapaSfi.CtrlAlinhamento, atualizar,
+                nameof(ControleAlinhamento.Freq), nameof(ControleAlinhamento.Intensidade), nameof(ControleAlinhamento.TempoMaxAcionamento),
+                nameof(ControleAlinhamento.TentativasAdicional), nameof(ControleAlinhamento.IntensidadeAdicional),
+                nameof(ControleAlinhamento.AtivarTransBrake2Step), nameof(ControleAlinhamento.AtivarTransBrake3Step),
+                nameof(ControleAlinhamento.AtivarCtrlAlinhamento2Step), nameof(ControleAlinhamento.AtivarCtrlAlinhamento3Step));
+            ObservarTempoReal(mapaSfi.PuntaTaco, atualizar,
+                nameof(PuntaTaco.TpsAdic), nameof(PuntaTaco.Duracao), nameof(PuntaTaco.DelayTrocaMarcha), nameof(PuntaTaco.DuracaoTrocaMarcha),
+                nameof(PuntaTaco.RpmMinimo));
+            ObservarTempoReal(mapaSfi.ControleContraPressao, atualizar,
+                nameof(ControleContraPressao.MaximoCorrecao), nameof(ControleContraPressao.TempoCorrecao));
+            mapaSfi.ControleContraPressao.Mapa.ForEach(rpm => ObservarTempoReal(rpm, atualizar, nameof(RPM.Rotacoes)));
+            foreach (var item in mapaSfi.ControleContraPressao.Mapa.AsGenericEnumerable().First().AsGenericEnumerable())
+            {
+                ObservarTempoReal(item.Carga, atualizar, nameof(MAP.Pressao));
+            }
+
+            foreach (var mapa in new[] { mapaSfi.MapaPontoTPS, mapaSfi.CorrecaoPontoTPS })
+            {
+                mapa.ForEach(linha => linha.ForEach((OperablePontoIgnicao n) => ObservarTempoReal(n, atualizar, nameof(PontoIgnicao.Ponto))));
+            }
+            foreach (var mapa in new[] { mapaSfi.MapaPontoMAP, mapaSfi.CorrecaoPontoMAP })
+            {
+                mapa.ForEach(linha => linha.ForEach((OperablePontoIgnicao n) => ObservarTempoReal(n, atualizar, nameof(PontoIgnicao.Ponto))));
+            }
+            foreach (var mapa in new[] { mapaSfi.MapaPontoTemperaturaMotor, mapaSfi.MapaPontoTemperaturaAr })
+            {
+                mapa.ForEach(linha => linha.ForEach((OperablePontoIgnicao n) => ObservarTempoReal(n, atualizar, nameof(PontoIgnicao.Ponto))));
+            }
+            mapaSfi.MapaPontoLenta.ForEach(linha => linha.ForEach((OperablePontoIgnicao n) => ObservarTempoReal(n, atualizar, nameof(PontoIgnicao.Ponto))));
+            foreach (var mapa in mapaSfi.MapaInjecaoTPSCollection)
+            {
+                mapa.ForEach(linha => linha.ForEach((OperableTempoInjecao n) => ObservarTempoReal(n, atualizar, nameof(TempoInjecao.Tempo))));
+            }
+            foreach (var mapa in mapaSfi.MapaInjecaoMAPCollection)
+            {
+                mapa.ForEach(linha => linha.ForEach((OperableTempoInjecao n) => ObservarTempoReal(n, atualizar, nameof(TempoInjecao.Tempo))));
+            }
+        }
+
+        /// <summary>
+        /// Roda UpdateSfiData uma vez para as mudanças de agora: na thread da tela (com SynchronizationContext), depois
+        /// que ela termina o que está fazendo, para que alterar muitas células de uma vez custe um UpdateSfiData só.
+        /// </summary>
+        private void AgendarUpdateSfiData()
+        {
+            var contexto = SynchronizationContext.Current;
+            if (contexto == null)
+            {
+                UpdateSfiData(mapaSfi, tempoRealRequest);
+                return;
+            }
+            if (updateSfiDataAgendado)
+            {
+                return;
+            }
+            updateSfiDataAgendado = true;
+            contexto.Post(n =>
+            {
+                updateSfiDataAgendado = false;
+                if (imagemTempoReal != null)
+                {
+                    UpdateSfiData(mapaSfi, tempoRealRequest);
+                }
+            }, null);
+        }
+
+        private sealed partial class gs
+        {
+            internal USBDeviceEFIService bvo;
+            internal Func<string, object, TempoRealRequestResponse> tempoRealRequest;
+            internal SFI mapaSfi;
+            private Func<ConfiguracoesInjecao, byte> bvw;
+            private Func<ConfiguracoesInjecao, byte> bvy;
+            private Func<ConfiguracoesInjecao, byte> bwa;
+            private Func<ConfiguracoesInjecao, byte> bwb;
+            private Func<ConfiguracoesIgnicao, byte> bwd;
+            private Func<ConfiguracoesIgnicao, byte> bwe;
+            private Func<ConfiguracoesIgnicao, byte> bwf;
+            private Func<ConfiguracoesIgnicao, byte> bwg;
+            private Func<ConfiguracoesIgnicao, byte> bwh;
+            private Func<ConfiguracoesIgnicao, byte> bwi;
+
+            private byte cby(ConfiguracoesIgnicao m)
+            {
+                return SfiProtocol.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, m.SinalIgnicao);
+            }
+        }
+
+        private sealed partial class TempoRealBindings
+        {
+            internal USBDeviceEFIService bvo;
+            internal Func<string, object, TempoRealRequestResponse> tempoRealRequest;
+            internal SFI mapaSfi;
+        }
+    }
+}
