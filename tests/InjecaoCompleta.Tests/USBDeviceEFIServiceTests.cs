@@ -120,6 +120,19 @@ namespace InjecaoCompleta.Tests
         }
 
         [Fact]
+        public void UmaCelulaDeMapaVaiAoEnderecoDaSuaLinhaEColuna()
+        {
+            var leitor = new TrackAddressBinaryReader(new MemoryStream(new byte[ProtocoloUsb.TamanhoMapa]));
+            leitor.ReadBytes(300);
+            leitor.ReadShorts(2, 3, "Mapa");
+            servico.IniciarTempoReal(new byte[ProtocoloUsb.TamanhoMapa], leitor, (campo, valor) => TempoRealRequestResponse.Granted);
+
+            servico.OnPropertyChanged(-1, "Mapa", (campo, valor) => TempoRealRequestResponse.Granted, m => (short)m, 1, 2);
+
+            Assert.Equal(new byte[] { 0xFF, 0xFF }, modulo.Ram.Skip(300 + (1 * 3 + 2) * 2).Take(2));
+        }
+
+        [Fact]
         public void ABotoeiraComASenhaPadraoPedeTrocaDeSenha()
         {
             var erro = Assert.Throws<AggregateException>(() => servico.GetPushButtonAsync(ModuloSimulado.SenhaBotaoPadrao).Wait());
