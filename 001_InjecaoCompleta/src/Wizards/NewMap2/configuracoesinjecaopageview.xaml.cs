@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {

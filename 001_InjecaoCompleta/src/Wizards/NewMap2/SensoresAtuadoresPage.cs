@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Media;
+
+namespace InjecaoCompleta.Wizards.NewMap2
+{
+    /// <summary>
+    /// The idle actuator: solenoid or stepper motor; the output pages read it from the context.
+    /// </summary>
+    internal class SensoresAtuadoresPage : NewMap2WizardPage
+    {
+        public const string AtuadorLentaContextKey = "t8000.Wizards.NewMap2.SensoresAtuadoresPage.AtuadorLenta";
+
+        private AtuadorLenta _atuadorLenta;
+
+        public SensoresAtuadoresPage()
+        {
+            Title = "Sensores e Atuadores";
+            Color = Colors.SlateGray;
+        }
+
+        public IEnumerable<AtuadorLenta> AtuadorLentaOptions =>
+            Enum.GetValues(typeof(AtuadorLenta)).Cast<AtuadorLenta>();
+
+        [WizardContextField(ContextKey = AtuadorLentaContextKey)]
+        public AtuadorLenta AtuadorLenta
+        {
+            get { return _atuadorLenta; }
+            set
+            {
+                if (_atuadorLenta == value)
+                    return;
+
+                _atuadorLenta = value;
+                RaisePropertyChanged(nameof(AtuadorLenta));
+            }
+        }
+
+        public override WizardPage GetNextPage()
+        {
+            return new EntradasSaidasPage();
+        }
+    }
+}

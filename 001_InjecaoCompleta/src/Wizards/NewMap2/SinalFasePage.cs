@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Media;
+using InjecaoCompleta.Model;
+
+namespace InjecaoCompleta.Wizards.NewMap2
+{
+    /// <summary>
+    /// The camshaft phase signal of the map; the ignition page reads it from the context.
+    /// </summary>
+    internal class SinalFasePage : NewMap2WizardPage
+    {
+        public const string SinalFaseContextKey = "InjecaoCompleta.Wizards.NewMap2.SinalFasePage";
+
+        public SinalFasePage()
+        {
+            Title = "Sinal de Fase";
+            Color = Colors.SlateGray;
+        }
+
+        public IEnumerable<FaseComando> SinalFaseOptions =>
+            Enum.GetValues(typeof(FaseComando)).Cast<FaseComando>();
+
+        [WizardContextField(ContextKey = SinalFaseContextKey)]
+        public FaseComando SinalFase
+        {
+            get { return Wizard.Mapa.ConfiguracoesIgnicao.FaseComando; }
+            set
+            {
+                if (Wizard.Mapa.ConfiguracoesIgnicao.FaseComando == value)
+                    return;
+
+                Wizard.Mapa.ConfiguracoesIgnicao.FaseComando = value;
+                RaisePropertyChanged(nameof(SinalFase));
+            }
+        }
+
+        public override WizardPage GetNextPage()
+        {
+            return new ConfiguracoesIgnicaoPage();
+        }
+    }
+}

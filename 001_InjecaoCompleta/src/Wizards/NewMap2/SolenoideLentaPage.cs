@@ -1,0 +1,23 @@
+using System.Windows.Media;
+using InjecaoCompleta.Model;
+
+namespace InjecaoCompleta.Wizards.NewMap2
+{
+    /// <summary>
+    /// The output of the idle solenoid.
+    /// </summary>
+    internal class SolenoideLentaPage : CfgSaidaPage
+    {
+        public SolenoideLentaPage()
+        {
+            Title = "Solenoide de Lenta";
+            Color = Colors.LightSalmon;
+            Items.Add(new CfgSaidasItem { TituloTable = "Solenoide", SaidaOption = FuncaoSaidaOption.SolenoideLenta });
+        }
+
+        public override WizardPage GetNextPage()
+        {
+            return new AtuadoresEntradaPage();
+        }
+    }
+}

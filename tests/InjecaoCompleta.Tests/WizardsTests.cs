@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using ALMETO.Infrastructure.InteractionRequests;
+using InjecaoCompleta.Model;
+using InjecaoCompleta.Wizards.NewMap;
+using UIInteractionService.Interfaces;
+using Xunit;
+
+namespace InjecaoCompleta.Tests
+{
+    public class WizardsTests
+    {
+        internal class UIServiceFalso : IUIInteractionService
+        {
+            public List<string> Mensagens { get; } = new List<string>();
+
+            public void ShowMessage(string title, string msg, MessageIcon icon)
+            {
+                Mensagens.Add(msg);
+            }
+        }
+
+        private static SFI NovoSfi(TipoInjecaoMotor tipoInjecaoMotor)
+        {
+            var sfi = new SFI("novo") { ConfiguracoesInjecao = new ConfiguracoesInjecao() };
+            sfi.ConfiguracoesInjecao.TipoInjecaoMotor = tipoInjecaoMotor;
+            return sfi;
+        }
+
+        private static T Pagina<T>(SFIWizard wizard)
+        {
+            return Assert.IsType<T>(wizard.CurrentPage);
+        }
+
+        // As chaves e os tipos são os que AjusteContentViewModel.Map.cs lê para montar o novo mapa.
+        [Fact]
+        public void NovoMapa_AsRespostasFicamNasChavesQueONovoMapaLe()
+        {
+            var sfi = NovoSfi(TipoInjecaoMotor.AspiradoMap);
+            var wizard = new SFIWizard(sfi, new UIServiceFalso());
+
+            Pagina<SFIWizardPage>(wizard).TipoCombustivel = TipoCombustivel.Metanol;
+            wizard.NextCommand.Execute();
+            Pagina<VazaoInjetoresWizardPage>(wizard).VazaoInjetores = Nivel.Alta;
+            wizard.NextCommand.Execute();
+            Pagina<SequenciaInjecaoWizardPage>(wizard).TipoInjecao = SequenciaInjecaoWizardPage.TipoInjecaoOptions.SemiSequencial;
+            wizard.NextCommand.Execute();
+            Pagina<ComandoValvulasWizardPage>(wizard).Graduacao = NivelGraduacao.AltaGraduacao;
+            wizard.NextCommand.Execute();
+            Pagina<TaxaCompressaoMotorWizardPage>(wizard).TaxaCompressaoMotor = Nivel.Baixa;
+
+            Assert.False(wizard.NextCommand.CanExecute());
+            wizard.FinishCommand.Execute();
+
+            Assert.Equal(ConfirmationPopupWindowNotication.ResultOptions.OnConfirm, wizard.Result);
+            Assert.False(wizard.IsForceCreateMap);
+            Assert.Same(sfi, (SFI)wizard.Context["InjecaoCompleta.Wizards.NewMap.SFIWizard.MapaContextKey"]);
+            Assert.Equal(TipoCombustivel.Metanol, (TipoCombustivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.SFIWizardPage.TipoCombustivelContextKey"]);
+            Assert.Equal(Nivel.Alta, (Nivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.VazaoInjetoresWizardPage.VazaoInjetoresContextKey"]);
+            Assert.Equal(SequenciaInjecaoWizardPage.TipoInjecaoOptions.SemiSequencial,
+                (SequenciaInjecaoWizardPage.TipoInjecaoOptions)wizard.Context["InjecaoCompleta.Wizards.NewMap.SequenciaInjecaoWizardPage.TipoInjecaoContextKey"]);
+            Assert.Equal("AltaGraduacao", $"{wizard.Context["InjecaoCompleta.Wizards.NewMap.ComandoValvulasWizardPage.GraduacaoContextKey"]}");
+            Assert.Equal(Nivel.Baixa, (Nivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.TaxaCompressaoMotorWizardPage.TaxaCompressaoMotorContextKey"]);
+        }
+
+        [Fact]
+        public void NovoMapa_MonopontoNaoPerguntaOComandoEVoltarGuardaAResposta()
+        {
+            var wizard = new SFIWizard(NovoSfi(TipoInjecaoMotor.Monoponto), new UIServiceFalso());
+            wizard.NextCommand.Execute();
+            Pagina<VazaoInjetoresWizardPage>(wizard).VazaoInjetores = Nivel.Baixa;
+            wizard.NextCommand.Execute();
+            wizard.NextCommand.Execute();
+            Pagina<TaxaCompressaoMotorWizardPage>(wizard);
+
+            wizard.BackCommand.Execute();
+            wizard.BackCommand.Execute();
+
+            Assert.Equal(Nivel.Baixa, Pagina<VazaoInjetoresWizardPage>(wizard).VazaoInjetores);
+        }
+
+        [Fact]
+        public void NovoMapa_CriarSemOAssistenteCancelaPedindoOMapa()
+        {
+            var wizard = new SFIWizard(NovoSfi(TipoInjecaoMotor.AspiradoMap), new UIServiceFalso());
+            var fechou = false;
+            wizard.Closed += (s, e) => fechou = true;
+
+            wizard.ForceCreateMapCommand.Execute();
+
+            Assert.True(fechou);
+            Assert.Equal(ConfirmationPopupWindowNotication.ResultOptions.OnCancel, wizard.Result);
+            Assert.True(wizard.IsForceCreateMap);
+        }
+    }
+}
