@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using ALMETO.Core;
-using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using StreamExtensions;
 using Semver;
