@@ -1,8 +1,6 @@
-using System;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq.Expressions;
 using Almeto.Mvvm;
 using InjecaoCompleta.FuncoesEntradasSaidas;
 using InjecaoCompleta.Model;
@@ -70,12 +68,12 @@ namespace InjecaoCompleta.Wizards.NewMap2
             var alreadySelected = new List<int>();
             foreach (var item in Items)
             {
-                if (item.CanOff)
-                {
-                    continue;
-                }
                 if (!item.Entrada.HasValue)
                 {
+                    if (item.CanOff)
+                    {
+                        continue;
+                    }
                     canNext = false;
                     break;
                 }
