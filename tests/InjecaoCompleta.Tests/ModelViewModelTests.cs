@@ -35,7 +35,7 @@ namespace InjecaoCompleta.Tests
         [Fact]
         public void TheDataloggerScreenOffersEveryRecordingRate()
         {
-            var vm = new DataloggerConfigsViewModel(new DataloggerConfigs());
+            var vm = new DataloggerConfigsViewModel(new DataloggerConfig());
 
             Assert.Equal(new List<GravacaoLogger> { GravacaoLogger.x1158Hz, GravacaoLogger.x96Hz }, vm.GravacaoLoggerOptions);
         }
