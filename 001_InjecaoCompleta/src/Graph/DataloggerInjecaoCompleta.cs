@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using Almeto.Wpf.Graph;
+using Semver;
 
 namespace InjecaoCompleta.Graph
 {
@@ -17,6 +18,10 @@ namespace InjecaoCompleta.Graph
         public string Name { get; private set; }
 
         public ObservableCollection<ICanal> Canais { get; private set; }
+
+        // The version of the module that recorded it: CanalAnalogico and CanalPressaoExterno keep their raw samples
+        // by it.
+        public SemVersion VersaoModulo { get; set; }
 
         public ICanal this[SensorTarget target]
         {

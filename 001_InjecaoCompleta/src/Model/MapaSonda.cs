@@ -10,7 +10,7 @@ namespace InjecaoCompleta.Model
     {
         public CorrecaoMaximaSonda CorrecaoMaxima { get; set; }
 
-        public CorrecaoMaximaSonda CorrecaoMaximaRetira { get; set; }
+        public CorrecaoMaximaSonda CorrecaoMaximaRetira { get; set; } = new CorrecaoMaximaSonda();
 
         public SensorSonda SensorSonda { get; set; }
     }

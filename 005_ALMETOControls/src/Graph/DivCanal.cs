@@ -10,6 +10,8 @@ namespace Almeto.Wpf.Graph
             _div = div;
         }
 
+        public double Div => _div;
+
         protected override double ConvertValor(short rawValue)
         {
             return rawValue / _div;
@@ -27,6 +29,10 @@ namespace Almeto.Wpf.Graph
             _sum = sum;
             _div = div;
         }
+
+        public double Sum => _sum;
+
+        public double Div => _div;
 
         protected override double ConvertValor(ushort rawValue)
         {

@@ -11,6 +11,8 @@ namespace InjecaoCompleta.Graph.Canais
             _decimalPlaces = decimalPlaces;
         }
 
+        public int DecimalPlaces => _decimalPlaces;
+
         protected override double ConvertValor(short rawValue)
         {
             decimal valor = (decimal)base.ConvertValor(rawValue);
@@ -28,6 +30,8 @@ namespace InjecaoCompleta.Graph.Canais
         {
             _decimalPlaces = decimalPlaces;
         }
+
+        public int DecimalPlaces => _decimalPlaces;
 
         protected override double ConvertValor(ushort rawValue)
         {

@@ -1,5 +1,6 @@
 using InjecaoCompleta.Graph;
 using InjecaoCompleta.Model;
+using InjecaoCompleta.Services.DeviceEFI;
 using System;
 using System.Threading.Tasks;
 

@@ -1509,7 +1509,7 @@ namespace InjecaoCompleta.Services.Helpers
 
             if (versao > "7.4.0-alpha")
             {
-                writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Skip(6).Take(2).Select(n => CoerceRelacaoBack(n.Relacao)).ToArray());
+                writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Skip(6).Take(2).Select(n => CoerceRelacaoBack(n.Relacao)).Concat(new ushort[RelacoesMarchasExtrasLength]).Take(RelacoesMarchasExtrasLength).ToArray());
             }
 
             if (versao > "7.4.0-alpha")

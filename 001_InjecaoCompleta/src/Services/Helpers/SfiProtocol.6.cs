@@ -1,11 +1,5 @@
 using System;
-using Almeto.Wpf.Graph;
 using InjecaoCompleta.Graph;
-using System.Windows;
-using InjecaoCompleta.Services;
-using Almeto.Wpf.Player.Infra;
-using Almeto.Wpf.Player;
-using System.Windows.Controls;
 using StreamExtensions;
 
 namespace InjecaoCompleta.Services.Helpers

@@ -155,7 +155,7 @@ namespace InjecaoCompleta.Services.Helpers
             else
             {
                 configuracoesInjecao.SequenciaInjecao = ConvertToSequencia(NumLinhasInjecao, NumColunasInjecao, n => new Bico(n),
-                    (l, c) => sequenciaInjecaoLegado[l, c] != 0);
+                    (l, c) => sequenciaInjecaoLegado != null && sequenciaInjecaoLegado[l, c] != 0);
             }
             if (sequenciaInjecaoSuplementar != null)
             {
