@@ -2,17 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
+using ALMETO.Infrastructure.ViewModels;
 using InjecaoCompleta.CfgsTacometro;
 using InjecaoCompleta.Common;
 using InjecaoCompleta.DefasagemIgnRotativo;
 using InjecaoCompleta.FuncoesEntradasSaidas;
+using InjecaoCompleta.Mapa;
 using InjecaoCompleta.NavBarGrp;
 
 namespace InjecaoCompleta
 {
     /// <summary>
     /// Picks the view of a content of the tuning screen: the screen's own view where there is one (the wiring diagram,
-    /// the rotary ignition offset, the tachometer output), otherwise the plain PropertiesView.
+    /// the closed-loop panel, the rotary ignition offset, the tachometer output), the map grid for a map (with the
+    /// maximum corrections above a closed-loop map), otherwise the plain PropertiesView.
     /// </summary>
     public class AjusteContentTemplateSelector : DataTemplateSelector
     {
@@ -36,11 +40,26 @@ namespace InjecaoCompleta
             DataTemplate template;
             if (!Templates.TryGetValue(viewType, out template))
             {
-                template = new DataTemplate { VisualTree = new FrameworkElementFactory(viewType) };
+                template = new DataTemplate { VisualTree = CreateView(viewType) };
                 template.Seal();
                 Templates[viewType] = template;
             }
             return template;
+        }
+
+        private static FrameworkElementFactory CreateView(Type viewType)
+        {
+            if (viewType != typeof(MapaSondaMAPView) && viewType != typeof(MapaSondaTPSView))
+            {
+                return new FrameworkElementFactory(viewType);
+            }
+            var painel = new FrameworkElementFactory(typeof(StackPanel));
+            var correcoes = new FrameworkElementFactory(typeof(PropertiesView));
+            correcoes.SetValue(PropertiesView.NivelProperty, 1);
+            correcoes.SetBinding(FrameworkElement.DataContextProperty, new Binding("MapaSondaModel"));
+            painel.AppendChild(correcoes);
+            painel.AppendChild(new FrameworkElementFactory(viewType));
+            return painel;
         }
 
         private static Type GetViewType(Type type)
@@ -49,6 +68,10 @@ namespace InjecaoCompleta
             {
                 return typeof(SchemaIOView);
             }
+            if (typeof(MalhaFechadaContentViewModel).IsAssignableFrom(type))
+            {
+                return typeof(MapaFechadaContentView);
+            }
             if (typeof(DefasagemIgnicaoRotativoViewModel).IsAssignableFrom(type))
             {
                 return typeof(DefasagemIgnicaoRotativoView);
@@ -56,6 +79,18 @@ namespace InjecaoCompleta
             if (typeof(ConfigsTacometroViewModel).IsAssignableFrom(type))
             {
                 return typeof(ConfigsTacometroView);
+            }
+            if (typeof(MapaSondaMAPViewModel).IsAssignableFrom(type))
+            {
+                return typeof(MapaSondaMAPView);
+            }
+            if (typeof(MapaSondaTPSViewModel).IsAssignableFrom(type))
+            {
+                return typeof(MapaSondaTPSView);
+            }
+            if (typeof(IMapaViewModel).IsAssignableFrom(type))
+            {
+                return typeof(MapaView);
             }
             return null;
         }

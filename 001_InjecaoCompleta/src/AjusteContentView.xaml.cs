@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
+using InjecaoCompleta.Wizards;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 
 namespace InjecaoCompleta
@@ -10,7 +11,7 @@ namespace InjecaoCompleta
     /// <summary>
     /// The tuning screen: commands of the map and the module on top, the navigation groups on the left, the content of
     /// the current entry in the middle. Every InteractionRequest of the view model is shown as a modal dialog of its
-    /// content (DialogWindow).
+    /// content: a wizard in its WizardWindow, anything else in a DialogWindow.
     /// </summary>
     public partial class AjusteContentView : UserControl
     {
@@ -50,10 +51,26 @@ namespace InjecaoCompleta
 
         private void Subscribe<T>(InteractionRequest<T> request)
         {
-            EventHandler<InteractionRequestedEventArgs<T>> handler = (s, args) =>
-                DialogWindow.Show(Window.GetWindow(this), args.Context);
+            EventHandler<InteractionRequestedEventArgs<T>> handler = (s, args) => Show(args.Context);
             request.Raised += handler;
             _unsubscribe.Add(() => request.Raised -= handler);
+        }
+
+        private void Show(object content)
+        {
+            var owner = Window.GetWindow(this);
+            var wizard = content as Wizard;
+            if (wizard == null)
+            {
+                DialogWindow.Show(owner, content);
+                return;
+            }
+            var window = new WizardWindow(wizard);
+            if (owner != null && owner.IsVisible)
+            {
+                window.Owner = owner;
+            }
+            window.ShowDialog();
         }
     }
 }

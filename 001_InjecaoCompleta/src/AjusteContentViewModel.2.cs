@@ -1,13 +1,11 @@
 namespace InjecaoCompleta
 {
     using System.Collections.Generic;
-    using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
     using Almeto.Mvvm;
     using ALMETO.Core;
     using InjecaoCompleta.CalibracaoTps;
-    using InjecaoCompleta.CanConfig;
     using InjecaoCompleta.ConfigEscalas;
     using InjecaoCompleta.Mapa;
     using InjecaoCompleta.Model;
@@ -50,7 +48,6 @@ namespace InjecaoCompleta
     using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
     using UIInteractionService.Interfaces;
     using System.Windows.Media;
-    using CollectionExtensions;
 
     public partial class AjusteContentViewModel: Microsoft.Practices.Prism.ViewModel.NotificationObject
     {

@@ -1,14 +1,10 @@
 using CollectionExtensions;
 using ALMETO.Core;
-using ALMETO.Infrastructure;
 using ALMETO.Infrastructure.Models;
 using ALMETO.Infrastructure.ViewModels;
-using Almeto.Mvvm;
 using InjecaoCompleta.Model;
-using InjecaoCompleta.Services;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using Semver;
 using System;
 using System.Linq;
 
@@ -323,6 +319,7 @@ namespace InjecaoCompleta
             }
 
             MapaSFI.ControleVelocidade.Modo = sfi.ControleVelocidade.Modo;
+            MapaSFI.ControleVelocidade.Ativacao = sfi.ControleVelocidade.Ativacao;
             for (idx = 0; idx < MapaSFI.ControleVelocidade.Estagios.Count; idx++)
             {
                 var s = sfi.ControleVelocidade.Estagios[idx];

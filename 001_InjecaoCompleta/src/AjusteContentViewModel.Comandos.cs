@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Threading;
 using ALMETO.Core;
 using ALMETO.Infrastructure.InteractionRequests;
 using InjecaoCompleta.CalibracaoTps;
@@ -101,7 +99,7 @@ namespace InjecaoCompleta
                     _incorrectPassword = false;
                     return sfi;
                 }
-                catch (Exception)
+                catch (SenhaIncorretaException)
                 {
                     _incorrectPassword = true;
                 }
@@ -233,7 +231,6 @@ namespace InjecaoCompleta
             try
             {
                 UpdateMapaEfi(sfi);
-                AcompanharAlteracoes(MapaSFI);
             }
             finally
             {
@@ -384,16 +381,17 @@ namespace InjecaoCompleta
 
         private bool CanAtivarTempoReal(bool? ativar)
         {
-            return ativar == false ? IsTempoRealAtivo : IsConectado && MapaSFI != null && !IsTempoRealAtivo;
+            return IsTempoRealAtivo || (IsConectado && MapaSFI != null);
         }
 
-        /// <summary>Starts (true) or stops (false) the live tuning of the map being edited in the module.</summary>
+        /// <summary>Starts (true) or stops (false) the live tuning of the map being edited in the module; null switches it.</summary>
         private void AtivarTempoReal(bool? ativar)
         {
-            if (ativar == true)
+            if (ativar ?? !IsTempoRealAtivo)
             {
                 if (!Executar(() => DeviceEFIService.AtivarTempoReal(MapaSFI, TempoRealRequest)))
                 {
+                    RaisePropertyChanged(() => IsTempoRealAtivo);
                     RefreshCommands();
                     return;
                 }
@@ -418,6 +416,7 @@ namespace InjecaoCompleta
                 }
                 EncerrarTempoReal();
             }
+            RaisePropertyChanged(() => IsTempoRealAtivo);
             RefreshCommands();
         }
 

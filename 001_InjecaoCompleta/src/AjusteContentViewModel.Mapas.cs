@@ -60,6 +60,7 @@ namespace InjecaoCompleta
             if (MapaSFI != null && IsTempoRealAtivo && MapaSFI != sfi)
             {
                 CopyMapaEfi(sfi);
+                Executar(DeviceEFIService.SendDelayedTempoRealRequests);
                 return;
             }
 
@@ -84,6 +85,9 @@ namespace InjecaoCompleta
             {
                 NavBar.CurrentItem = NavBar.AllItems.FirstOrDefault(n => n.IsVisible);
             }
+            _acompanhados.Clear();
+            AcompanharAlteracoes(sfi);
+            _mapaChanged = false;
             RefreshCommands();
         }
 

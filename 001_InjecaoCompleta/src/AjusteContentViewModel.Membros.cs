@@ -1,4 +1,3 @@
-using System.Windows.Threading;
 using ALMETO.Core;
 using Almeto.Collections;
 using Almeto.Mvvm;

@@ -1,5 +1,4 @@
 using ALMETO.Core;
-using ALMETO.Infrastructure.Models;
 
 namespace InjecaoCompleta.Mapa
 {

@@ -57,6 +57,24 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro ao abrir o mapa.
+        /// </summary>
+        public static string AbrirMapaErroDlgTitle {
+            get {
+                return ResourceManager.GetString("AbrirMapaErroDlgTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Alterações do tempo real salvas no mapa {0} do módulo.
+        /// </summary>
+        public static string AlteracoesTempoRealSalvas {
+            get {
+                return ResourceManager.GetString("AlteracoesTempoRealSalvas", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Arquivo:.
         /// </summary>
         public static string ArquivoAtualLabel {
@@ -89,6 +107,24 @@ namespace InjecaoCompleta.Resources.Strings {
         public static string Automapeamento {
             get {
                 return ResourceManager.GetString("Automapeamento", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Automapeamento encerrado: {0} correções.
+        /// </summary>
+        public static string AutomapeamentoConcluido {
+            get {
+                return ResourceManager.GetString("AutomapeamentoConcluido", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Automapeamento.
+        /// </summary>
+        public static string AutomapeamentoDlgTitle {
+            get {
+                return ResourceManager.GetString("AutomapeamentoDlgTitle", resourceCulture);
             }
         }
 
@@ -165,11 +201,38 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a A conexão com o módulo foi perdida e o tempo real foi desativado..
+        /// </summary>
+        public static string ConexaoPerdidaDlgMsg {
+            get {
+                return ResourceManager.GetString("ConexaoPerdidaDlgMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Escalas.
         /// </summary>
         public static string ConfigurarEscalas {
             get {
                 return ResourceManager.GetString("ConfigurarEscalas", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a O mapa é da versão {0} ({1}) e o módulo conectado é da versão {2} ({3}). Deseja converter o mapa para a versão do módulo?.
+        /// </summary>
+        public static string ConverterMapaDlgMsg {
+            get {
+                return ResourceManager.GetString("ConverterMapaDlgMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Versão do mapa.
+        /// </summary>
+        public static string ConverterMapaDlgTitle {
+            get {
+                return ResourceManager.GetString("ConverterMapaDlgTitle", resourceCulture);
             }
         }
 
@@ -183,11 +246,29 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro ao enviar o mapa.
+        /// </summary>
+        public static string EnviarMapaErroDlgTitle {
+            get {
+                return ResourceManager.GetString("EnviarMapaErroDlgTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Enviar alterações pendentes.
         /// </summary>
         public static string EnviarPendentes {
             get {
                 return ResourceManager.GetString("EnviarPendentes", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro.
+        /// </summary>
+        public static string ErroDlgTitle {
+            get {
+                return ResourceManager.GetString("ErroDlgTitle", resourceCulture);
             }
         }
 
@@ -201,6 +282,15 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapas (*.ms8;*.pms8;*.mac;*.pmac)|*.ms8;*.pms8;*.mac;*.pmac|Mapa (*.ms8)|*.ms8|Mapa com senha (*.pms8)|*.pms8|Mapa SFI (*.mac)|*.mac|Mapa SFI com senha (*.pmac)|*.pmac.
+        /// </summary>
+        public static string FiltroMapas {
+            get {
+                return ResourceManager.GetString("FiltroMapas", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Inverter linhas dos mapas.
         /// </summary>
         public static string InverterLinhas {
@@ -210,11 +300,83 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a O mapa tem alterações que não foram salvas. Deseja descartá-las?.
+        /// </summary>
+        public static string MapaAlteradoDlgMsg {
+            get {
+                return ResourceManager.GetString("MapaAlteradoDlgMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa alterado.
+        /// </summary>
+        public static string MapaAlteradoDlgTitle {
+            get {
+                return ResourceManager.GetString("MapaAlteradoDlgTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa {0} ativado no módulo.
+        /// </summary>
+        public static string MapaAtivoTrocado {
+            get {
+                return ResourceManager.GetString("MapaAtivoTrocado", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa convertido para a versão {0} ({1}).
+        /// </summary>
+        public static string MapaConvertido {
+            get {
+                return ResourceManager.GetString("MapaConvertido", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa gravado no módulo (mapa {0}).
+        /// </summary>
+        public static string MapaEnviado {
+            get {
+                return ResourceManager.GetString("MapaEnviado", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa lido do módulo:.
         /// </summary>
         public static string MapaLidoLabel {
             get {
                 return ResourceManager.GetString("MapaLidoLabel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa {0} recebido do módulo.
+        /// </summary>
+        public static string MapaRecebido {
+            get {
+                return ResourceManager.GetString("MapaRecebido", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa salvo em {0}.
+        /// </summary>
+        public static string MapaSalvo {
+            get {
+                return ResourceManager.GetString("MapaSalvo", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro de comunicação com o módulo.
+        /// </summary>
+        public static string ModuloErroDlgTitle {
+            get {
+                return ResourceManager.GetString("ModuloErroDlgTitle", resourceCulture);
             }
         }
 
@@ -246,6 +408,15 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa.
+        /// </summary>
+        public static string NomeMapaPadrao {
+            get {
+                return ResourceManager.GetString("NomeMapaPadrao", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Novo.
         /// </summary>
         public static string NovoMapa {
@@ -273,11 +444,47 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Parâmetros padrão restaurados no módulo.
+        /// </summary>
+        public static string ParametersToDefaultConcluido {
+            get {
+                return ResourceManager.GetString("ParametersToDefaultConcluido", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Os parâmetros do módulo voltarão aos valores padrão. Deseja continuar?.
+        /// </summary>
+        public static string ParametersToDefaultDlgMsg {
+            get {
+                return ResourceManager.GetString("ParametersToDefaultDlgMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Parâmetros padrão.
+        /// </summary>
+        public static string ParametersToDefaultDlgTitle {
+            get {
+                return ResourceManager.GetString("ParametersToDefaultDlgTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Receber mapa.
         /// </summary>
         public static string ReceberMapa {
             get {
                 return ResourceManager.GetString("ReceberMapa", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro ao receber o mapa.
+        /// </summary>
+        public static string ReceberMapaErroDlgTitle {
+            get {
+                return ResourceManager.GetString("ReceberMapaErroDlgTitle", resourceCulture);
             }
         }
 
@@ -309,6 +516,15 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro ao salvar o mapa.
+        /// </summary>
+        public static string SalvarMapaErroDlgTitle {
+            get {
+                return ResourceManager.GetString("SalvarMapaErroDlgTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Tabelas de correção da sonda.
         /// </summary>
         public static string TabelasCorrecaoSonda {
@@ -327,11 +543,56 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Tempo real.
+        /// </summary>
+        public static string TempoRealDlgTitle {
+            get {
+                return ResourceManager.GetString("TempoRealDlgTitle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a O tempo real está ativo: o novo mapa será enviado ao módulo. Deseja continuar?.
+        /// </summary>
+        public static string TempoRealNovoMapaDlgMsg {
+            get {
+                return ResourceManager.GetString("TempoRealNovoMapaDlgMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Restaurar padrão.
         /// </summary>
         public static string ToDefault {
             get {
                 return ResourceManager.GetString("ToDefault", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Valores padrão restaurados no módulo.
+        /// </summary>
+        public static string ToDefaultConcluido {
+            get {
+                return ResourceManager.GetString("ToDefaultConcluido", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Os parâmetros e o mapa do módulo voltarão aos valores padrão. Deseja continuar?.
+        /// </summary>
+        public static string ToDefaultDlgMsg {
+            get {
+                return ResourceManager.GetString("ToDefaultDlgMsg", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Restaurar padrão.
+        /// </summary>
+        public static string ToDefaultDlgTitle {
+            get {
+                return ResourceManager.GetString("ToDefaultDlgTitle", resourceCulture);
             }
         }
 

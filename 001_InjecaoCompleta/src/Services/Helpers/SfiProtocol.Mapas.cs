@@ -150,7 +150,7 @@ namespace InjecaoCompleta.Services.Helpers
             IList<TCarga> colunas, ushort[,] tempos)
         {
             return ConvertToMapa<OperableTempoInjecao, TCarga, TLinha>(linhas, colunas,
-                (i, j) => new OperableTempoInjecao(DoCampo(tempos[i, j], SomadorTempoInjecao, DivisorTempoInjecao)));
+                (i, j) => new TempoInjecaoPwm(DoCampo(tempos[i, j], SomadorTempoInjecao, DivisorTempoInjecao)));
         }
 
         public static IMapa<OperableCorrecao, TCarga, TLinha> ConvertToMapaCorrecao<TCarga, TLinha>(IList<TCarga> colunas,
