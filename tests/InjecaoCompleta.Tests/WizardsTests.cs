@@ -1,14 +1,38 @@
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using ALMETO.Infrastructure.InteractionRequests;
+using CollectionExtensions;
 using InjecaoCompleta.Model;
+using InjecaoCompleta.Services.DeviceEFI;
+using InjecaoCompleta.Wizards;
+using InjecaoCompleta.Wizards.Bluetooth;
 using InjecaoCompleta.Wizards.NewMap;
+using InjecaoCompleta.Wizards.SoftwareConfig;
+using InTheHand.Net;
+using InTheHand.Net.Sockets;
+using Simulacao;
 using UIInteractionService.Interfaces;
 using Xunit;
 
 namespace InjecaoCompleta.Tests
 {
-    public class WizardsTests
+    // Os testes do Bluetooth e da USB ligam o módulo simulado (estado estático): coleção ModuloSimulado.
+    [Collection("ModuloSimulado")]
+    public class WizardsTests : IDisposable
     {
+        public WizardsTests()
+        {
+            var fabrica = DeviceEFIServiceFactory.Instance;
+            ModuloSimulado.Detach();
+        }
+
+        public void Dispose()
+        {
+            ModuloSimulado.Detach();
+            BluetoothClient.OtherDevices.Clear();
+        }
+
         internal class UIServiceFalso : IUIInteractionService
         {
             public List<string> Mensagens { get; } = new List<string>();
@@ -90,6 +114,40 @@ namespace InjecaoCompleta.Tests
             Assert.True(fechou);
             Assert.Equal(ConfirmationPopupWindowNotication.ResultOptions.OnCancel, wizard.Result);
             Assert.True(wizard.IsForceCreateMap);
+        }
+
+        [Fact]
+        public void Bluetooth_EscolheEPareiaOAparelhoComOEnderecoQueOModuloInformou()
+        {
+            var modulo = ModuloSimulado.Attach();
+            BluetoothClient.OtherDevices.Add(new BluetoothDeviceInfo(new BluetoothAddress(0x0012AB34CD56)) { DeviceName = "Telefone" });
+            var pagina = new DeviceWizardPage();
+            // A busca da página (SearchDevices) lê o teclado (PresentationCore) e não roda no Mono: a lista é
+            // preenchida aqui pela mesma busca do cliente Bluetooth.
+            var cliente = DeviceEFIServiceFactory.Instance.GetBluetoothClient(false);
+            pagina.DeviceList.AddMany(cliente.EndDiscoverDevices(cliente.BeginDiscoverDevices(255, true, true, true, false, null, null)));
+            Assert.Equal(2, pagina.DeviceList.Count);
+
+            var wizard = new Wizard(new UIServiceFalso(), pagina);
+
+            Assert.True(SpinWait.SpinUntil(() => (wizard.CurrentPage as PairDeviceWizardPage)?.CanNext == true, 5000));
+            var pareada = (PairDeviceWizardPage)wizard.CurrentPage;
+            Assert.Equal(new BluetoothAddress(modulo.EnderecoBluetooth), pareada.Device.DeviceAddress);
+            Assert.True(pareada.Device.Authenticated);
+            wizard.NextCommand.Execute();
+            Assert.IsType<LastWizardPage>(wizard.CurrentPage);
+            Assert.True(wizard.FinishCommand.CanExecute());
+        }
+
+        [Fact]
+        public void TesteUsb_SegueQuandoOModuloChegaPelaUsb()
+        {
+            var wizard = new Wizard(new UIServiceFalso(), new TestUsbWizardPage());
+            Assert.Equal(TestUsbWizardPage.States.WaitingUsbCon, ((TestUsbWizardPage)wizard.CurrentPage).State);
+
+            ModuloSimulado.Attach();
+
+            Assert.IsType<FinishedWizardPage>(wizard.CurrentPage);
         }
     }
 }

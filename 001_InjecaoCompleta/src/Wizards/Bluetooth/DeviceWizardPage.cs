@@ -2,7 +2,6 @@ using CollectionExtensions;
 using Almeto.Mvvm;
 using InjecaoCompleta.Resources.Strings;
 using InjecaoCompleta.Services.DeviceEFI;
-using InjecaoCompleta.Services.Helpers;
 using InjecaoCompleta.Settings;
 using InTheHand.Net;
 using InTheHand.Net.Sockets;

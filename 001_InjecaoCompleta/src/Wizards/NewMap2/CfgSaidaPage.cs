@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Windows.Media;
 using Almeto.Mvvm;
 using InjecaoCompleta.FuncoesEntradasSaidas;
 using InjecaoCompleta.Model;
