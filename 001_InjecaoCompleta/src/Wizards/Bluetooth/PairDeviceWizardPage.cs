@@ -17,6 +17,7 @@ namespace InjecaoCompleta.Wizards.Bluetooth
         public PairDeviceWizardPage()
         {
             PairCommand = new AsyncDelegateCommand<int, bool>(Pair, CanPair, null, OnPairFinish, OnPairError);
+            CanNext = false;
         }
 
         public string Title
