@@ -478,7 +478,7 @@ namespace InjecaoCompleta
 
         private bool CanSendDelayedTempoRealRequests()
         {
-            return IsTempoRealAtivo && DeviceEFIService.HasDelayedTempoRealRequests();
+            return IsTempoRealAtivo && IsConectado && DeviceEFIService.HasDelayedTempoRealRequests();
         }
 
         private void SendDelayedTempoRealRequests()

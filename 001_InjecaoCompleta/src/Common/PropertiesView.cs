@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using ALMETO.Core;
+using ALMETO.Infrastructure.InteractionRequests;
 
 namespace InjecaoCompleta.Common
 {
@@ -159,7 +160,7 @@ namespace InjecaoCompleta.Common
             {
                 return null;
             }
-            if (IsScreen(type))
+            if (IsScreen(type) || type == typeof(object) || type.IsInterface)
             {
                 var content = new ContentControl { Margin = margin, ContentTemplateSelector = AjusteContentTemplateSelector.Instance };
                 content.SetBinding(ContentControl.ContentProperty, new Binding(property.Name) { Source = source });
@@ -174,6 +175,7 @@ namespace InjecaoCompleta.Common
         {
             var declaring = property.DeclaringType;
             return declaring != typeof(ModelBase) && declaring != typeof(ModelViewModel)
+                && declaring != typeof(ConfirmationPopupWindowNotication)
                 && property.PropertyType != typeof(Type) && property.GetGetMethod() != null;
         }
 
