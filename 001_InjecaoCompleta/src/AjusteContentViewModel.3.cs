@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using System.Windows;
 using CollectionExtensions;
 using ALMETO.Core;
-using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Model.EBC;
 using InjecaoCompleta.Settings;

@@ -3,7 +3,6 @@ using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
 using ALMETO.Infrastructure.ViewModels;
 using InjecaoCompleta.Model;
-using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
 using System.Linq;
