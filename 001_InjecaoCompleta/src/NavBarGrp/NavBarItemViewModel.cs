@@ -9,8 +9,9 @@ namespace InjecaoCompleta.NavBarGrp
     /// <summary>
     /// An entry of the tuning screen's navigation: its label and header colour, the entries under it, and its
     /// content. It is available only for the modules whose version lies in [MinVersion, MaxVersion) and, when it
-    /// names a Device, only for that module; the screen may also set it inactive (IsActive) for the map's settings.
-    /// It is visible when both hold.
+    /// names a Device, only for that module and the more complete ones (AlmetoDevice goes from the simplest module to
+    /// the most complete, as the options' existence conditions read it); the screen may also set it inactive
+    /// (IsActive) for the map's settings. It is visible when both hold.
     /// </summary>
     public abstract class NavBarItemViewModel : PropertyNotificationObject
     {
@@ -34,7 +35,7 @@ namespace InjecaoCompleta.NavBarGrp
             Device = device;
         }
 
-        /// <summary>The only module for which the entry is available; null: every module.</summary>
+        /// <summary>The simplest module for which the entry is available; null: every module.</summary>
         public AlmetoDevice? Device { get; private set; }
 
         public string Label
@@ -115,7 +116,7 @@ namespace InjecaoCompleta.NavBarGrp
         /// <summary>Sets IsAvailable for a module of version versao (null: unknown, every version) and model device.</summary>
         public void UpdateAvailability(SemVersion versao, AlmetoDevice? device)
         {
-            var available = (Device == null || device == Device)
+            var available = (Device == null || (device.HasValue && device.Value >= Device.Value))
                 && (versao == null || MinVersion == null || versao >= MinVersion)
                 && (versao == null || MaxVersion == null || versao < MaxVersion);
             IsAvailable = available;
