@@ -55,18 +55,18 @@ namespace InjecaoCompleta
                 return writer;
             };
 
-            em(SfiProtocol.EscalaRotacaoFieldPath).Write(Escala(SfiProtocol.NumLinhasMapas, i => (ushort)(400 + i * 200)));
-            em(SfiProtocol.EscalaTpsFieldPath).Write(Escala(SfiProtocol.NumColunasTps, i => SfiProtocol.CoerceTpsBack(i * 10m)));
-            em(SfiProtocol.EscalaMapFieldPath).Write(Escala(SfiProtocol.NumColunasMap, i => SfiProtocol.CoerceEscalaPressaoBackToShort(-1m + i * 0.2m)));
-            em(SfiProtocol.EscalaTemperaturaFieldPath).Write(Escala(SfiProtocol.NumColunasTemperatura,
+            em(SfiProtocol.EscalaRotacaoFieldPath).Write(ValoresEscala(SfiProtocol.NumLinhasMapas, i => (ushort)(400 + i * 200)));
+            em(SfiProtocol.EscalaTpsFieldPath).Write(ValoresEscala(SfiProtocol.NumColunasTps, i => SfiProtocol.CoerceTpsBack(i * 10m)));
+            em(SfiProtocol.EscalaMapFieldPath).Write(ValoresEscala(SfiProtocol.NumColunasMap, i => SfiProtocol.CoerceEscalaPressaoBackToShort(-1m + i * 0.2m)));
+            em(SfiProtocol.EscalaTemperaturaFieldPath).Write(ValoresEscala(SfiProtocol.NumColunasTemperatura,
                 i => (short)((-20 + i * 15) * SfiProtocol.DivisorEscalaTemperatura + SfiProtocol.SomadorEscalaTemperatura)));
 
-            em(SfiProtocol.EscalaRpmDefasagemFieldPath).Write(Escala(SfiProtocol.NumLinhasDefasagemIgnicao, i => (ushort)(1000 + i * 1000)));
-            em(SfiProtocol.EscalaTpsDefasagemFieldPath).Write(Escala(SfiProtocol.NumColunasDefasagemIgnicao, i => SfiProtocol.CoerceTpsBack(10m + i * 10m)));
-            em(SfiProtocol.EscalaMapDefasagemFieldPath).Write(Escala(SfiProtocol.NumColunasDefasagemIgnicao, i => SfiProtocol.CoerceEscalaPressaoBackToShort(-0.5m + i * 0.5m)));
+            em(SfiProtocol.EscalaRpmDefasagemFieldPath).Write(ValoresEscala(SfiProtocol.NumLinhasDefasagemIgnicao, i => (ushort)(1000 + i * 1000)));
+            em(SfiProtocol.EscalaTpsDefasagemFieldPath).Write(ValoresEscala(SfiProtocol.NumColunasDefasagemIgnicao, i => SfiProtocol.CoerceTpsBack(10m + i * 10m)));
+            em(SfiProtocol.EscalaMapDefasagemFieldPath).Write(ValoresEscala(SfiProtocol.NumColunasDefasagemIgnicao, i => SfiProtocol.CoerceEscalaPressaoBackToShort(-0.5m + i * 0.5m)));
 
-            em(SfiProtocol.EscalaCorrecaoNitroRpmFieldPath).Write(Escala(SfiProtocol.NumLinhasCorrecaoNitroInjecao, i => (ushort)(1000 + i * 1000)));
-            em(SfiProtocol.EscalaCorrecaoNitroCargaFieldPath).Write(Escala(SfiProtocol.NumColunasCorrecaoNitroInjecao, i => (ushort)(10 + i * 10)));
+            em(SfiProtocol.EscalaCorrecaoNitroRpmFieldPath).Write(ValoresEscala(SfiProtocol.NumLinhasCorrecaoNitroInjecao, i => (ushort)(1000 + i * 1000)));
+            em(SfiProtocol.EscalaCorrecaoNitroCargaFieldPath).Write(ValoresEscala(SfiProtocol.NumColunasCorrecaoNitroInjecao, i => (ushort)(10 + i * 10)));
 
             var rotacoes2Step = new ushort[] { 1000, 1500, 2000, 2500, 3000 };
             var pressoes2Step = new[] { -0.7m, -0.5m, -0.3m, -0.1m, 0m };
@@ -86,7 +86,7 @@ namespace InjecaoCompleta
             return SfiProtocol.DeserializeSFI(new TrackAddressBinaryReader(new MemoryStream(imagem)), versao, ModuloMapaPadrao);
         }
 
-        private static T[] Escala<T>(int tamanho, Func<int, T> valor)
+        private static T[] ValoresEscala<T>(int tamanho, Func<int, T> valor)
         {
             return Enumerable.Range(0, tamanho).Select(valor).ToArray();
         }
