@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using ALMETO.Core;
@@ -28,7 +29,7 @@ namespace InjecaoCompleta
     {
         private static readonly TimeSpan DuracaoHistorico = TimeSpan.FromSeconds(10);
 
-        private readonly HashSet<object> _acompanhados = new HashSet<object>();
+        private readonly HashSet<object> _acompanhados = new HashSet<object>(new ReferenceComparer());
         private byte? _mapaModulo;
         private bool _isDispatcherTimerSubscribed;
 
@@ -277,6 +278,20 @@ namespace InjecaoCompleta
             if (ReferenceEquals(sender, MapaSFI) || _acompanhados.Contains(sender))
             {
                 _mapaChanged = true;
+            }
+        }
+
+        /// <summary>Compares objects by reference (the map's values compare by value and change).</summary>
+        private class ReferenceComparer : IEqualityComparer<object>
+        {
+            public new bool Equals(object x, object y)
+            {
+                return ReferenceEquals(x, y);
+            }
+
+            public int GetHashCode(object obj)
+            {
+                return RuntimeHelpers.GetHashCode(obj);
             }
         }
 

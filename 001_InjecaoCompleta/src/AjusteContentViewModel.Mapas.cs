@@ -354,8 +354,9 @@ namespace InjecaoCompleta
 
         /// <summary>
         /// Follows the functions of the outputs: the PWM maps of the variable valve command and of the nitro are shown
-        /// when an output has that function (by the load their settings choose), and their injection maps are not
-        /// shown as injection maps then; the closed-loop and two-step maps follow their settings.
+        /// when an output has that function (by the load their settings choose), their cells are then read as duty
+        /// cycles and their injection maps are not shown as injection maps; the closed-loop and two-step maps follow
+        /// their settings.
         /// </summary>
         private void AnalyzeFuncoesSaida()
         {
@@ -386,6 +387,13 @@ namespace InjecaoCompleta
             MapaSondaMAP.IsActive = sondaPorMap;
             MapaSondaTPS.IsActive = !sondaPorMap;
             MapaPonto2Step.IsActive = MapaSFI.CorteArrancada.ModoAvancado;
+
+            for (var i = IndicePwm; i < MapasInjecaoMAP.Length; i++)
+            {
+                var modo = IsMapaPwm(i) ? TempoInjecaoPwm.ModoOptions.Porcentagem : TempoInjecaoPwm.ModoOptions.Tempo;
+                ChangeTempoPwm(MapasInjecaoMAP[i].Content, modo);
+                ChangeTempoPwm(MapasInjecaoTPS[i].Content, modo);
+            }
 
             OnModoInjecaoChanged(MapaSFI.ConfiguracoesInjecao);
         }
