@@ -59,7 +59,8 @@ namespace InjecaoCompleta.Common
             var properties = source.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(n => n.GetIndexParameters().Length == 0 && n.CanRead && IsShown(n))
                 .ToList();
-            var options = properties.FirstOrDefault(n => n.Name == "Options" && typeof(IEnumerable).IsAssignableFrom(n.PropertyType));
+            var opcoes = properties.ToDictionary(n => n, n => OpcoesDe(n, properties));
+            var fontes = new HashSet<PropertyInfo>(opcoes.Values.Where(n => n != null));
             foreach (var property in properties)
             {
                 if (property.Name == "ModelObject" && !IsSimple(property.PropertyType))
@@ -71,11 +72,11 @@ namespace InjecaoCompleta.Common
                     }
                     continue;
                 }
-                if (property == options && properties.Any(n => n.Name == "Choice" && n.PropertyType.IsEnum))
+                if (fontes.Contains(property))
                 {
                     continue;
                 }
-                var editor = CreateEditor(source, property, property.Name == "Choice" ? options : null);
+                var editor = CreateEditor(source, property, opcoes[property]);
                 if (editor == null)
                 {
                     continue;
@@ -116,7 +117,7 @@ namespace InjecaoCompleta.Common
                 check.SetBinding(ToggleButton.IsCheckedProperty, binding);
                 return check;
             }
-            if (underlying.IsEnum)
+            if (underlying.IsEnum || options != null)
             {
                 var combo = new ComboBox { Margin = margin, IsEnabled = writable, MinWidth = 160, HorizontalAlignment = HorizontalAlignment.Left };
                 if (options != null)
@@ -169,6 +170,21 @@ namespace InjecaoCompleta.Common
             var nested = new PropertiesView { Nivel = Nivel + 1 };
             nested.SetBinding(DataContextProperty, new Binding(property.Name) { Source = source });
             return new Expander { Header = property.Name, Content = nested, Margin = margin };
+        }
+
+        /// <summary>
+        /// The list of values a property takes, offered by the same object: Options for Choice, or the plural of the
+        /// property's name (Mapas for Mapa); null when there is none.
+        /// </summary>
+        private static PropertyInfo OpcoesDe(PropertyInfo property, IList<PropertyInfo> properties)
+        {
+            if (!IsSimple(Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType))
+            {
+                return null;
+            }
+            var nome = property.Name == "Choice" ? "Options" : property.Name + "s";
+            return properties.FirstOrDefault(n => n.Name == nome && n.PropertyType != typeof(string)
+                && typeof(IEnumerable).IsAssignableFrom(n.PropertyType));
         }
 
         private static bool IsShown(PropertyInfo property)
