@@ -1,4 +1,3 @@
-using System.Linq;
 using ALMETO.Core;
 using Almeto.Wpf.Graph;
 using InjecaoCompleta.Model;

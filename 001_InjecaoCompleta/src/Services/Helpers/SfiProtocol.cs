@@ -1,5 +1,3 @@
-using System;
-
 
 /// <summary>
 /// Classe com os dados do protocolo de comunicação do SFI32.

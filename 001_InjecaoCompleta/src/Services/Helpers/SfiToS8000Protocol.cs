@@ -1,6 +1,4 @@
 using System;
-using StreamExtensions;
-using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Services.Helpers
 {
