@@ -138,7 +138,7 @@ namespace InjecaoCompleta
 
         private async Task Save(IProgress<int> progress)
         {
-            if (FilePath == null)
+            if (FilePath == null || IsArquivoSfi(FilePath))
             {
                 await SaveAs(progress);
                 return;
@@ -154,8 +154,9 @@ namespace InjecaoCompleta
         private async Task SaveAs(IProgress<int> progress)
         {
             var nome = string.IsNullOrWhiteSpace(MapaSFI.Nome) ? AjusteContentStrings.NomeMapaPadrao : MapaSFI.Nome.Trim();
-            var filePath = _uiService.ShowSaveFileDialog(AjusteContentStrings.FiltroMapas,
-                FilePath != null ? Path.GetFileName(FilePath) : nome + MapaCompletoSemSenhaFileExtension);
+            var filePath = _uiService.ShowSaveFileDialog(AjusteContentStrings.FiltroSalvarMapas,
+                FilePath != null ? Path.GetFileNameWithoutExtension(FilePath) + (IsArquivoComSenha(FilePath) ? MapaCompletoSenhaFileExtension : MapaCompletoSemSenhaFileExtension)
+                    : nome + MapaCompletoSemSenhaFileExtension);
             if (filePath == null)
             {
                 return;
@@ -202,6 +203,14 @@ namespace InjecaoCompleta
         {
             var extensao = Path.GetExtension(filePath);
             return string.Equals(extensao, MapaCompletoSenhaFileExtension, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(extensao, MapaSfiCompletoSenhaFileExtension, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>SFI map files (.mac, .pmac) are only read: the map is saved as .ms8 or .pms8.</summary>
+        private static bool IsArquivoSfi(string filePath)
+        {
+            var extensao = Path.GetExtension(filePath);
+            return string.Equals(extensao, MapaSfiCompletoSemSenhaFileExtension, StringComparison.OrdinalIgnoreCase)
                 || string.Equals(extensao, MapaSfiCompletoSenhaFileExtension, StringComparison.OrdinalIgnoreCase);
         }
 

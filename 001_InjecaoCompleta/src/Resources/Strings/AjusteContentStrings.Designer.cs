@@ -291,6 +291,15 @@ namespace InjecaoCompleta.Resources.Strings {
         }
 
         /// <summary>
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Mapa (*.ms8)|*.ms8|Mapa com senha (*.pms8)|*.pms8.
+        /// </summary>
+        public static string FiltroSalvarMapas {
+            get {
+                return ResourceManager.GetString("FiltroSalvarMapas", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Consulta uma cadeia de caracteres localizada semelhante a Inverter linhas dos mapas.
         /// </summary>
         public static string InverterLinhas {
