@@ -63,12 +63,13 @@ namespace InjecaoCompleta.Tests
             Assert.Equal("log", lido.Name);
             Assert.Equal("7.2.0", lido.VersaoModulo.ToString());
             Assert.Equal(new[] { "Rotação", "MAP", "Entrada" }, lido.Canais.Select(n => n.Nome));
-            Assert.Equal(new[] { 0.0, 0.1 }, lido[SensorTarget.Rpm].Select(n => n.Instante));
-            Assert.Equal(1200.0, ((DivCanal)lido[SensorTarget.Rpm])[0.1]);
-            Assert.Equal(0.1, lido[SensorTarget.Rpm].FixedStep);
-            Assert.Equal(new[] { 0.1 }, lido[SensorTarget.Map].Select(n => n.Instante));
-            Assert.Equal(1.5, ((SumDivCanal)lido[SensorTarget.Map])[0.1]);
-            Assert.Equal(-1.25, ((CanalAnalogico)lido[SensorTarget.Tensao])[0.0]);
+            Assert.Equal(new[] { "Rpm", "Map", "Tensao" }, lido.Canais.Select(n => n.Target.ToString()));
+            Assert.Equal(new[] { 0.0, 0.1 }, lido.Canais[0].Select(n => n.Instante));
+            Assert.Equal(1200.0, ((DivCanal)lido.Canais[0])[0.1]);
+            Assert.Equal(0.1, lido.Canais[0].FixedStep);
+            Assert.Equal(new[] { 0.1 }, lido.Canais[1].Select(n => n.Instante));
+            Assert.Equal(1.5, ((SumDivCanal)lido.Canais[1])[0.1]);
+            Assert.Equal(-1.25, ((CanalAnalogico)lido.Canais[2])[0.0]);
         }
 
         [Fact]

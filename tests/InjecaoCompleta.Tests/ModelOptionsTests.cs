@@ -47,7 +47,6 @@ namespace InjecaoCompleta.Tests
                 FuncaoSaidaOptionExistenceConditionAttribute.GetOptions(AlmetoDevice.VeloxIgnitionModule, "7.6.0"));
             Assert.Contains(FuncaoSaidaOption.SaidaInjetor5,
                 FuncaoSaidaOptionExistenceConditionAttribute.GetOptions(AlmetoDevice.ALMETO_3410EGS, "7.6.0"));
-            Assert.Contains(TipoIgnicao.RF60Menos2, TipoIgnicaoExistenceConditionAttribute.GetOptions(AlmetoDevice.ALMETO_3410EGS, "7.6.0"));
         }
 
         [Fact]

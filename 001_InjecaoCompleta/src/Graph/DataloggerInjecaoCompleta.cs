@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using System.Linq;
 using Almeto.Wpf.Graph;
 using Semver;
 
@@ -22,10 +21,5 @@ namespace InjecaoCompleta.Graph
         // The version of the module that recorded it: CanalAnalogico and CanalPressaoExterno keep their raw samples
         // by it.
         public SemVersion VersaoModulo { get; set; }
-
-        public ICanal this[SensorTarget target]
-        {
-            get { return Canais.FirstOrDefault(n => n.Target == target); }
-        }
     }
 }

@@ -70,18 +70,10 @@ namespace InjecaoCompleta.Model
     [AttributeUsage(AttributeTargets.Field)]
     public class TipoIgnicaoExistenceConditionAttribute : ExistenceConditionAttribute
     {
-        public static TipoIgnicao[] GetOptions(AlmetoDevice modulo, SemVersion versao)
-        {
-            return GetOptions<TipoIgnicao, TipoIgnicaoExistenceConditionAttribute>(modulo, versao);
-        }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
     public class ModoFuncionamentoMotorPassoExistenceConditionAttribute : ExistenceConditionAttribute
     {
-        public static ModoFuncionamentoMotorPasso[] GetOptions(AlmetoDevice modulo)
-        {
-            return GetOptions<ModoFuncionamentoMotorPasso, ModoFuncionamentoMotorPassoExistenceConditionAttribute>(modulo, null);
-        }
     }
 }

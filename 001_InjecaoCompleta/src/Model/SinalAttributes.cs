@@ -28,12 +28,6 @@ namespace InjecaoCompleta.Model
     {
     }
 
-    /// <summary>A função de entrada lê um sensor de temperatura.</summary>
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SinalTemperaturaAttribute : Attribute
-    {
-    }
-
     /// <summary>O painel CAN não é oferecido como padrão.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public class NotDefaultCanAttribute : Attribute

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Media;
 
 namespace InjecaoCompleta.Wizards.NewMap2
@@ -19,9 +16,6 @@ namespace InjecaoCompleta.Wizards.NewMap2
             Title = "Sensores e Atuadores";
             Color = Colors.SlateGray;
         }
-
-        public IEnumerable<AtuadorLenta> AtuadorLentaOptions =>
-            Enum.GetValues(typeof(AtuadorLenta)).Cast<AtuadorLenta>();
 
         [WizardContextField(ContextKey = AtuadorLentaContextKey)]
         public AtuadorLenta AtuadorLenta

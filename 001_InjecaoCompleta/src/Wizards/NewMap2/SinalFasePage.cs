@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Media;
 using InjecaoCompleta.Model;
 
@@ -18,9 +15,6 @@ namespace InjecaoCompleta.Wizards.NewMap2
             Title = "Sinal de Fase";
             Color = Colors.SlateGray;
         }
-
-        public IEnumerable<FaseComando> SinalFaseOptions =>
-            Enum.GetValues(typeof(FaseComando)).Cast<FaseComando>();
 
         [WizardContextField(ContextKey = SinalFaseContextKey)]
         public FaseComando SinalFase

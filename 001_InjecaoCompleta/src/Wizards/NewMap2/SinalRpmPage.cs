@@ -1,8 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Media;
-using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {
@@ -16,9 +12,6 @@ namespace InjecaoCompleta.Wizards.NewMap2
             Title = "Sinal de Rotação";
             Color = Colors.SlateGray;
         }
-
-        public IEnumerable<SensorRodaFonica> SensorRodaFonicaOptions =>
-            Enum.GetValues(typeof(SensorRodaFonica)).Cast<SensorRodaFonica>();
 
         public override WizardPage GetNextPage()
         {
