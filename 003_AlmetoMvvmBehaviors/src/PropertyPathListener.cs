@@ -67,14 +67,6 @@ namespace Almeto.Mvvm
             return value;
         }
 
-        public void Detach()
-        {
-            for (var i = 0; i < _listened.Length; i++)
-            {
-                StopListening(i);
-            }
-        }
-
         private void Listen(int level)
         {
             var owner = _root;

@@ -54,7 +54,7 @@ namespace InjecaoCompleta.Tests
         }
 
         [Fact]
-        public void ForEachVisitsRowsAxisAndCellsOrColumns()
+        public void ForEachVisitsRowsAxisAndCells()
         {
             var mapa = Mapa(new[] { new RPM(1000), new RPM(2000) }, new[] { new TPS(0), new TPS(50) });
             var rotacoes = mapa.AsGenericEnumerable().Select(n => n.Linha).ToList();
@@ -63,12 +63,9 @@ namespace InjecaoCompleta.Tests
             mapa.ForEach((RPM n) => visitadas.Add(n));
             var pontos = new System.Collections.Generic.List<decimal>();
             mapa.ForEach(l => l.ForEach((OperablePontoIgnicao n) => pontos.Add(n.Ponto)));
-            var cargas = new System.Collections.Generic.List<decimal>();
-            mapa.First().ForEach((TPS n) => cargas.Add(n.Porcentagem));
 
             Assert.Equal(rotacoes, visitadas);
             Assert.Equal(new[] { 10m, 60m, 20m, 70m }, pontos);
-            Assert.Equal(new[] { 0m, 50m }, cargas);
         }
     }
 }

@@ -30,9 +30,6 @@ namespace ALMETO.Core
 
         /// <summary>Runs action for each cell's Data.</summary>
         void ForEach(Action<TData> action);
-
-        /// <summary>Runs action for each cell's Carga (the column axis).</summary>
-        void ForEach(Action<TCarga> action);
     }
 
     /// <summary>A cell of a map.</summary>

@@ -114,14 +114,6 @@ namespace ALMETO.Core
                 }
             }
 
-            public void ForEach(Action<TCarga> action)
-            {
-                foreach (var item in _itens)
-                {
-                    action(item.Carga);
-                }
-            }
-
             public IEnumerator<IMapaItem<TData, TCarga, TLinha>> GetEnumerator()
             {
                 return AsGenericEnumerable().GetEnumerator();

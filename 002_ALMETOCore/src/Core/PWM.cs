@@ -13,11 +13,6 @@ namespace ALMETO.Core
         {
         }
 
-        public PWM(decimal value)
-        {
-            _value = value;
-        }
-
         public decimal Value
         {
             get { return _value; }

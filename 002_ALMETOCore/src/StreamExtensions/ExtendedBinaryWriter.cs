@@ -19,27 +19,12 @@ namespace StreamExtensions
             Write(ExtendedBinaryReader.Texto.GetBytes(value));
         }
 
-        public void Write(sbyte[] values)
-        {
-            WriteArray(values);
-        }
-
         public void Write(short[] values)
         {
             WriteArray(values);
         }
 
         public void Write(ushort[] values)
-        {
-            WriteArray(values);
-        }
-
-        public void Write(byte[,] values)
-        {
-            WriteArray(values);
-        }
-
-        public void Write(sbyte[,] values)
         {
             WriteArray(values);
         }
@@ -59,25 +44,12 @@ namespace StreamExtensions
             WriteArray(values);
         }
 
-        public void Write(ushort[,,] values)
-        {
-            WriteArray(values);
-        }
-
         /// <summary>Writes the elements in row-major order (the order foreach gives for any rank).</summary>
         private void WriteArray(Array values)
         {
             foreach (var value in values)
             {
-                if (value is byte)
-                {
-                    Write((byte)value);
-                }
-                else if (value is sbyte)
-                {
-                    Write((sbyte)value);
-                }
-                else if (value is short)
+                if (value is short)
                 {
                     Write((short)value);
                 }

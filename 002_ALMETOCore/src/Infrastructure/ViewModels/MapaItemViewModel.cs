@@ -36,11 +36,6 @@ namespace ALMETO.Infrastructure.ViewModels
             get { return _item.Linha; }
         }
 
-        public TCarga Carga
-        {
-            get { return _item.Carga; }
-        }
-
         /// <summary>The column of the cell in the map view.</summary>
         public MapaColunaViewModel<TCarga> Coluna { get; internal set; }
 

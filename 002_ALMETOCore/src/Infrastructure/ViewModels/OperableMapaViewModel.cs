@@ -7,7 +7,7 @@ namespace ALMETO.Infrastructure.ViewModels
 {
     /// <summary>
     /// View model of a map whose cells are operated on as values (IOperable): besides the map view it keeps a restore
-    /// point, the cells' values at the moment it was marked (when the map was loaded), to which the user may go back.
+    /// point, the cells' values at the moment it was marked (when the map was loaded).
     /// </summary>
     public class OperableMapaViewModel<TData, TCarga, TLinha> : MapaViewModel<TData, TCarga, TLinha>
         where TData : ModelBase, IOperable
@@ -24,16 +24,6 @@ namespace ALMETO.Infrastructure.ViewModels
         public void MarkRestorePoint()
         {
             _restorePoint = Itens().Select(n => n.Value).ToList();
-        }
-
-        /// <summary>Puts back in the cells the values of the last restore point.</summary>
-        public void RestoreRestorePoint()
-        {
-            var itens = Itens().ToList();
-            for (var i = 0; i < itens.Count && i < _restorePoint.Count; i++)
-            {
-                itens[i].Value = _restorePoint[i];
-            }
         }
 
         private IEnumerable<MapaItemViewModel<TData, TCarga, TLinha>> Itens()
