@@ -18,14 +18,6 @@ namespace Microsoft.Practices.Prism.ViewModel
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        protected void RaisePropertyChanged(params string[] propertyNames)
-        {
-            foreach (var propertyName in propertyNames)
-            {
-                RaisePropertyChanged(propertyName);
-            }
-        }
-
         protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)
         {
             RaisePropertyChanged(PropertySupport.ExtractPropertyName(propertyExpression));
