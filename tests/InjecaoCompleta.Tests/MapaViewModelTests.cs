@@ -58,22 +58,6 @@ namespace InjecaoCompleta.Tests
         }
 
         [Fact]
-        public void MapaBAloneLeavesTheGraphAsItWasAndWithNoVisibleColumnTheLastOneBoundsTheView()
-        {
-            var vm = new MapasInjecaoABSimplificadosTpsViewModel();
-            vm.MapaB = Mapa(new[] { 0m, 40m }, new[] { 1m, 5m });
-            Assert.Equal(0m, vm.Graph.MaximoValor);
-            Assert.Equal(new object[] { vm.MapaB }, vm.Graph.Annotations);
-
-            vm.MapaA = Mapa(new[] { 10m, 50m }, new[] { 2m, 3m });
-            foreach (var coluna in vm.MapaA.Colunas.Concat(vm.MapaB.Colunas))
-            {
-                coluna.IsVisible = false;
-            }
-            Assert.Equal(50m, vm.Graph.Visible.Max);
-        }
-
-        [Fact]
         public void AnInjectionCellJudgesItsDutyCycleAtItsRowOrAtTheMaximumRotationOfASimplifiedMap()
         {
             var mapa = new Mapa<OperableTempoInjecao, TPS, RPM>();

@@ -108,12 +108,9 @@ namespace InjecaoCompleta.Mapa
 
         private void RefreshGraphRange()
         {
-            if (MapaA == null)
-                return;
-
             var minInstante = MapaA.Colunas[0];
             var maxInstante = MapaA.Colunas[MapaA.Colunas.Count - 1];
-            var colunaFimAtivoMapaA = MapaA.Colunas.LastOrDefault(n => n.IsVisible) ?? maxInstante;
+            var colunaFimAtivoMapaA = MapaA.Colunas.Last(n => n.IsVisible);
 
             var minimoValor = MapaA.MinimumSettedValue.Value;
             var maximoValor = MapaA.MaximumSettedValue.Value;
@@ -125,7 +122,7 @@ namespace InjecaoCompleta.Mapa
             {
                 var minInstanteMapaB = MapaB.Colunas[0];
                 var maxInstanteMapaB = MapaB.Colunas[MapaB.Colunas.Count - 1];
-                var colunaFimAtivoMapaB = MapaB.Colunas.LastOrDefault(n => n.IsVisible) ?? maxInstanteMapaB;
+                var colunaFimAtivoMapaB = MapaB.Colunas.Last(n => n.IsVisible);
 
                 if (MapaB.MinimumSettedValue.Value < minimoValor)
                     minimoValor = MapaB.MinimumSettedValue.Value;
@@ -149,8 +146,7 @@ namespace InjecaoCompleta.Mapa
         private void OnMapaChanged(MapaLinhasRPMViewModel<TData, TCarga> arg1, MapaLinhasRPMViewModel<TData, TCarga> arg2)
         {
             Graph.Annotations.Remove(arg1);
-            if (arg2 != null)
-                Graph.Annotations.Add(arg2);
+            Graph.Annotations.Add(arg2);
         }
     }
 
