@@ -26,10 +26,4 @@ namespace InjecaoCompleta.Model.EBC
     {
         Rampa, Degrau
     }
-
-    public enum ModoServico
-    {
-        Iniciar,
-        Resetar
-    }
 }
