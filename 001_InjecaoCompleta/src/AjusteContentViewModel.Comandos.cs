@@ -186,12 +186,12 @@ namespace InjecaoCompleta
             {
                 await fileService.SaveAsync(MapaSFI, filePath, progress);
             }
+            _mapaChanged = false;
+            ActionHistory.Add(new ActionHistoryItem(string.Format(AjusteContentStrings.MapaSalvo, filePath)), DuracaoHistorico);
         }
 
         private void OnSaveFinish()
         {
-            _mapaChanged = false;
-            ActionHistory.Add(new ActionHistoryItem(string.Format(AjusteContentStrings.MapaSalvo, FilePath)), DuracaoHistorico);
         }
 
         private void OnSaveError(Exception error)
@@ -399,8 +399,10 @@ namespace InjecaoCompleta
             {
                 return;
             }
-            Executar(() => DeviceEFIService.TrocarMapaAtivo(escolhido.Value));
-            ActionHistory.Add(new ActionHistoryItem(string.Format(AjusteContentStrings.MapaAtivoTrocado, escolhido)), DuracaoHistorico);
+            if (Executar(() => DeviceEFIService.TrocarMapaAtivo(escolhido.Value)))
+            {
+                ActionHistory.Add(new ActionHistoryItem(string.Format(AjusteContentStrings.MapaAtivoTrocado, escolhido)), DuracaoHistorico);
+            }
         }
 
         private bool CanAtivarTempoReal(bool? ativar)

@@ -70,6 +70,7 @@ namespace InjecaoCompleta
         }
         private void OnNovoMapaError(Exception error)
         {
+            _uiService.ShowMessage(AjusteContentStrings.ErroDlgTitle, error.Message, Uiis.MessageIcon.Error);
         }
 
         private static async Task<bool> MapaBaseInjecao(SFI sfi, SFIWizard wizard, IProgress<int> progress)

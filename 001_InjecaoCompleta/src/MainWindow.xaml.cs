@@ -1,4 +1,5 @@
 using System.Windows;
+using InjecaoCompleta.Services.DeviceEFI;
 
 namespace InjecaoCompleta
 {
@@ -7,6 +8,7 @@ namespace InjecaoCompleta
         public MainWindow()
         {
             InitializeComponent();
+            DeviceEFIServiceFactory.Instance.ConnectUsbPortDevice();
         }
     }
 }
