@@ -1,5 +1,5 @@
 // Stand-in for the Xceed WPF Toolkit's numeric up/down controls (Xceed.Wpf.Toolkit.IntegerUpDown, DecimalUpDown):
-// a text box holding a number between Minimum and Maximum; the Up/Down keys and the mouse wheel step it by Increment,
+// a text box holding a number between Minimum and Maximum; the Up/Down keys and the mouse wheel step it by one,
 // typed text is read back into Value when it parses. Only what the program's XAML uses.
 
 using System;
@@ -23,9 +23,6 @@ namespace Xceed.Wpf.Toolkit
         public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register(
             "Maximum", typeof(T?), typeof(NumericUpDown<T>), new PropertyMetadata(null, OnLimitChanged));
 
-        public static readonly DependencyProperty IncrementProperty = DependencyProperty.Register(
-            "Increment", typeof(T?), typeof(NumericUpDown<T>), new PropertyMetadata(null));
-
         private bool _updatingText;
 
         public T? Value
@@ -44,12 +41,6 @@ namespace Xceed.Wpf.Toolkit
         {
             get { return (T?)GetValue(MaximumProperty); }
             set { SetValue(MaximumProperty, value); }
-        }
-
-        public T? Increment
-        {
-            get { return (T?)GetValue(IncrementProperty); }
-            set { SetValue(IncrementProperty, value); }
         }
 
         protected abstract T One { get; }
@@ -109,7 +100,7 @@ namespace Xceed.Wpf.Toolkit
                 return;
             }
             var start = Value ?? Minimum ?? default(T);
-            Value = Add(start, Increment ?? One, sign);
+            Value = Add(start, One, sign);
             ShowValue();
         }
 
