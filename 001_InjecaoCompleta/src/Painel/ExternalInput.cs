@@ -1,17 +1,9 @@
 namespace InjecaoCompleta.Painel
 {
-    // The function of the module input that an external-sensor gauge reads: the input functions the datalogger
-    // can record as external inputs (Model/FuncaoEntradaOption's [ExternalInputDataloggerConfigData] members).
+    // The function of the module input that an external-sensor gauge reads. The first commit names only None; the
+    // other functions are not invented.
     public enum ExternalInput
     {
-        None,
-        Analogico,
-        SensorPressao,
-        PressaoCombustivel,
-        PressaoOleo,
-        ReferenciaRpm,
-        TempOleo,
-        TempComb,
-        TempOutros
+        None
     }
 }
