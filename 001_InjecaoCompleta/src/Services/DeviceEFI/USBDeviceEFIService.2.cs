@@ -27,7 +27,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
       ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao,
         n => OnPropertyChanged(n, "Configuracoes3", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes3Back(mapaSfi.ConfiguracoesInjecao.SaidaBanca5, mapaSfi.ConfiguracoesInjecao.CargaCorrecaoSonda, mapaSfi.NitroPwmConfig.AtivacaoNitro, m.BordaSensorRotacao, mapaSfi.Ebc.ControlePressaoTracao.ModoAtivacao, mapaSfi.Eletroventilador.Estagios[0].AcionamentoArCondicionado, mapaSfi.Booster.Acionamento)),
         nameof(ConfiguracoesIgnicao.BordaSensorRotacao));
-      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "SensibilidadeSensorRotacaoFieldPath", tempoRealRequest, m => m.SensibilidadeSensorRotacao), nameof(ConfiguracoesIgnicao.SensibilidadeSensorRotacao));
+      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "SensibilidadeSensorRotacaoFieldPath", tempoRealRequest, m => (byte)(m.SensibilidadeSensorRotacao - 1)), nameof(ConfiguracoesIgnicao.SensibilidadeSensorRotacao));
       ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "FaseDenteInicialFieldPath", tempoRealRequest, m => m.DenteInicial), nameof(ConfiguracoesIgnicao.DenteInicial));
       ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "FaseDenteFinalFieldPath", tempoRealRequest, m => m.DenteFinal), nameof(ConfiguracoesIgnicao.DenteFinal));
       ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "Fase2DenteInicialFieldPath", tempoRealRequest, m => m.DenteInicialFase2), nameof(ConfiguracoesIgnicao.DenteInicialFase2));

@@ -117,7 +117,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
         private void EnviarAlteracoesCorrecaoAposTwoStep(CorrecaoAposTwoStep correcaoAposTwoStep, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
         {
             OnPropertyChanged(correcaoAposTwoStep, "PosTwoStepCorrecaoInjecaoFieldPath", tempoRealRequest, m => correcaoAposTwoStep.PosTwoStepCorrecaoInjecao);
-            OnPropertyChanged(correcaoAposTwoStep, "PosTwoStepCorrecaoInjecaoFieldPath", tempoRealRequest, m => (sbyte)correcaoAposTwoStep.PosTwoStepCorrecaoInjecao);
             OnPropertyChanged(correcaoAposTwoStep, "PosTwoStepTempoFieldPath", tempoRealRequest, m => m.PosTwoStepTempo);
         }
 

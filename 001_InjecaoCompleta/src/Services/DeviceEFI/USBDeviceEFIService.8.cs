@@ -45,7 +45,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
         }
         private void GetEscalaMapDefasagemPath(MAP n)
         {
-            OnPropertyChanged(n, "EscalaMapDefasagemFieldPath", tempoRealRequest, m => SfiProtocol.CoerceMapBack(m.Pressao), GetIndexOfCarga(mapaSfi.MapaDefasagemMap.AsGenericEnumerable().First(), n));
+            OnPropertyChanged(n, "EscalaMapDefasagemFieldPath", tempoRealRequest, m => SfiProtocol.CoerceEscalaPressaoBackToShort(m.Pressao), GetIndexOfCarga(mapaSfi.MapaDefasagemMap.AsGenericEnumerable().First(), n));
         }
 
         #endregion
@@ -135,7 +135,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         private void GetTipoMotorOption(ConfiguracoesCan n)
         {
-            OnPropertyChanged(n, "InjecaoTipoMotor", tempoRealRequest, m => (byte)m.TipoPainelCan);
+            OnPropertyChanged(n, "PainelConectadoFieldPath", tempoRealRequest, m => (byte)m.TipoPainelCan);
         }
 
         private void GetConfiguracoesOpcoesPath(ConfiguracoesCan n)

@@ -195,12 +195,6 @@ namespace InjecaoCompleta.Services.Helpers
             return versao >= VersaoEixoLeituraVelocidade && ConvertToBool(configuracoes6, PosicaoBitEixoLeituraVelocidade);
         }
 
-        /// <summary>Só os bits da sonda do byte de configurações (o tempo real envia só eles).</summary>
-        public static byte CoerceSondaBackToByte(bool sondaAtivada, SensorSondaChoice tipoSonda)
-        {
-            return (byte)(Bit(sondaAtivada, PosicaoBitSondaAtivada) | Bit(tipoSonda, PosicaoBitTipoSonda));
-        }
-
         public static byte CoerceTipoInjecaoMotorBack(TipoInjecaoMotor tipoInjecaoMotor)
         {
             return (byte)tipoInjecaoMotor;

@@ -550,19 +550,8 @@ namespace InjecaoCompleta.Services.Helpers
             ushort pedal1OffsetBaixo, ushort pedal1OffsetAlto, ushort pedal2OffsetBaixo, ushort pedal2OffsetAlto,
             ushort tps1OffsetBaixo, ushort tps1OffsetAlto, ushort tps2OffsetBaixo, ushort tps2OffsetAlto)
         {
-            return new CalibracoesBorboleta
-            {
-                CalibrandoBorboleta = calibrandoBorboleta,
-                SentidoAceleracao = sentidoAceleracao,
-                Pedal1OffsetBaixo = pedal1OffsetBaixo,
-                Pedal1OffsetAlto = pedal1OffsetAlto,
-                Pedal2OffsetBaixo = pedal2OffsetBaixo,
-                Pedal2OffsetAlto = pedal2OffsetAlto,
-                Tps1OffsetBaixo = tps1OffsetBaixo,
-                Tps1OffsetAlto = tps1OffsetAlto,
-                Tps2OffsetBaixo = tps2OffsetBaixo,
-                Tps2OffsetAlto = tps2OffsetAlto
-            };
+            return SfiToS8000Protocol.ConvertToCalibracoesBorboleta(calibrandoBorboleta, sentidoAceleracao, pedal1OffsetBaixo,
+                pedal1OffsetAlto, pedal2OffsetBaixo, pedal2OffsetAlto, tps1OffsetBaixo, tps1OffsetAlto, tps2OffsetBaixo, tps2OffsetAlto);
         }
 
         /// <summary>Como a conversão do formato SFI (SfiToS8000Protocol), mais os ganhos Kp, Ki e Kd.</summary>
