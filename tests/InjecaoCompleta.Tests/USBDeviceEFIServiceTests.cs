@@ -133,6 +133,20 @@ namespace InjecaoCompleta.Tests
         }
 
         [Fact]
+        public void UmCampoLidoElementoAElementoVaiAoEnderecoDoSeuElemento()
+        {
+            var leitor = new TrackAddressBinaryReader(new MemoryStream(new byte[ProtocoloUsb.TamanhoMapa]));
+            leitor.ReadBytes(400);
+            leitor.ReadString(8, leitor.CreatePath("Nomes", 0));
+            leitor.ReadString(8, leitor.CreatePath("Nomes", 1));
+            servico.IniciarTempoReal(new byte[ProtocoloUsb.TamanhoMapa], leitor, (campo, valor) => TempoRealRequestResponse.Granted);
+
+            servico.OnPropertyChanged("Pedal", "Nomes", (campo, valor) => TempoRealRequestResponse.Granted, m => m, 1);
+
+            Assert.Equal("Pedal   ", System.Text.Encoding.ASCII.GetString(modulo.Ram, 408, 8));
+        }
+
+        [Fact]
         public void ABotoeiraComASenhaPadraoPedeTrocaDeSenha()
         {
             var erro = Assert.Throws<AggregateException>(() => servico.GetPushButtonAsync(ModuloSimulado.SenhaBotaoPadrao).Wait());

@@ -141,9 +141,10 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         private void EnviarCampo(string fieldPath, int[] indices, object valor, Func<int, byte[]> bytes, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
         {
-            if (imagemTempoReal == null || !leitorImagem.Enderecos.ContainsKey(fieldPath))
+            if (imagemTempoReal == null || (indices.Length != 1 && !leitorImagem.Enderecos.ContainsKey(fieldPath)))
             {
-                // Fora do tempo real, ou campo que a versão do módulo não tem.
+                // Fora do tempo real, ou campo que a versão do módulo não tem (um campo lido elemento a elemento só tem
+                // o caminho de cada elemento).
                 return;
             }
             var caminho = indices.Length == 0 ? fieldPath : leitorImagem.CreatePath(fieldPath, indices);
