@@ -118,7 +118,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                 Medidores.Atualizar(conexao.LerMedidores());
                 ligados = conexao.LerAlarmes();
             }
-            catch (Exception e) when (e is IOException || e is DeviceEFIConnectionException || e is ObjectDisposedException)
+            catch (Exception e) when (e is IOException || e is TimeoutException || e is DeviceEFIConnectionException || e is ObjectDisposedException)
             {
                 return;
             }
