@@ -1,6 +1,6 @@
 // Stand-in for LibUsbDotNet, which no package registry serves: the USB bus behind it. Where the real library asks the
 // operating system, this one keeps the devices plugged in here (a stand-in device calls Attach/Detach) and raises the
-// arrival/removal notification of DeviceNotify for them.
+// arrival/removal notification of DeviceNotify for them. The stand-in module (ModuloSimulado) is on it from the start.
 
 using System.Collections.Generic;
 using LibUsbDotNet.DeviceNotify;
@@ -27,6 +27,15 @@ namespace LibUsbDotNet.Main
         private static readonly object sync = new object();
         private static readonly List<IUsbFunction> devices = new List<IUsbFunction>();
         private static readonly List<DeviceNotifier.Notifier> notifiers = new List<DeviceNotifier.Notifier>();
+
+        static UsbBus()
+        {
+            // ModuloSimulado.Attach(modulo) sets Atual before its first call here: that module is then the one on the cable.
+            if (Simulacao.ModuloSimulado.Atual == null)
+            {
+                Simulacao.ModuloSimulado.Attach();
+            }
+        }
 
         internal static void Attach(IUsbFunction device)
         {

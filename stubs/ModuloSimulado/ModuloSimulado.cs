@@ -4,6 +4,7 @@
 // endpoint use and commands it repeats from 001_InjecaoCompleta/src/Services/Connection/ProtocoloUsb.cs: a request is an
 // ASCII line "COMANDO arg..." ended by '\n'; when its last token is "#n", n raw bytes follow the line. The answer is
 // "OK valor..." (followed by n bytes when its last token is "#n") or "ERRO motivo".
+// The stand-in bus (UsbBus) plugs one in when it is first used.
 
 using System;
 using System.Collections.Generic;
