@@ -51,7 +51,7 @@ namespace ALMETO.Infrastructure.Models
         protected override void RaisePropertyChanged(string propertyName = null)
         {
             base.RaisePropertyChanged(propertyName);
-            if (propertyName == nameof(Tempo))
+            if (propertyName == nameof(Tempo) || propertyName == nameof(RotationForDutyCicle) || propertyName == nameof(ValidatePorcentagem))
             {
                 ValidateModo();
             }
