@@ -122,10 +122,10 @@ namespace InjecaoCompleta
             for (var i = 0; i < MapasInjecaoMAP.Length; i++)
             {
                 MapasInjecaoMAP[i].Content = i < sfi.MapaInjecaoMAPCollection.Count
-                    ? Mapa(new MapaCompletoMAPWithGraphViewModel(sfi.MapaInjecaoMAPCollection[i]))
+                    ? Mapa(new MapaCompletoMAPWithGraphViewModel(sfi.MapaInjecaoMAPCollection[i], sfi.ConfiguracoesInjecao))
                     : null;
                 MapasInjecaoTPS[i].Content = i < sfi.MapaInjecaoTPSCollection.Count
-                    ? Mapa(new MapaCompletoTPSWithGraphViewModel(sfi.MapaInjecaoTPSCollection[i]))
+                    ? Mapa(new MapaCompletoTPSWithGraphViewModel(sfi.MapaInjecaoTPSCollection[i], sfi.ConfiguracoesInjecao))
                     : null;
             }
             CorrecaoInjecaoTPS.Content = Mapa(new MapaCorrecaoTPSViewModel(sfi.CorrecaoInjecaoTPS));
@@ -142,7 +142,7 @@ namespace InjecaoCompleta
             MapaInjecaoTemperaturaMotor.Content = Mapa(new MapaCorrecaoTemperaturaViewModel(sfi.MapaInjecaoTemperaturaMotor));
             MapaInjecaoTemperaturaAr.Content = Mapa(new MapaCorrecaoTemperaturaViewModel(sfi.MapaInjecaoTemperaturaAr));
             CorrecaoInjecaoBateria.Content = Mapa(new MapaCorrecaoBateriaViewModel(sfi.CorrecaoInjecaoBateria));
-            MapaInjecaoPartidaTemperatura.Content = Mapa(new MapaInjecaoPartidaTemperaturaViewModel(sfi.MapaInjecaoPartidaTemperatura));
+            MapaInjecaoPartidaTemperatura.Content = Mapa(new MapaInjecaoPartidaTemperaturaViewModel(sfi.MapaInjecaoPartidaTemperatura, sfi.ConfiguracoesInjecao));
             CorrecaoInjecaoAposPartida.Content = new CorrecaoInjecaoAposPartidaViewModel(sfi.CorrecaoInjecaoAposPartida);
             MapaAnguloInjecaoRPM.Content = Mapa(new MapaAnguloInjecaoRPMViewModel(sfi.MapaAnguloInjecaoRPM));
             AjusteRapidoInjecaoCilindro.Content = new MapaAjusteRapidoInjecaoCollectionViewModel(sfi.AjusteRapidoInjecaoCilindro);

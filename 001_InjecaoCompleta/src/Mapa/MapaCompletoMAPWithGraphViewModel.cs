@@ -1,13 +1,14 @@
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
+using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Mapa
 {
     /// <summary>Injection time map by rotation and MAP.</summary>
-    public class MapaCompletoMAPWithGraphViewModel : MapaLinhasRPMViewModel<OperableTempoInjecao, MAP>
+    public class MapaCompletoMAPWithGraphViewModel : MapaTempoInjecaoViewModel<MAP>
     {
-        public MapaCompletoMAPWithGraphViewModel(IMapa<OperableTempoInjecao, MAP, RPM> mapa)
-            : base(mapa)
+        public MapaCompletoMAPWithGraphViewModel(IMapa<OperableTempoInjecao, MAP, RPM> mapa, ConfiguracoesInjecao configuracoesInjecao)
+            : base(mapa, configuracoesInjecao)
         {
         }
     }

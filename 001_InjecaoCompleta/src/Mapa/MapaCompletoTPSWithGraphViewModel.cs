@@ -1,13 +1,14 @@
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
+using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Mapa
 {
     /// <summary>Injection time map by rotation and TPS.</summary>
-    public class MapaCompletoTPSWithGraphViewModel : MapaLinhasRPMViewModel<OperableTempoInjecao, TPS>
+    public class MapaCompletoTPSWithGraphViewModel : MapaTempoInjecaoViewModel<TPS>
     {
-        public MapaCompletoTPSWithGraphViewModel(IMapa<OperableTempoInjecao, TPS, RPM> mapa)
-            : base(mapa)
+        public MapaCompletoTPSWithGraphViewModel(IMapa<OperableTempoInjecao, TPS, RPM> mapa, ConfiguracoesInjecao configuracoesInjecao)
+            : base(mapa, configuracoesInjecao)
         {
         }
     }

@@ -1,13 +1,14 @@
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
+using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Mapa
 {
     /// <summary>Cranking injection time by engine temperature.</summary>
-    public class MapaInjecaoPartidaTemperaturaViewModel : MapaLinhasRPMViewModel<OperableTempoInjecao, Temperatura>
+    public class MapaInjecaoPartidaTemperaturaViewModel : MapaTempoInjecaoViewModel<Temperatura>
     {
-        public MapaInjecaoPartidaTemperaturaViewModel(IMapa<OperableTempoInjecao, Temperatura, RPM> mapa)
-            : base(mapa)
+        public MapaInjecaoPartidaTemperaturaViewModel(IMapa<OperableTempoInjecao, Temperatura, RPM> mapa, ConfiguracoesInjecao configuracoesInjecao)
+            : base(mapa, configuracoesInjecao)
         {
         }
     }
