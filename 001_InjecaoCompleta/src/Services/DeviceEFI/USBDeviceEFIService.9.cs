@@ -273,6 +273,22 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
 				GetIndexOf(mapaSfi.MapaInjecaoMAPCollection[1], l1),
 				GetIndexOf(l1, n))));
+
+			mapaSfi.MapaInjecaoMAPCollection[2].ForEach(l1 => l1.ForEach(n => OnPropertyChanged(
+				n,
+				"InjecaoMAP3",
+				tempoRealRequest,
+				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				GetIndexOf(mapaSfi.MapaInjecaoMAPCollection[2], l1),
+				GetIndexOf(l1, n))));
+
+			mapaSfi.MapaInjecaoMAPCollection[3].ForEach(l1 => l1.ForEach(n => OnPropertyChanged(
+				n,
+				"InjecaoMAP4",
+				tempoRealRequest,
+				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				GetIndexOf(mapaSfi.MapaInjecaoMAPCollection[3], l1),
+				GetIndexOf(l1, n))));
 			#endregion
 		}
     }
