@@ -13,11 +13,9 @@ namespace InjecaoCompleta.Model.EGS
         private decimal _forcaAtuacaoAbaixo;
         private byte _egsPorcentagemCorte;
         private bool _manterCorteBotaoApertado;
-        private Parametros _parametros;
 
         public Geral()
         {
-            Parametros = new Parametros();
             ConfiguracoesMarchas = new ObservableCollection<ConfiguracaoMarcha>();
         }
 
@@ -96,19 +94,6 @@ namespace InjecaoCompleta.Model.EGS
 
                 _manterCorteBotaoApertado = value;
                 RaisePropertyChanged(() => ManterCorteBotaoApertado);
-            }
-        }
-
-        public Parametros Parametros
-        {
-            get { return _parametros; }
-            set
-            {
-                if (_parametros == value)
-                    return;
-
-                _parametros = value;
-                RaisePropertyChanged(() => Parametros);
             }
         }
 

@@ -29,5 +29,28 @@ namespace InjecaoCompleta.Services.DeviceEFI
         private SFI mapaSfi;
 
         private readonly TimerHelper ACBOSetupTimerHelper;
+
+        public void WriteModelEGS(SFI mapaSfi)
+        {
+            TempoRealRequest(ProtocolController.Codigos.EGS_PARAMETROS_GERAIS1, mapaSfi.Egs.TemperaturaM1, default);
+            TempoRealRequest(ProtocolController.Codigos.EGS_PARAMETROS_GERAIS2, mapaSfi.Egs.Geral.Parametros.ManterVarioOff, default);
+
+            TempoRealRequest(ProtocolController.Codigos.EGS_COMPENSACAO_TEMPERATURA, mapaSfi.Egs.CompensacaoTemperatura.CompensacaoAtivacao, default);
+            TempoRealRequest(ProtocolController.Codigos.EGS_REFERENCIA_COMPENSACAO, mapaSfi.Egs.CompensacaoTemperatura.ReferenciaCompensacao, default);
+        }
+
+        public void WriteMapASEStatus(MapaASEStatus mapaAseStatus)
+        {
+            Task.Run(async () =>
+            {
+                TempoRealRequest(ProtocolController.Codigos.INCREMENTO_INJECAO_ASE_TEMPO, mapaAseStatus.Tempo);
+                await Task.Delay(1000);
+                TempoRealRequest(ProtocolController.Codigos.INCREMENTO_INJECAO_ASE_TEMPERATURA, mapaAseStatus.Temperatura);
+                await Task.Delay(1000);
+                TempoRealRequest(ProtocolController.Codigos.INCREMENTO_INJECAO_ASE_ROTACAO, mapaAseStatus.Rotacao);
+                await Task.Delay(1000);
+                TempoRealRequest(ProtocolController.Codigos.INCREMENTO_INJECAO_ASE_CLT, CoerceCorrecaoBack(mapaAseStatus.Clt, Kelvin));
+            });
+        }
     }
 }
