@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -100,6 +101,66 @@ namespace InjecaoCompleta.Services.DeviceEFI
         internal int GetIndexOfCarga<TData, TCarga, TLinha>(IMapaLinhaItem<TData, TCarga, TLinha> linha, TCarga carga)
         {
             return GetIndexOf(linha.AsGenericEnumerable().Select(n => n.Carga), carga);
+        }
+
+        /// <summary>Cada elemento, quando propriedade muda, vai por enviar com a sua posição na sequência.</summary>
+        private void ObservarElementos<T>(IEnumerable<T> elementos, string propriedade, Action<T, int> enviar) where T : INotifyPropertyChanged
+        {
+            var indice = 0;
+            foreach (var elemento in elementos.ToList())
+            {
+                var i = indice++;
+                ObservarTempoReal(elemento, n => enviar(n, i), propriedade);
+            }
+        }
+
+        /// <summary>Roda enviar a cada propriedade que muda num dos models.</summary>
+        private void ObservarTudo(Action enviar, IEnumerable<INotifyPropertyChanged> models)
+        {
+            foreach (var model in models)
+            {
+                PropertyChangedEventHandler observador = (sender, e) => enviar();
+                model.PropertyChanged += observador;
+                desligamentosTempoReal.Add(() => model.PropertyChanged -= observador);
+            }
+        }
+
+        private static IEnumerable<TLinha> Linhas<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> mapa)
+        {
+            return mapa.AsGenericEnumerable().Select(n => n.Linha);
+        }
+
+        private static IEnumerable<TCarga> Colunas<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> mapa)
+        {
+            return mapa.AsGenericEnumerable().First().AsGenericEnumerable().Select(n => n.Carga);
+        }
+
+        /// <summary>As células, linha a linha, na ordem em que a imagem as guarda.</summary>
+        private static IEnumerable<TData> Celulas<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> mapa)
+        {
+            return mapa.AsGenericEnumerable().SelectMany(n => n.AsGenericEnumerable()).Select(n => n.Data);
+        }
+
+        /// <summary>
+        /// Campos que SerializeSFI calcula de várias partes do mapa (tabelas por opção, máscaras de bits): cada elemento
+        /// vai com os bytes que o serializador escreve nele.
+        /// </summary>
+        private void EnviarComoSerializado(params string[] fieldPaths)
+        {
+            var imagem = Serializar(mapaSfi);
+            Func<string, Func<int, byte[]>> bytes = caminho => tamanho => imagem.Skip((int)leitorImagem.Enderecos[caminho]).Take(tamanho).ToArray();
+            foreach (var fieldPath in fieldPaths)
+            {
+                var i = 0;
+                for (; leitorImagem.Enderecos.ContainsKey(leitorImagem.CreatePath(fieldPath, i)); i++)
+                {
+                    EnviarCampo(fieldPath, new[] { i }, null, bytes(leitorImagem.CreatePath(fieldPath, i)), tempoRealRequest);
+                }
+                if (i == 0 && leitorImagem.Enderecos.ContainsKey(fieldPath))
+                {
+                    EnviarCampo(fieldPath, new int[0], null, bytes(fieldPath), tempoRealRequest);
+                }
+            }
         }
 
         /// <summary>O mapa do tempo real.</summary>

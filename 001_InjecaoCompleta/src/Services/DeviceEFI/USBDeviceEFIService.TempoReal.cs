@@ -40,6 +40,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
             LigarFieldPathSending();
             LigarEnviarAlteracoes();
             LigarUpdateSfiData();
+            LigarCamposImagem();
         }
 
         public void DesativarTempoReal()
@@ -481,6 +482,150 @@ namespace InjecaoCompleta.Services.DeviceEFI
             {
                 mapa.ForEach(linha => linha.ForEach((OperableTempoInjecao n) => ObservarTempoReal(n, atualizar, nameof(TempoInjecao.Tempo))));
             }
+        }
+
+        /// <summary>
+        /// Os campos da imagem que as outras ligações não enviam, cada um pelo caminho que o deserializador registra e
+        /// com a conversão do serializador; as partes do EBC e do EGS por WriteModelEBC e WriteModelEGS.
+        /// </summary>
+        private void LigarCamposImagem()
+        {
+            var s = new ConfigValueSelectors();
+            void Correcoes<TCarga, TLinha>(IMapa<OperableCorrecao, TCarga, TLinha> mapa, string campo) =>
+                ObservarElementos(Celulas(mapa), nameof(Correcao.Porcentagem), (n, i) => OnPropertyChanged(n, campo, tempoRealRequest, m => SfiProtocol.CoercePorcentagemBack(m.Porcentagem), i));
+            void Pontos<TCarga, TLinha>(IMapa<OperablePontoIgnicao, TCarga, TLinha> mapa, string campo, int cilindro = -1) =>
+                ObservarElementos(Celulas(mapa), nameof(PontoIgnicao.Ponto), (n, i) => OnPropertyChanged(n, campo, tempoRealRequest, s.OperablePontoIgnicaoValue, cilindro < 0 ? new[] { i } : new[] { cilindro, i }));
+
+            ObservarTempoReal(mapaSfi, n => OnPropertyChanged(n, SfiProtocol.NomeFieldPath, tempoRealRequest, m => string.Format("{0,-16}", m.Nome)), nameof(SFI.Nome));
+
+            var injecaoTps = mapaSfi.MapaInjecaoTPSCollection.First();
+            ObservarElementos(Linhas(injecaoTps), nameof(RPM.Rotacoes), (n, i) => OnPropertyChanged(n, SfiProtocol.EscalaRotacaoFieldPath, tempoRealRequest, m => SfiProtocol.CoerceRotacaoBack(m.Rotacoes), i));
+            ObservarElementos(Colunas(injecaoTps), nameof(TPS.Porcentagem), (n, i) => OnPropertyChanged(n, SfiProtocol.EscalaTpsFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.Porcentagem), i));
+            ObservarElementos(Colunas(mapaSfi.MapaInjecaoMAPCollection.First()), nameof(MAP.Pressao), (n, i) => OnPropertyChanged(n, SfiProtocol.EscalaMapFieldPath, tempoRealRequest, m => SfiProtocol.CoerceEscalaPressaoBackToShort(m.Pressao), i));
+            ObservarElementos(Colunas(mapaSfi.MapaInjecaoPartidaTemperatura), nameof(Temperatura.Graus), (n, i) => OnPropertyChanged(n, SfiProtocol.EscalaTemperaturaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceEscalaTemperaturaBackToShort(m.Graus), i));
+
+            Correcoes(mapaSfi.MapaInjecaoTemperaturaMotor, SfiProtocol.InjecaoTemperaturaMotorFieldPath);
+            Correcoes(mapaSfi.MapaInjecaoTemperaturaAr, SfiProtocol.InjecaoTemperaturaArFieldPath);
+            Correcoes(mapaSfi.CorrecaoInjecaoRPM, SfiProtocol.InjecaoRpmFieldPath);
+            Correcoes(mapaSfi.CorrecaoInjecaoTPS, SfiProtocol.InjecaoCorrecaoTpsFieldPath);
+            Correcoes(mapaSfi.CorrecaoInjecaoMAP, SfiProtocol.InjecaoCorrecaoMapFieldPath);
+            ObservarElementos(Celulas(mapaSfi.MapaAnguloInjecaoRPM), nameof(AnguloInjecao.Angulo), (n, i) => OnPropertyChanged(n, SfiProtocol.AnguloInjecaoRpmFieldPath, tempoRealRequest, m => SfiProtocol.CoerceAnguloInjecaoBack(m.Angulo), i));
+            ObservarElementos(Celulas(mapaSfi.CorrecaoInjecaoBateria), nameof(CorrecaoBateria.Tempo), (n, i) => OnPropertyChanged(n, SfiProtocol.InjecaoBateriaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceCorrecaoBateriaBack(m.Tempo, VersaoModulo), i));
+            ObservarElementos(Celulas(mapaSfi.MapaInjecaoPartidaTemperatura), nameof(TempoInjecao.Tempo), (n, i) => OnPropertyChanged(n, SfiProtocol.InjecaoPartidaTemperaturaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTempoInjecaoBack(m.Tempo), i));
+            Pontos(mapaSfi.MapaPontoPartidaTemperatura, SfiProtocol.IgnicaoPartidaTemperaturaFieldPath);
+            Pontos(mapaSfi.MapaDefasagemMap, SfiProtocol.DefasagemIgnicaoFieldPath);
+
+            var sonda = mapaSfi.MapaSondaMAP;
+            ObservarTempoReal(sonda.CorrecaoMaxima, n => OnPropertyChanged(n, SfiProtocol.InjecaoSondaMaxFieldPath, tempoRealRequest, m => m.Valor), nameof(CorrecaoMaximaSonda.Valor));
+            ObservarTempoReal(sonda.CorrecaoMaximaRetira, n => OnPropertyChanged(n, SfiProtocol.InjecaoCorrecaoSondaMaxRetiraFieldPath, tempoRealRequest, m => m.Valor), nameof(CorrecaoMaximaSonda.Valor));
+            ObservarTempoReal(sonda.SensorSonda, n => OnPropertyChanged(n, SfiProtocol.SondaModeloFieldPath, tempoRealRequest, m => (byte)m.ModeloWB), nameof(SensorSonda.ModeloWB));
+            ObservarElementos(Celulas(sonda), nameof(OperableSonda.Value), (n, i) => OnPropertyChanged(n, SfiProtocol.InjecaoSondaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceSondaMapaBackToUshort(m.Value), i));
+
+            var nitro = mapaSfi.CorrecaoInjecaoNitro;
+            ObservarElementos(Celulas(nitro), nameof(CorrecaoNitro.Valor), (n, i) => OnPropertyChanged(n, SfiProtocol.CorrecaoNitroInjecaoFieldPath, tempoRealRequest, m => m.Valor, i));
+            ObservarElementos(Linhas(nitro), nameof(RPM.Rotacoes), (n, i) => OnPropertyChanged(n, SfiProtocol.EscalaCorrecaoNitroRpmFieldPath, tempoRealRequest, m => m.Rotacoes, i));
+            ObservarElementos(Colunas(nitro), nameof(CargaCorrecaoNitro.Valor), (n, i) => OnPropertyChanged(n, SfiProtocol.EscalaCorrecaoNitroCargaFieldPath, tempoRealRequest, m => m.Valor, i));
+            ObservarElementos(mapaSfi.NitroPwmConfig.PorcentagemNitroMarchas, nameof(ByteField.Value), (n, i) => OnPropertyChanged(n, SfiProtocol.PorcentagemNitroMarchasFieldPath, tempoRealRequest, m => m.Value, i));
+
+            var doisStep = mapaSfi.MapaPonto2Step;
+            ObservarElementos(Linhas(doisStep), nameof(RPM.Rotacoes), (n, i) => OnPropertyChanged(n, SfiProtocol.MapaPonto2StepEscalaRpmFieldPath, tempoRealRequest, m => m.Rotacoes, i));
+            ObservarElementos(Colunas(doisStep), nameof(MAP.Pressao), (n, i) => OnPropertyChanged(n, SfiProtocol.MapaPonto2StepEscalaMapFieldPath, tempoRealRequest, m => SfiProtocol.CoerceEscalaPressaoBackToShort(m.Pressao), i));
+            Pontos(doisStep, SfiProtocol.MapaPonto2StepFieldPath);
+
+            for (var i = 0; i < mapaSfi.AjusteRapidoInjecaoCilindro.Count; i++)
+            {
+                var cilindro = i;
+                ObservarElementos(Celulas(mapaSfi.AjusteRapidoInjecaoCilindro[i]), nameof(CorrecaoDecimal.Porcentagem), (n, j) => OnPropertyChanged(n, SfiProtocol.AjusteRapidoInjecaoFieldPath, tempoRealRequest, s.OperableAjusteRapido, cilindro, j));
+            }
+            for (var i = 0; i < mapaSfi.AjusteRapidoIgnicaoCilindro.Count; i++)
+            {
+                Pontos(mapaSfi.AjusteRapidoIgnicaoCilindro[i], SfiProtocol.AjusteRapidoIgnicaoFieldPath, i);
+            }
+
+            var ventoinha = mapaSfi.Eletroventilador;
+            ObservarTempoReal(ventoinha, n => OnPropertyChanged(n, SfiProtocol.VentoinhaEnriquecimentoFieldPath, tempoRealRequest, m => m.Enriquecimento), nameof(Eletroventilador.Enriquecimento));
+            ObservarTempoReal(ventoinha.Estagios[0].TemperaturaAtivacao, n => OnPropertyChanged(n, SfiProtocol.VentiladorLigarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
+            ObservarTempoReal(ventoinha.Estagios[0].TemperaturaDesativacao, n => OnPropertyChanged(n, SfiProtocol.VentiladorDesligarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
+            ObservarTempoReal(ventoinha.Estagios[1].TemperaturaAtivacao, n => OnPropertyChanged(n, SfiProtocol.Ventilador2LigarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
+            ObservarTempoReal(ventoinha.Estagios[1].TemperaturaDesativacao, n => OnPropertyChanged(n, SfiProtocol.Ventilador2DesligarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
+            ObservarTempoReal(ventoinha.Estagios[0], n => field_path_sending(mapaSfi.Booster, "Configuracoes3", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
+            ObservarTempoReal(ventoinha.Estagios[1], n => field_path_sending(mapaSfi.ComandoVariavel, "Configuracoes4", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
+            ObservarTempoReal(mapaSfi.SaidaTemporizada, n => GetConfiguracoes6OpcoesPath(mapaSfi.NitroPwmConfig), nameof(SaidaTemporizada.AcionamentoInvertido));
+
+            var marchaLenta = mapaSfi.ControleMarchaLenta;
+            ObservarTudo(() =>
+            {
+                OnPropertyChanged(marchaLenta, SfiProtocol.MotorPassoModoFuncionamentoFieldPath, tempoRealRequest, m => (byte)m.MotorPassoModoFuncionamento);
+                OnPropertyChanged(marchaLenta, SfiProtocol.MotorPassoPosicaoInicialFieldPath, tempoRealRequest, m => m.MotorPassoPosicaoInicial);
+                OnPropertyChanged(marchaLenta, SfiProtocol.MotorPassoAbrirPartidaFieldPath, tempoRealRequest, m => m.MotorPassoAbrirPartida);
+                OnPropertyChanged(marchaLenta, SfiProtocol.MotorPassoAbrirLentaFieldPath, tempoRealRequest, m => m.MotorPassoAbrirLenta);
+                OnPropertyChanged(marchaLenta, SfiProtocol.MotorPassoVelocidadeMaximaFieldPath, tempoRealRequest, m => m.MotorPassoVelocidadeMaxima);
+                OnPropertyChanged(marchaLenta, SfiProtocol.TpsMotorPassoFieldPath, tempoRealRequest, m => m.TpsMotorPasso);
+                OnPropertyChanged(marchaLenta, SfiProtocol.MarchaLentaPartidaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceMarchaLentaPartidaBack(m.TempoAcionamentoPartida));
+                OnPropertyChanged(marchaLenta, SfiProtocol.MarchaLentaTemperaturaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceMarchaLentaTemperaturaBackToByte(m.TemperaturaAtivacao));
+                OnPropertyChanged(marchaLenta, SfiProtocol.MarchaLentaTesteFieldPath, tempoRealRequest, m => m.IntervaloRetesteRotacao);
+                OnPropertyChanged(marchaLenta, SfiProtocol.MarchaLentaEnriquecimentoFieldPath, tempoRealRequest, m => m.Enriquecimento);
+                OnPropertyChanged(marchaLenta, SfiProtocol.MarchaLentaPontoFieldPath, tempoRealRequest, m => SfiProtocol.CoerceMarchaLentaPontoBack(m.AtuacaoPontoMaximo));
+            }, new[] { marchaLenta });
+
+            ObservarTempoReal(mapaSfi.ConfiguracoesInjecao.RotacaoSemiSequencial, n => OnPropertyChanged(n, SfiProtocol.RotacaoSemiSequencialFieldPath, tempoRealRequest, m => m.Rotacoes), nameof(RPM.Rotacoes));
+            ObservarTempoReal(mapaSfi.CorteArrancada, n => OnPropertyChanged(n, SfiProtocol.AtrasoPontoFieldPath, tempoRealRequest, m => SfiProtocol.CoercePontoIgnicaoBack(m.AtrasoPontoTwoStep)), nameof(CorteArrancada.AtrasoPontoTwoStep));
+            ObservarTempoReal(mapaSfi.PrimeiroPulsoPartida, n => OnPropertyChanged(n, SfiProtocol.PrimeiroPulsoPartidaFieldPath, tempoRealRequest, m => m.Value), nameof(ByteField.Value));
+            ObservarTempoReal(mapaSfi.PrimeiroPulsoPartidaQuente, n => OnPropertyChanged(n, SfiProtocol.PrimeiroPulsoPartidaQuenteFieldPath, tempoRealRequest, m => m.Value), nameof(ByteField.Value));
+            ObservarTempoReal(mapaSfi.TpsInjecaoPartida, n => OnPropertyChanged(n, SfiProtocol.TpsInjecaoPartidaFieldPath, tempoRealRequest, m => m.Value), nameof(ByteField.Value));
+
+            var tracao = mapaSfi.ControleTracaoPonto.Estagios;
+            ObservarElementos(tracao, nameof(EstagioControleTracaoPonto.Correcao), (n, i) => OnPropertyChanged(n, i < 5 ? SfiProtocol.ControleTracaoPontoFieldPath : SfiProtocol.ControleTracaoPontoExtraFieldPath, tempoRealRequest, s.EstagioTracaoPontoCorrecao, i < 5 ? i : i - 5));
+            ObservarElementos(tracao, nameof(EstagioControleTracaoPonto.Tempo), (n, i) => OnPropertyChanged(n, i < 5 ? SfiProtocol.ControleTracaoTempoFieldPath : SfiProtocol.ControleTracaoTempoExtraFieldPath, tempoRealRequest, s.EstagioTracaoPontoTempo, i < 5 ? i : i - 5));
+
+            var calibracoes = mapaSfi.CalibracoesBorboleta;
+            ObservarTudo(() =>
+            {
+                OnPropertyChanged(calibracoes, SfiProtocol.CalibrandoBorboletaFieldPath, tempoRealRequest, m => m.CalibrandoBorboleta);
+                OnPropertyChanged(calibracoes, SfiProtocol.SentidoAceleracaoFieldPath, tempoRealRequest, m => m.SentidoAceleracao);
+                OnPropertyChanged(calibracoes, SfiProtocol.Pedal1OffsetBaixoFieldPath, tempoRealRequest, m => m.Pedal1OffsetBaixo);
+                OnPropertyChanged(calibracoes, SfiProtocol.Pedal1OffsetAltoFieldPath, tempoRealRequest, m => m.Pedal1OffsetAlto);
+                OnPropertyChanged(calibracoes, SfiProtocol.Pedal2OffsetBaixoFieldPath, tempoRealRequest, m => m.Pedal2OffsetBaixo);
+                OnPropertyChanged(calibracoes, SfiProtocol.Pedal2OffsetAltoFieldPath, tempoRealRequest, m => m.Pedal2OffsetAlto);
+                OnPropertyChanged(calibracoes, SfiProtocol.Tps1OffsetBaixoFieldPath, tempoRealRequest, m => m.Tps1OffsetBaixo);
+                OnPropertyChanged(calibracoes, SfiProtocol.Tps1OffsetAltoFieldPath, tempoRealRequest, m => m.Tps1OffsetAlto);
+                OnPropertyChanged(calibracoes, SfiProtocol.Tps2OffsetBaixoFieldPath, tempoRealRequest, m => m.Tps2OffsetBaixo);
+                OnPropertyChanged(calibracoes, SfiProtocol.Tps2OffsetAltoFieldPath, tempoRealRequest, m => m.Tps2OffsetAlto);
+            }, new[] { calibracoes });
+            ObservarElementos(Celulas(mapaSfi.BorboletaConfiguracoesGerais.MapaTPS), nameof(TPS.Porcentagem), (n, i) => OnPropertyChanged(n, SfiProtocol.RelacaoPedalTpsBeFieldPath, tempoRealRequest, s.OperableBorboletaTps1, i));
+            ObservarElementos(Celulas(mapaSfi.BorboletaMarchaLenta.MapaLenta), nameof(TPS.Porcentagem), (n, i) => OnPropertyChanged(n, SfiProtocol.MapaLentaFieldPath, tempoRealRequest, s.OperableBorboletaTps2, i));
+
+            ObservarTudo(() => EnviarComoSerializado(SfiProtocol.PressaoMaximaEntradasFieldPath, SfiProtocol.SensorExternoFieldPath, SfiProtocol.TabelaRelTensaoPressaoFieldPath,
+                SfiProtocol.BordaEntradaFieldPath, SfiProtocol.EntradaTensaoDisparoFieldPath, SfiProtocol.PullUpFieldPath), mapaSfi.FuncoesEntrada);
+            ObservarTudo(() => EnviarComoSerializado(SfiProtocol.MedidoresPath, SfiProtocol.FrequenciasPath), mapaSfi.FrequenciaCanais);
+            var suplementar = mapaSfi.ConfiguracoesInjecao.SequenciaInjecaoSuplementar;
+            ObservarTudo(() => EnviarComoSerializado(SfiProtocol.SequenciaIgnicaoFieldPath, SfiProtocol.SequenciaInjecaoPrincipalFieldPath, SfiProtocol.SequenciaInjecaoSuplementarFieldPath, SfiProtocol.InjetorSuplementarFieldPath),
+                Celulas(mapaSfi.ConfiguracoesIgnicao.SequenciaIgnicao).Concat(Celulas(mapaSfi.ConfiguracoesInjecao.SequenciaInjecao)).Concat(Celulas(suplementar))
+                    .Concat<INotifyPropertyChanged>(Linhas(suplementar)).Concat(Colunas(suplementar)));
+
+            for (var k = 0; k < mapaSfi.TabelasSensoresTemperatura.Length; k++)
+            {
+                var tabela = k;
+                ObservarElementos(mapaSfi.TabelasSensoresTemperatura[k], nameof(ConvertionTableItem.Valor1), (n, l) => OnPropertyChanged(n, SfiProtocol.TabelasSensoresTemperaturaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceVoltagemTabelasSensoresBack(m.Valor1), tabela, 0, l));
+                ObservarElementos(mapaSfi.TabelasSensoresTemperatura[k], nameof(ConvertionTableItem.Valor2), (n, l) => OnPropertyChanged(n, SfiProtocol.TabelasSensoresTemperaturaFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaTabelasSensoresBackToShort(m.Valor2), tabela, 1, l));
+            }
+            ObservarElementos(Celulas(mapaSfi.ControleContraPressao.Mapa), nameof(MAP.Pressao), (n, i) => OnPropertyChanged(n, SfiProtocol.ContraPressaoAlvosFieldPath, tempoRealRequest, m => SfiProtocol.CoerceEbcPressaoBackToUShort(m.Pressao), i));
+
+            var ebc = mapaSfi.Ebc;
+            ObservarTudo(() => WriteModelEBC(mapaSfi), new INotifyPropertyChanged[] { ebc.AcionamentoParaquedas, ebc.ConfiguracaoBooster, ebc.ControleFreio, ebc.ControlePressaoTracao, ebc.FuncaoBurnOut, ebc.CalibracaoAtuadores });
+            ObservarTempoReal(ebc.ConfiguracaoBooster, n => OnPropertyChanged(n, SfiProtocol.EbcTpsMinimoFieldPath, tempoRealRequest, m => m.TpsMinimo), nameof(ConfiguracaoBooster.TpsMinimo));
+            ObservarTempoReal(ebc.ConfiguracaoBooster, n => OnPropertyChanged(n, SfiProtocol.EbcTempoDesarmeFieldPath, tempoRealRequest, m => m.TempoDesarme), nameof(ConfiguracaoBooster.TempoDesarme));
+            var estagiosEbc = ebc.ControleBooster.Estagios;
+            ObservarElementos(estagiosEbc, nameof(EstagioBoosterEbc.PressaoInicial), (n, i) => OnPropertyChanged(n, SfiProtocol.EbcPressaoInicialFieldPath, tempoRealRequest, m => SfiProtocol.CoerceEbcPressaoBackToShort(m.PressaoInicial), i));
+            ObservarElementos(estagiosEbc, nameof(EstagioBoosterEbc.PressaoFinal), (n, i) => OnPropertyChanged(n, SfiProtocol.EbcPressaoFieldPath, tempoRealRequest, m => SfiProtocol.CoerceEbcPressaoBackToShort(m.PressaoFinal), i));
+            ObservarElementos(estagiosEbc, nameof(EstagioBoosterEbc.Tempo), (n, i) => OnPropertyChanged(n, SfiProtocol.EbcTempoFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTempoBoosterBack(m.Tempo), i));
+            ObservarElementos(estagiosEbc, nameof(EstagioBoosterEbc.Rpm), (n, i) => OnPropertyChanged(n, SfiProtocol.EbcRpmFieldPath, tempoRealRequest, m => m.Rpm, i));
+            ObservarElementos(estagiosEbc, nameof(EstagioBoosterEbc.Velocidade), (n, i) => OnPropertyChanged(n, SfiProtocol.EbcVelocidadeFieldPath, tempoRealRequest, m => m.Velocidade, i));
+            ObservarElementos(estagiosEbc, nameof(EstagioBoosterEbc.EstagioEgs), (n, i) => OnPropertyChanged(n, SfiProtocol.EstagioEgsEbcFieldPath, tempoRealRequest, m => (byte)(m.EstagioEgs - 1), i));
+
+            var marchas = mapaSfi.Egs.Geral.ConfiguracoesMarchas;
+            ObservarTudo(() => WriteModelEGS(mapaSfi), marchas);
+            ObservarElementos(marchas.Take(5), nameof(Model.EGS.ConfiguracaoMarcha.TempoCorte), (n, i) => OnPropertyChanged(n, SfiProtocol.EgsTempoCorteFieldPath, tempoRealRequest, s.EgsMarchaTempoCorte, i));
         }
 
         /// <summary>
