@@ -68,8 +68,6 @@ namespace Simulacao
                     case "PARARTEMPOREAL":
                         TempoReal = false;
                         return Ok();
-                    case "LERRAM":
-                        return OkDados(Ram);
                     case "ESCREVER":
                         var endereco = Inteiro(argumentos, 1);
                         if (endereco < 0 || endereco + dados.Length > TamanhoMapa)

@@ -67,7 +67,6 @@ namespace InjecaoCompleta.Services.Connection
         public const string TrocarMapa = "TROCARMAPA";
         public const string IniciarTempoReal = "INICIARTEMPOREAL";
         public const string PararTempoReal = "PARARTEMPOREAL";
-        public const string LerRam = "LERRAM";
         public const string Escrever = "ESCREVER";
         public const string Salvar = "SALVAR";
         public const string LerParametros = "LERPARAMETROS";

@@ -64,12 +64,6 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(ProtocoloUsb.PararTempoReal);
         }
 
-        /// <summary>A imagem que roda na RAM do módulo.</summary>
-        public byte[] LerMapaRam(IProgress<int> progress = null)
-        {
-            return Requisitar(ProtocoloUsb.LerRam, null, progress).Dados;
-        }
-
         /// <summary>Escreve os bytes do valor no endereço (0 a TamanhoMapa - 1) da imagem na RAM.</summary>
         public void Escrever(int endereco, byte[] valor)
         {
