@@ -33,14 +33,8 @@ namespace Simulacao
         public const string SenhaBotaoPadrao = "0000";
 
         // Canais do bloco de medidores (MEDIDORES), um short cada.
-        public const int CanalRotacao = 0;
         public const int CanalBorboleta = 1;
         public const int CanalPedal = 2;
-        public const int CanalMap = 3;
-        public const int CanalSonda = 4;
-        public const int CanalTempMotor = 5;
-        public const int CanalTempAr = 6;
-        public const int CanalBateria = 7;
         public const int CanalMotorPasso = 8;
 
         private readonly object sync = new object();

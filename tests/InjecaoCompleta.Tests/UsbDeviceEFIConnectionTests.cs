@@ -29,7 +29,7 @@ namespace InjecaoCompleta.Tests
         {
             var erro = Assert.Throws<DeviceEFIConnectionException>(() => conexao.Escrever(ProtocoloUsb.TamanhoMapa - 1, new byte[2]));
 
-            Assert.Equal(ProtocoloUsb.ErroEndereco, erro.Motivo);
+            Assert.Equal("ENDERECO", erro.Motivo);
             conexao.TrocarMapaAtivo(4);
             Assert.Equal(4, conexao.LerMapaAtivo());
         }

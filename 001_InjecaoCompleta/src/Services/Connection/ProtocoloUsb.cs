@@ -23,27 +23,18 @@ namespace InjecaoCompleta.Services.Connection
 
         /// <summary>Um mapa na memória do módulo (SfiProtocol.MapaSize).</summary>
         public const int TamanhoMapa = 32768;
-        public const int TamanhoParametros = 32;
         public const int TamanhoProduto = 64;
 
         /// <summary>Nos parâmetros: bytes 0 a 5, endereço Bluetooth, o byte menos significativo primeiro.</summary>
         public const int PosicaoEnderecoBluetooth = 0;
 
         public const string RespostaOk = "OK";
-        public const string RespostaErro = "ERRO";
         public const string MarcaDados = "#";
 
         // Motivos de ERRO.
-        public const string ErroComando = "COMANDO";
-        public const string ErroMapa = "MAPA";
-        public const string ErroTamanho = "TAMANHO";
-        public const string ErroEndereco = "ENDERECO";
-        public const string ErroSenha = "SENHA";
         public const string ErroSenhaErrada = "SENHAERRADA";
         public const string ErroSenhaPadrao = "SENHAPADRAO";
         public const string ErroGravando = "GRAVANDO";
-        public const string ErroDatalogger = "DATALOGGER";
-        public const string ErroBoot = "BOOT";
 
         // Canais do bloco de medidores (um short cada).
         public const int NumeroCanais = 16;

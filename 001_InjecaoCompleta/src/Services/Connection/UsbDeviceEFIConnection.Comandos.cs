@@ -76,7 +76,7 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(Comando(ProtocoloUsb.Salvar, mapa));
         }
 
-        /// <summary>O bloco de parâmetros (ProtocoloUsb.TamanhoParametros bytes; endereço Bluetooth nos bytes 0 a 5).</summary>
+        /// <summary>O bloco de parâmetros (endereço Bluetooth nos bytes 0 a 5).</summary>
         public byte[] LerParametros(IProgress<int> progress = null)
         {
             return Requisitar(ProtocoloUsb.LerParametros, null, progress).Dados;
@@ -257,7 +257,7 @@ namespace InjecaoCompleta.Services.Connection
             return Requisitar(ProtocoloUsb.TestePullUp, null, progress).Dados;
         }
 
-        /// <exception cref="DeviceEFIConnectionException">Motivo ErroSenha: a senha atual não confere.</exception>
+        /// <exception cref="DeviceEFIConnectionException">Motivo SENHA: a senha atual não confere.</exception>
         public void TrocarSenha(byte[] senhaAtual, byte[] novaSenha)
         {
             Requisitar(Comando(ProtocoloUsb.TrocarSenha, senhaAtual.Length), senhaAtual.Concat(novaSenha).ToArray());
@@ -307,7 +307,7 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(ProtocoloUsb.Reiniciar);
         }
 
-        /// <summary>Passa o módulo ao modo de atualização de firmware (até Reiniciar, só responde ErroBoot).</summary>
+        /// <summary>Passa o módulo ao modo de atualização de firmware (até Reiniciar, só responde ERRO BOOT).</summary>
         public void ModoBoot()
         {
             Requisitar(ProtocoloUsb.Boot);

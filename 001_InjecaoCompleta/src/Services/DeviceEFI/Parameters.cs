@@ -4,7 +4,7 @@ using InTheHand.Net;
 namespace InjecaoCompleta.Services.DeviceEFI
 {
     /// <summary>
-    /// O bloco de parâmetros do módulo (ProtocoloUsb.TamanhoParametros bytes): o endereço Bluetooth do módulo nos bytes
+    /// O bloco de parâmetros do módulo: o endereço Bluetooth do módulo nos bytes
     /// ProtocoloUsb.PosicaoEnderecoBluetooth a + 5, o byte menos significativo primeiro; os demais bytes são guardados
     /// como lidos, para voltarem iguais ao módulo.
     /// </summary>
