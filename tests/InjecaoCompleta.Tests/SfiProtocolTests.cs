@@ -11,7 +11,6 @@ namespace InjecaoCompleta.Tests
         public void CoerceScalesWriteValueTimesDivisorPlusSomadorAndReadItBack()
         {
             Assert.Equal(455, SfiProtocol.CoerceTpsBack(45.5m));
-            Assert.Equal(250, SfiProtocol.CoerceMapBack(1.5m));
             Assert.Equal(36, SfiProtocol.CoerceCheckControlPressaoOleoDesligaMotorBackToByte(2.5m));
             Assert.Equal(-125, SfiProtocol.CoercePontoIgnicaoBack(-12.5m));
             Assert.Equal(850, SfiProtocol.CoerceSondaMapaBackToUshort(0.85m));

@@ -77,11 +77,6 @@ namespace InjecaoCompleta.Services.Helpers
             return (byte)ParaCampo(porcentagem, SomadorAntiLagTps, DivisorAntiLagTps);
         }
 
-        public static ushort CoerceMapBack(this decimal pressao)
-        {
-            return (ushort)ParaCampo(pressao, SomadorMap, DivisorMap);
-        }
-
         public static short CoerceEscalaPressaoBackToShort(decimal pressao)
         {
             return (short)ParaCampo(pressao, 0, DivisorEscalaPressao);
