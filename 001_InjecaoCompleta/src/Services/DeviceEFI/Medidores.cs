@@ -12,11 +12,9 @@ namespace InjecaoCompleta.Services.DeviceEFI
     {
         private decimal _rotacao;
         private decimal _tps;
-        private decimal _pedal;
         private decimal _map;
         private decimal _sonda;
         private decimal _tempMotor;
-        private decimal _tempAr;
         private decimal _bateria;
         private decimal _motorPasso;
 
@@ -31,13 +29,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
         {
             get { return _tps; }
             private set { Set(ref _tps, value, nameof(Tps)); }
-        }
-
-        /// <summary>Posição do pedal, em %.</summary>
-        public decimal Pedal
-        {
-            get { return _pedal; }
-            private set { Set(ref _pedal, value, nameof(Pedal)); }
         }
 
         /// <summary>Pressão no coletor, em bar relativos.</summary>
@@ -60,12 +51,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             private set { Set(ref _tempMotor, value, nameof(TempMotor)); }
         }
 
-        public decimal TempAr
-        {
-            get { return _tempAr; }
-            private set { Set(ref _tempAr, value, nameof(TempAr)); }
-        }
-
         /// <summary>Tensão da bateria, em V.</summary>
         public decimal Bateria
         {
@@ -84,11 +69,9 @@ namespace InjecaoCompleta.Services.DeviceEFI
         {
             Rotacao = leituras[ProtocoloUsb.CanalRotacao];
             Tps = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalBorboleta], SfiProtocol.SomadorTps, SfiProtocol.DivisorTps);
-            Pedal = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalPedal], SfiProtocol.SomadorTps, SfiProtocol.DivisorTps);
             Map = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalMap], SfiProtocol.SomadorMap, SfiProtocol.DivisorMap);
             Sonda = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalSonda], SfiProtocol.SomadorSondaMapa, SfiProtocol.DivisorSondaMapa);
             TempMotor = leituras[ProtocoloUsb.CanalTempMotor];
-            TempAr = leituras[ProtocoloUsb.CanalTempAr];
             Bateria = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalBateria], SfiProtocol.SomadorTensao, SfiProtocol.DivisorTensao);
             MotorPasso = leituras[ProtocoloUsb.CanalMotorPasso];
         }
