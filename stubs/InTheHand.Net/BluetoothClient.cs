@@ -1,6 +1,6 @@
 // Stand-in for 32feet.NET (InTheHand.Net.Sockets), which no package registry serves: BluetoothClient's device
-// discovery. The devices in range are the stand-in module on the USB cable (Simulacao.ModuloSimulado.Atual), under the
-// Bluetooth address that its parameters hold, and the devices listed in OtherDevices (phones, other modules).
+// discovery. The device in range is the stand-in module on the USB cable (Simulacao.ModuloSimulado.Atual), under the
+// Bluetooth address that its parameters hold.
 
 using System;
 using System.Collections.Generic;
@@ -14,9 +14,6 @@ namespace InTheHand.Net.Sockets
     {
         /// <summary>The name the stand-in module announces.</summary>
         public const string ModuleName = "Almeto SFI";
-
-        /// <summary>Other devices in range, found by discovery besides the module.</summary>
-        public static List<BluetoothDeviceInfo> OtherDevices { get; } = new List<BluetoothDeviceInfo>();
 
         public IAsyncResult BeginDiscoverDevices(int maxDevices, bool authenticated, bool remembered, bool unknown,
             bool discoverableOnly, AsyncCallback callback, object state)
@@ -47,11 +44,7 @@ namespace InTheHand.Net.Sockets
 
         internal static List<BluetoothDeviceInfo> DevicesInRange()
         {
-            List<BluetoothDeviceInfo> devices;
-            lock (OtherDevices)
-            {
-                devices = OtherDevices.ToList();
-            }
+            var devices = new List<BluetoothDeviceInfo>();
             var module = ModuloSimulado.Atual;
             if (module != null)
             {

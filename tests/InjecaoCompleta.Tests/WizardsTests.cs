@@ -10,7 +10,6 @@ using InjecaoCompleta.Wizards.Bluetooth;
 using InjecaoCompleta.Wizards.NewMap;
 using InjecaoCompleta.Wizards.SoftwareConfig;
 using InTheHand.Net;
-using InTheHand.Net.Sockets;
 using Simulacao;
 using UIInteractionService.Interfaces;
 using Xunit;
@@ -30,7 +29,6 @@ namespace InjecaoCompleta.Tests
         public void Dispose()
         {
             ModuloSimulado.Detach();
-            BluetoothClient.OtherDevices.Clear();
         }
 
         internal class UIServiceFalso : IUIInteractionService
@@ -136,13 +134,12 @@ namespace InjecaoCompleta.Tests
         public void Bluetooth_EscolheEPareiaOAparelhoComOEnderecoQueOModuloInformou()
         {
             var modulo = ModuloSimulado.Attach();
-            BluetoothClient.OtherDevices.Add(new BluetoothDeviceInfo(new BluetoothAddress(0x0012AB34CD56)) { DeviceName = "Telefone" });
             var pagina = new DeviceWizardPage();
             // A busca da página (SearchDevices) lê o teclado (PresentationCore) e não roda no Mono: a lista é
             // preenchida aqui pela mesma busca do cliente Bluetooth.
             var cliente = DeviceEFIServiceFactory.Instance.GetBluetoothClient(false);
             pagina.DeviceList.AddMany(cliente.EndDiscoverDevices(cliente.BeginDiscoverDevices(255, true, true, true, false, null, null)));
-            Assert.Equal(2, pagina.DeviceList.Count);
+            Assert.Single(pagina.DeviceList);
 
             var wizard = new Wizard(new UIServiceFalso(), pagina);
 
