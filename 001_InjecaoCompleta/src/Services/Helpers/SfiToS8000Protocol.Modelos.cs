@@ -215,21 +215,8 @@ namespace InjecaoCompleta.Services.Helpers
         public static ControleTracaoPonto ConvertToControleTracaoPonto(byte modo, ushort[] correcao, byte[] tempo,
             ushort rotacao, byte tempoTroca)
         {
-            var controleTracaoPonto = new ControleTracaoPonto
-            {
-                Modo = (ModoControleTracaoPonto)modo,
-                Rotacao = rotacao,
-                TempoTroca = tempoTroca * TracaoTempoTrocaMultiplicador
-            };
-            for (int i = 0; i < correcao.Length; i++)
-            {
-                controleTracaoPonto.Estagios.Add(new EstagioControleTracaoPonto
-                {
-                    Correcao = CoercePontoIgnicao(correcao[i]),
-                    Tempo = DoCampo(tempo[i], SomadorTempoControleTracaoPonto, DivisorTempoControleTracaoPonto)
-                });
-            }
-            return controleTracaoPonto;
+            return SfiProtocol.ConvertToControleTracaoPonto(modo, correcao.Select(n => (short)(n - SomadorPontoIgnicao)).ToArray(),
+                tempo, rotacao, tempoTroca, 0, null, null);
         }
 
         public static CorteAquecimento ConvertToCorteAquecimento(ushort rotacaoCorte, ushort pontoIgnicao,
