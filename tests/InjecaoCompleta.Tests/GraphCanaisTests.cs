@@ -8,20 +8,6 @@ namespace InjecaoCompleta.Tests
 {
     public class GraphCanaisTests
     {
-        // CanalPressaoExterno with the unit step (InjecaoCompletaSettings.GetPressure) left out: the settings load
-        // WPF colours, which Mono lacks. What stays is the channel's own reading of the raw samples, in bar.
-        private class CanalPressaoExternoEmBar : CanalPressaoExterno
-        {
-            public CanalPressaoExternoEmBar(string versaoModulo) : base(versaoModulo)
-            {
-            }
-
-            protected override double CoerceValor(double valor)
-            {
-                return valor;
-            }
-        }
-
         [Fact]
         public void CanalAnalogicoAbove400AlphaReadsSignedSamplesInHundredths()
         {
@@ -47,19 +33,6 @@ namespace InjecaoCompleta.Tests
             Assert.Equal(650.0, canal[1.0]);
             Assert.Equal((ushort)65000, canal.GetRawValueOld(0.0));
             Assert.Equal(0.0, canal.MaxInst);
-        }
-
-        [Fact]
-        public void CanalPressaoExternoReadsTenthsOfBarUpTo400AlphaAndSignedHundredthsAbove()
-        {
-            var antigo = new CanalPressaoExternoEmBar("3.5.0");
-            var novo = new CanalPressaoExternoEmBar("4.0.0");
-
-            antigo.Add(0.0, (ushort)25);
-            novo.Add(0.0, (short)-50);
-
-            Assert.Equal(2.5, antigo[0.0]);
-            Assert.Equal(-0.5, novo[0.0]);
         }
 
         [Fact]

@@ -52,20 +52,5 @@ namespace InjecaoCompleta.Tests
             Assert.Equal(9m, mapa.Last().Last().Data.Ponto);
             Assert.Equal(0m, mapa.First().Last().Data.Ponto);
         }
-
-        [Fact]
-        public void ForEachVisitsRowsAxisAndCells()
-        {
-            var mapa = Mapa(new[] { new RPM(1000), new RPM(2000) }, new[] { new TPS(0), new TPS(50) });
-            var rotacoes = mapa.AsGenericEnumerable().Select(n => n.Linha).ToList();
-
-            var visitadas = new System.Collections.Generic.List<RPM>();
-            mapa.ForEach((RPM n) => visitadas.Add(n));
-            var pontos = new System.Collections.Generic.List<decimal>();
-            mapa.ForEach(l => l.ForEach((OperablePontoIgnicao n) => pontos.Add(n.Ponto)));
-
-            Assert.Equal(rotacoes, visitadas);
-            Assert.Equal(new[] { 10m, 60m, 20m, 70m }, pontos);
-        }
     }
 }

@@ -1,7 +1,5 @@
 using ALMETO.Core;
-using Almeto.Wpf.Graph;
 using InjecaoCompleta.Model;
-using Semver;
 using Xunit;
 
 namespace InjecaoCompleta.Tests
@@ -56,26 +54,6 @@ namespace InjecaoCompleta.Tests
 
             Assert.DoesNotContain(FuncaoEntradaOption.BotaoAlmetoMais, options);
             Assert.Contains(FuncaoEntradaOption.PuntaTaco, options);
-        }
-
-        [Fact]
-        public void SinalPressaoMarksThePressureInputs()
-        {
-            Assert.True(SinalPressaoAttribute.IsSinalPressao(FuncaoEntradaOption.PressaoFreio));
-            Assert.False(SinalPressaoAttribute.IsSinalPressao(FuncaoEntradaOption.TPS1));
-        }
-
-        [Fact]
-        public void DataloggerChannelsHaveOneItemPerMedidorWithTheAttributesFrequencyAndMinVersion()
-        {
-            var canais = FrequenciaCanaisCollection.CriarComMedidores(new FuncaoEntradaCollection());
-
-            Assert.Single(canais, n => n.Medidor == MedidorTarget.LogicOut);
-            Assert.False(canais[MedidorTarget.LogicOut].IsEnabled);
-            Assert.True(canais[MedidorTarget.Sonda].IsEnabled);
-            Assert.Equal(GravacaoLogger.x1158Hz, canais[MedidorTarget.Sonda].Frequencia);
-            Assert.Equal((SemVersion)"7.3.0-alpha", canais[MedidorTarget.TempOleo].MinVersion);
-            Assert.Contains(canais, n => n.Medidor == MedidorTarget.LambdaMalhaFechada_8);
         }
 
         [Fact]

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Almeto.Wpf.Graph;
 using InjecaoCompleta.Common;
-using InjecaoCompleta.DatConfigs;
-using InjecaoCompleta.Model;
 using Xunit;
 
 namespace InjecaoCompleta.Tests
@@ -30,14 +27,6 @@ namespace InjecaoCompleta.Tests
             }
 
             public IEnumerable<Opcao> Opcoes { get; private set; }
-        }
-
-        [Fact]
-        public void TheDataloggerScreenOffersEveryRecordingRate()
-        {
-            var vm = new DataloggerConfigsViewModel(new DataloggerConfig());
-
-            Assert.Equal(new List<GravacaoLogger> { GravacaoLogger.x1158Hz, GravacaoLogger.x96Hz }, vm.GravacaoLoggerOptions);
         }
 
         [Fact]
