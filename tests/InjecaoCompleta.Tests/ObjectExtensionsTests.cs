@@ -19,58 +19,39 @@ namespace InjecaoCompleta.Tests
         }
 
         [Fact]
-        public void DottedPathIsReadWrittenAndFound()
+        public void PropertyPathsMethodsAndMembership()
         {
             var carro = new Carro();
 
             carro.SetPropertyValue("Motor.Cilindros", 6);
-
-            Assert.Equal(6, carro.Motor.Cilindros);
-            Assert.Equal(6, carro.GetPropertyValueOrDefault<int>("Motor.Cilindros"));
-            Assert.True(carro.HasProperty("Motor.Cilindros"));
-        }
-
-        [Fact]
-        public void MissingPropertyIsNotFoundAndReadsAsDefault()
-        {
-            var carro = new Carro();
-
             carro.SetPropertyValue("Motor.Valvulas", 4);
+            Assert.Equal(6, carro.Motor.Cilindros);
 
-            Assert.False(carro.HasProperty("Motor.Valvulas"));
+            Assert.Equal(6, carro.GetPropertyValueOrDefault<int>("Motor.Cilindros"));
             Assert.Equal(0, carro.GetPropertyValueOrDefault<int>("Motor.Valvulas"));
             Assert.Null(carro.GetPropertyValueOrDefault<string>("Motor.Cilindros"));
-        }
 
-        [Fact]
-        public void IsInWithAndWithoutComparer()
-        {
+            Assert.True(carro.HasProperty("Motor.Cilindros"));
+            Assert.False(carro.HasProperty("Motor.Valvulas"));
+
             Assert.True(3.IsIn(1, 2, 3));
             Assert.False(4.IsIn(1, 2, 3));
             Assert.True("ABC".IsIn(StringComparer.OrdinalIgnoreCase, "abc", "def"));
             Assert.False("ABC".IsIn(StringComparer.Ordinal, "abc", "def"));
-        }
 
-        [Fact]
-        public void InvokeMethodReturnsTheValue()
-        {
-            Assert.Equal("V8", new Carro().InvokeMethod<string>("Descrever", "V", 8));
+            Assert.Equal("V8", carro.InvokeMethod<string>("Descrever", "V", 8));
         }
     }
 
     public class IComparableExtensionsTests
     {
         [Fact]
-        public void IsInRangeExcludesTheBounds()
+        public void IsInRangeExcludesTheBoundsAndIsInRangeInclusiveIncludesThem()
         {
             Assert.True(5.IsInRange(1, 10));
             Assert.False(1.IsInRange(1, 10));
             Assert.False(10.IsInRange(1, 10));
-        }
 
-        [Fact]
-        public void IsInRangeInclusiveIncludesTheBounds()
-        {
             Assert.True(1.IsInRangeInclusive(1, 10));
             Assert.True(10.IsInRangeInclusive(1, 10));
             Assert.False(11.IsInRangeInclusive(1, 10));
