@@ -1,11 +1,13 @@
 namespace InjecaoCompleta
 {
     using System.Collections.Generic;
+    using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
     using Almeto.Mvvm;
     using ALMETO.Core;
     using InjecaoCompleta.CalibracaoTps;
+    using InjecaoCompleta.CanConfig;
     using InjecaoCompleta.ConfigEscalas;
     using InjecaoCompleta.Mapa;
     using InjecaoCompleta.Model;
@@ -47,7 +49,9 @@ namespace InjecaoCompleta
     using InjecaoCompleta.ControleTracao;
     using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
     using UIInteractionService.Interfaces;
+    using Xceed.Wpf.Toolkit;
     using System.Windows.Media;
+    using CollectionExtensions;
 
     public partial class AjusteContentViewModel: Microsoft.Practices.Prism.ViewModel.NotificationObject
     {

@@ -1,9 +1,14 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Windows;
 using CollectionExtensions;
 using ALMETO.Core;
+using ALMETO.Infrastructure;
+using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Model.EBC;
+using InjecaoCompleta.Services;
 using InjecaoCompleta.Settings;
 using Microsoft.Practices.Prism.ViewModel;
 using Semver;

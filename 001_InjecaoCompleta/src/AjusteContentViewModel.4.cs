@@ -1,11 +1,18 @@
 using CollectionExtensions;
 using ALMETO.Core;
+using ALMETO.Infrastructure;
 using ALMETO.Infrastructure.Models;
 using ALMETO.Infrastructure.ViewModels;
+using Almeto.Mvvm;
 using InjecaoCompleta.Model;
+using InjecaoCompleta.Services;
+using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
+using Semver;
 using System;
 using System.Linq;
+using System.Windows.Media.Media3D;
+using Window = System.Windows.Window;
 
 
 namespace InjecaoCompleta

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using ALMETO.Core;
 using ALMETO.Infrastructure.InteractionRequests;
+using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Resources.Strings;
 using InjecaoCompleta.Services.File;

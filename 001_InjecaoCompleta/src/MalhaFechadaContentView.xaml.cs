@@ -1,3 +1,4 @@
+using InjecaoCompleta.Resources.Strings;
 using System.Windows.Controls;
 
 namespace InjecaoCompleta

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Interactivity;
 using System.Windows.Data;
+using System.Windows;
 
 namespace Almeto.Mvvm.Behaviors
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using InjecaoCompleta.Common;
 using InjecaoCompleta.Model;
+using Almeto.Mvvm;
 using Almeto.Wpf.Graph;
 
 namespace InjecaoCompleta.DatConfigs

@@ -1,5 +1,6 @@
 using InjecaoCompleta.Common;
 using InjecaoCompleta.Model;
+using Almeto.Mvvm;
 
 namespace InjecaoCompleta.InjPartida
 {

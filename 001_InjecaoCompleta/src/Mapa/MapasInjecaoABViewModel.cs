@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Linq.Expressions;
 using InjecaoCompleta.Mapa.Graph;
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
 using ALMETO.Infrastructure.ViewModels;
 using Almeto.Mvvm;
 using Almeto.Wpf.Graph;
+using Microsoft.Practices.Prism.ViewModel;
 
 namespace InjecaoCompleta.Mapa
 {

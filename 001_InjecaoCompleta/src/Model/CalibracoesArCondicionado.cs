@@ -1,4 +1,5 @@
 using ALMETO.Core;
+using Almeto.Mvvm;
 using System;
 
 namespace InjecaoCompleta.Model

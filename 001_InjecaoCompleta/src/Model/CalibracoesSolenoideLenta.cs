@@ -1,5 +1,7 @@
 using ALMETO.Core;
+using Almeto.Mvvm;
 using System;
+using System.Linq.Expressions;
 using ValidationHelpers;
 
 namespace InjecaoCompleta.Model

@@ -1,5 +1,6 @@
 using ALMETO.Core;
 using Almeto.Mvvm;
+using System.Linq.Expressions;
 using ValidationHelpers;
 
 namespace InjecaoCompleta.Model

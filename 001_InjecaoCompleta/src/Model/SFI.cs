@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;

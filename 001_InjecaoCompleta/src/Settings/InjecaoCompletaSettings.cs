@@ -1,9 +1,16 @@
 namespace InjecaoCompleta.Settings
 {
+    using ALMETO.Controls;
+    using InjecaoCompleta.Model;
     using InjecaoCompleta.Painel;
+    using InjecaoCompleta.Wizards.NewMap;
     using Almeto.Wpf.Graph;
     using ALMETO.Core;
+    using ALMETO.Infrastructure;
+    using Microsoft.Practices.Prism.ViewModel;
+    using Xceed.Wpf.Toolkit;
     using System;
+    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Configuration;
     using System.Linq;

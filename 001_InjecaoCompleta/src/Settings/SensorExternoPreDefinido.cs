@@ -1,3 +1,6 @@
+using ALMETO.Infrastructure;
+using Almeto.Mvvm;
+
 namespace InjecaoCompleta.Settings
 {
     public enum SensorExternoPreDefinido

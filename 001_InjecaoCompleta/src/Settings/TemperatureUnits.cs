@@ -1,3 +1,5 @@
+using System.Runtime.CompilerServices;
+
 namespace InjecaoCompleta.Settings
 {
     public enum TemperatureUnits

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.Remoting;
+using System.Windows;
 
 namespace Microsoft.Shell
 {

@@ -1,5 +1,6 @@
 using InjecaoCompleta.Graph;
 using InjecaoCompleta.Model;
+using InjecaoCompleta.Services.Helpers;
 using ALMETO.Core;
 using ALMETO.Infrastructure.Models;
 using Semver;

@@ -1,9 +1,16 @@
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Services.Helpers;
+using InjecaoCompleta.Settings;
+using LibUsbDotNet;
+using LibUsbDotNet.Main;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Windows;
+using System.Windows.Threading;
+using TempoRealRequestResponse = System.Tuple<System.Collections.Generic.IEnumerable<byte>, System.Collections.Generic.IEnumerable<byte>>;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {

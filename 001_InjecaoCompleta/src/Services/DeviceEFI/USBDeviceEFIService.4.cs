@@ -1,5 +1,6 @@
 using System;
 using InjecaoCompleta.Model;
+using Almeto.Mvvm;
 using InjecaoCompleta.Services.Helpers;
 using Microsoft.Practices.Prism.ViewModel;
 

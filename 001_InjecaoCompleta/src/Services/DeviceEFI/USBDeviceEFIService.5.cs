@@ -1,8 +1,15 @@
 using InjecaoCompleta.Model;
+using ALMETO.Controls;
 using ALMETO.Core;
+using ALMETO.Infrastructure;
 using InjecaoCompleta.Services.Helpers;
+using LibUsbDotNet;
+using LibUsbDotNet.DeviceNotify;
+using LibUsbDotNet.Main;
 using Microsoft.Practices.Prism.ViewModel;
 using System;
+using System.IO;
+using System.Windows.Threading;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {

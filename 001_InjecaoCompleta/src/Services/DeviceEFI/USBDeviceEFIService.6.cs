@@ -1,8 +1,14 @@
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Services.Helpers;
+using LibUsbDotNet;
+using LibUsbDotNet.Main;
 using Microsoft.Practices.Prism.ViewModel;
 using Semver;
 using System;
+using System.Linq.Expressions;
+using System.Windows;
+using System.Windows.Threading;
+using InjecaoCompleta.Resources;
 
 
 namespace InjecaoCompleta.Services.DeviceEFI

@@ -4,6 +4,8 @@ using InjecaoCompleta.Model;
 using InjecaoCompleta.Model.EBC;
 using InjecaoCompleta.Services.Helpers;
 using ALMETO.Core;
+using LibUsbDotNet;
+using LibUsbDotNet.Main;
 using Microsoft.Practices.Prism.ViewModel;
 
 namespace InjecaoCompleta.Services.DeviceEFI

@@ -1,11 +1,16 @@
 using System;
 using System.Linq;
 using InjecaoCompleta.Model;
+using InjecaoCompleta.Services.DeviceEFI;
 using InjecaoCompleta.Services.Helpers;
+using Almeto.Collections;
 using ALMETO.Core;
+using ALMETO.Infrastructure;
 using ALMETO.Infrastructure.Models;
+using LibUsbDotNet;
 using CollectionExtensions;
 using Microsoft.Practices.Prism.ViewModel;
+using UIInteractionService.Interfaces;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {

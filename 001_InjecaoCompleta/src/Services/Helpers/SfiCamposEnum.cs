@@ -1,3 +1,5 @@
+using ALMETO.Core;
+
 namespace InjecaoCompleta.Services.Helpers
 {
     internal enum SfiFuncaoSaidaOption

@@ -1,7 +1,10 @@
 using ALMETO.Core;
+using Xceed.Wpf.Toolkit;
 using System;
 using Semver;
+using InjecaoCompleta.Model;
 using StreamExtensions;
+using System.Diagnostics.CodeAnalysis;
 
 namespace InjecaoCompleta.Services.Helpers
 {

@@ -1,5 +1,6 @@
 using Almeto.Wpf.Graph;
 using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Settings;
 using Semver;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using StreamExtensions;
 using Semver;

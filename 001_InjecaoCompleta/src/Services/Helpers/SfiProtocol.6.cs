@@ -1,5 +1,9 @@
 using System;
+using Almeto.Wpf.Graph;
 using InjecaoCompleta.Graph;
+using System.Windows;
+using InjecaoCompleta.Services;
+using System.Windows.Controls;
 using StreamExtensions;
 
 namespace InjecaoCompleta.Services.Helpers

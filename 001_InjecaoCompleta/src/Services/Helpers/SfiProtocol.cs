@@ -1,3 +1,4 @@
+using System;
 
 /// <summary>
 /// Classe com os dados do protocolo de comunicação do SFI32.

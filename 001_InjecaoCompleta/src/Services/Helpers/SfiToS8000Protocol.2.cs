@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Services.File;
 using InjecaoCompleta.Settings;
 using ALMETO.Core;
+using ALMETO.Infrastructure.Models;
 using StreamExtensions;
 
 namespace InjecaoCompleta.Services.Helpers

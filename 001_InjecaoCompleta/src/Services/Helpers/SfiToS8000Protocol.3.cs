@@ -6,6 +6,7 @@ using SensorProtecao3 = InjecaoCompleta.Model.SensorExterno3Choice;
 using ModoFuncionamentoMotorPasso = InjecaoCompleta.Model.ModoFuncionamentoMotorPasso;
 using BorboletaModoFuncionamento = InjecaoCompleta.Model.BorboletaModoFuncionamento;
 using InjecaoCompleta.Model;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace InjecaoCompleta.Services.Helpers

@@ -1,4 +1,6 @@
 using System;
+using StreamExtensions;
+using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Services.Helpers
 {

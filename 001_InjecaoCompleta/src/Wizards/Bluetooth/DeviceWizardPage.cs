@@ -2,6 +2,7 @@ using CollectionExtensions;
 using Almeto.Mvvm;
 using InjecaoCompleta.Resources.Strings;
 using InjecaoCompleta.Services.DeviceEFI;
+using InjecaoCompleta.Services.Helpers;
 using InjecaoCompleta.Settings;
 using InTheHand.Net;
 using InTheHand.Net.Sockets;

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq.Expressions;
 using Almeto.Mvvm;
 using InjecaoCompleta.FuncoesEntradasSaidas;
 using InjecaoCompleta.Model;

@@ -1,6 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq.Expressions;
+using System.Windows.Media;
 using Almeto.Mvvm;
 using InjecaoCompleta.FuncoesEntradasSaidas;
 using InjecaoCompleta.Model;

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Threading;
 using Almeto.Mvvm;
 using InjecaoCompleta.Services.DeviceEFI;
