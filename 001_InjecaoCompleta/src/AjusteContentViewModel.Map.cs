@@ -71,7 +71,6 @@ namespace InjecaoCompleta
         }
         private void OnNovoMapaError(Exception error)
         {
-            _uiService.ShowMessage(AjusteContentStrings.ErroDlgTitle, error.Message, Uiis.MessageIcon.Error);
         }
 
         private static async Task<bool> MapaBaseInjecao(SFI sfi, SFIWizard wizard, IProgress<int> progress)

@@ -70,12 +70,12 @@ namespace InjecaoCompleta.Wizards.NewMap2
             var alreadySelected = new List<int>();
             foreach (var item in Items)
             {
+                if (item.CanOff)
+                {
+                    continue;
+                }
                 if (!item.Entrada.HasValue)
                 {
-                    if (item.CanOff)
-                    {
-                        continue;
-                    }
                     canNext = false;
                     break;
                 }

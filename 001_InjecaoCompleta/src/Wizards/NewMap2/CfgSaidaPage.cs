@@ -38,10 +38,6 @@ namespace InjecaoCompleta.Wizards.NewMap2
             var mapa = Wizard.Mapa;
             foreach (var item in Items)
             {
-                if (!item.IsVisible)
-                {
-                    continue;
-                }
                 for (var i = 0; i < mapa.FuncoesSaida.Count; i++)
                 {
                     var f = mapa.FuncoesSaida[i];
@@ -80,16 +76,12 @@ namespace InjecaoCompleta.Wizards.NewMap2
             var alreadySelected = new List<int>();
             foreach (var item in Items)
             {
-                if (!item.IsVisible)
+                if (item.CanOff || !item.IsVisible)
                 {
                     continue;
                 }
                 if (!item.Saida.HasValue)
                 {
-                    if (item.CanOff)
-                    {
-                        continue;
-                    }
                     canNext = false;
                     break;
                 }

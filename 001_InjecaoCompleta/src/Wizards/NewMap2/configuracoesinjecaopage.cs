@@ -182,7 +182,7 @@ namespace InjecaoCompleta.Wizards.NewMap2
                 // Evitando ir para o zero, caso todos os modos estivessem desabilitados
                 // (o que não é pra ocorrer).
                 if (!Enum.IsDefined(typeof(ModoInjecaoB), sfi.ConfiguracoesInjecao.ModoInjecaoB))
-                    sfi.ConfiguracoesInjecao.ModoInjecaoB = canBancaB ? ModoInjecaoB.Normal : ModoInjecaoB.Desligado;
+                    sfi.ConfiguracoesInjecao.ModoInjecaoB = ModoInjecaoB.Normal;
             }
         }
 

@@ -69,8 +69,6 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
                     ShowInstallDriverButton = false;
                     ShowUsbAlreadyConnectedButton = true;
                     _timer.Interval = TimeSpan.FromMinutes(1);
-                    _timer.Tick -= StillUsbTroubleState;
-                    _timer.Tick -= UsbTroubleState;
                     _timer.Tick += UsbTroubleState;
                     _timer.IsEnabled = true;
                     break;
@@ -133,8 +131,6 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
             MainWindowViewModel.InstallDriver(Wizard.UIService);
 
             _timer.Interval = TimeSpan.FromSeconds(30);
-            _timer.Tick -= UsbTroubleState;
-            _timer.Tick -= StillUsbTroubleState;
             _timer.Tick += StillUsbTroubleState;
             _timer.IsEnabled = true;
         }
