@@ -2,7 +2,6 @@ using System;
 
 namespace InjecaoCompleta
 {
-    /// <summary>An action done on the map (e.g. its conversion to another module version), kept for a while in the action history.</summary>
     public class ActionHistoryItem
     {
         public ActionHistoryItem(string descricao)

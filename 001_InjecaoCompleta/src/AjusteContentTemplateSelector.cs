@@ -13,18 +13,12 @@ using InjecaoCompleta.NavBarGrp;
 
 namespace InjecaoCompleta
 {
-    /// <summary>
-    /// Picks the view of a content of the tuning screen: the screen's own view where there is one (the wiring diagram,
-    /// the closed-loop panel, the rotary ignition offset, the tachometer output), the map grid for a map (with the
-    /// maximum corrections above a closed-loop map), otherwise the plain PropertiesView.
-    /// </summary>
     public class AjusteContentTemplateSelector : DataTemplateSelector
     {
         public static readonly AjusteContentTemplateSelector Instance = new AjusteContentTemplateSelector();
 
         private static readonly Dictionary<Type, DataTemplate> Templates = new Dictionary<Type, DataTemplate>();
 
-        /// <summary>The content type has a view of its own.</summary>
         public static bool HasOwnView(Type type)
         {
             return GetViewType(type) != null;

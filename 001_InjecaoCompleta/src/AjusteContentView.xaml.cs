@@ -8,11 +8,6 @@ using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 
 namespace InjecaoCompleta
 {
-    /// <summary>
-    /// The tuning screen: commands of the map and the module on top, the navigation groups on the left, the content of
-    /// the current entry in the middle. Every InteractionRequest of the view model is shown as a modal dialog of its
-    /// content: a wizard in its WizardWindow, anything else in a DialogWindow.
-    /// </summary>
     public partial class AjusteContentView : UserControl
     {
         private readonly List<Action> _unsubscribe = new List<Action>();

@@ -11,10 +11,6 @@ namespace InjecaoCompleta
 {
     public partial class AjusteContentViewModel
     {
-        /// <summary>
-        /// A pasta, junto ao programa, dos mapas base: def.ms8 (o ponto de partida de um mapa novo) e os mapas que o
-        /// assistente de mapa novo combina.
-        /// </summary>
         public const string MapasBaseFolder = "MapasBase";
 
         /// <summary>

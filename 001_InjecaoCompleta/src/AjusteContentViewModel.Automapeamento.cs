@@ -10,10 +10,6 @@ using UIInteractionService.Interfaces;
 
 namespace InjecaoCompleta
 {
-    /// <summary>
-    /// Automatic mapping: while live, the cell of the main injection map where the engine runs is corrected step by
-    /// step toward the lambda target of the closed-loop map at the same point. Running the command again stops it.
-    /// </summary>
     public partial class AjusteContentViewModel
     {
         private bool CanAutomapeamento()
@@ -73,10 +69,6 @@ namespace InjecaoCompleta
             ActionHistory.Add(new ActionHistoryItem(string.Format(AjusteContentStrings.AutomapeamentoConcluido, correcoes)), DuracaoHistorico);
         }
 
-        /// <summary>
-        /// Corrects the injection time of the cell nearest to the engine's rotation and load by the ratio of the measured
-        /// lambda to the target, limited to correcaoMaxima percent. False when there was nothing to correct.
-        /// </summary>
         private bool CorrigirCelulaAutomapeamento(decimal correcaoMaxima)
         {
             var medidores = DeviceEFIService?.Medidores;
@@ -106,7 +98,6 @@ namespace InjecaoCompleta
             return true;
         }
 
-        /// <summary>The cell of the row nearest to rotacao and the column nearest to carga.</summary>
         private static TData Celula<TData, TCarga>(IMapa<TData, TCarga, RPM> mapa, decimal rotacao, decimal carga)
             where TCarga : IOperable
         {

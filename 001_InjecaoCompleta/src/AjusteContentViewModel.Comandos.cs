@@ -20,11 +20,6 @@ using UIInteractionService.Interfaces;
 
 namespace InjecaoCompleta
 {
-    /// <summary>
-    /// The screen's commands: map files (open, save, save as, with or without password), the module (read and write
-    /// maps, live tuning, calibrations, stepper motor, defaults, lambda tables) and the map's conversion to the
-    /// module's version.
-    /// </summary>
     public partial class AjusteContentViewModel
     {
         private static readonly TimeSpan DuracaoHistorico = TimeSpan.FromSeconds(10);
@@ -50,10 +45,6 @@ namespace InjecaoCompleta
             return true;
         }
 
-        /// <summary>
-        /// Asks the user before the map being edited is replaced: unsaved changes are lost; while live, the new map
-        /// goes to the module. False when the user does not want it.
-        /// </summary>
         private bool VerifyUpdateMapaAndTempoReal()
         {
             if (_mapaChanged
@@ -221,7 +212,6 @@ namespace InjecaoCompleta
                 && (MapaSFI.VersaoModulo != device.VersaoModulo || MapaSFI.Modulo != device.ModeloEquipamento.Value);
         }
 
-        /// <summary>Converts the map being edited to the connected module's version and model.</summary>
         private void CoverterMap()
         {
             var device = DeviceEFIService;
@@ -234,7 +224,6 @@ namespace InjecaoCompleta
                 new ActionHistoryItem(string.Format(AjusteContentStrings.MapaConvertido, versao, modulo)), DuracaoHistorico);
         }
 
-        /// <summary>Takes a map loaded from a file or the module as the map being edited, with no unsaved change.</summary>
         private void CarregarMapa(SFI sfi)
         {
             VerifyForErrors = false;
@@ -249,7 +238,6 @@ namespace InjecaoCompleta
             _mapaChanged = false;
         }
 
-        /// <summary>Notes a change of any part of the map (unsaved changes) from now on.</summary>
         private void AcompanharAlteracoes(object objeto)
         {
             if (objeto == null || objeto is string || objeto.GetType().IsValueType || !_acompanhados.Add(objeto))
@@ -308,7 +296,6 @@ namespace InjecaoCompleta
 
         #region Módulo
 
-        /// <summary>The module's map to read or write: the one given, or the one the user picks.</summary>
         private byte? EscolherMapaModulo(byte? mapa)
         {
             if (mapa.HasValue)
@@ -410,7 +397,6 @@ namespace InjecaoCompleta
             return IsTempoRealAtivo || (IsConectado && MapaSFI != null);
         }
 
-        /// <summary>Starts (true) or stops (false) the live tuning of the map being edited in the module; null switches it.</summary>
         private void AtivarTempoReal(bool? ativar)
         {
             if (ativar ?? !IsTempoRealAtivo)
@@ -462,17 +448,12 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>
-        /// Asked by the module service for each change of the live map: while a whole map is being copied the changes
-        /// wait to be sent together (Delayed); any other change goes now.
-        /// </summary>
         private TempoRealRequestResponse TempoRealRequest(string campo, object valor)
         {
             _mapaChanged = true;
             return _isCopyingMapaEfi ? TempoRealRequestResponse.Delayed : TempoRealRequestResponse.Granted;
         }
 
-        /// <summary>Checks, while live, that the module's service is still the one the live tuning started on.</summary>
         private void OnTempoRealTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             if (DeviceEFIService == null)
@@ -527,7 +508,6 @@ namespace InjecaoCompleta
             return IsTempoRealAtivo && !_calibrandoPonto;
         }
 
-        /// <summary>Holds the ignition advance fixed while the user checks the timing, and frees it afterwards.</summary>
         private void CalibrarPonto()
         {
             var device = DeviceEFIService;
@@ -676,7 +656,6 @@ namespace InjecaoCompleta
             return IsConectado && MapaSFI != null;
         }
 
-        /// <summary>Reads from the module the lambda corrections it learned, on the axes of the closed-loop maps, and shows them.</summary>
         private void PegarTabelasCorrecaoSonda()
         {
             var rotacoes = Linhas(MapaSFI.MapaSondaTPS);
@@ -757,7 +736,6 @@ namespace InjecaoCompleta
             RefreshCommands();
         }
 
-        /// <summary>Runs a call to the module; a failure is shown to the user. False when it failed.</summary>
         private bool Executar(Action acao)
         {
             try
@@ -793,7 +771,6 @@ namespace InjecaoCompleta
             return MapaSFI != null;
         }
 
-        /// <summary>Shows the axes the map's tables share (rotation, TPS, MAP, temperature) for the user to change.</summary>
         private void ConfigurarEscalas(object conteudo)
         {
             ConfigurarEscalasInteractionRequest.Raise(new ConfigEscalasViewModel(
@@ -806,7 +783,6 @@ namespace InjecaoCompleta
             return true;
         }
 
-        /// <summary>Sets the order of the maps' rows (true: highest rotation on top) in the settings, which the maps follow.</summary>
         private Task InvertMapLines(bool? inverter, IProgress<int> progress)
         {
             var settings = InjecaoCompletaSettings.Default;
@@ -833,7 +809,6 @@ namespace InjecaoCompleta
             RefreshCommands();
         }
 
-        /// <summary>Has every command ask again whether it can run.</summary>
         private void RefreshCommands()
         {
             ReceberMapaCommand.CallRaiseCanExecuteChanged();

@@ -42,19 +42,10 @@ using InjecaoCompleta.ShiftLight;
 
 namespace InjecaoCompleta
 {
-    /// <summary>
-    /// How the screen takes a map: UpdateMapaEfi makes it the map being edited, with a view model for each part of it,
-    /// the shared axes and the observers that keep the navigation in step with the map's settings; the helpers copy
-    /// maps and parts from one map to another.
-    /// </summary>
     public partial class AjusteContentViewModel
     {
         private readonly List<IMapaViewModel> _mapasViewModels = new List<IMapaViewModel>();
 
-        /// <summary>
-        /// Makes sfi the map being edited. While the module runs the map live, sfi's values are copied into the live
-        /// map instead (CopyMapaEfi), so that the module receives them.
-        /// </summary>
         private void UpdateMapaEfi(SFI sfi)
         {
             if (MapaSFI != null && IsTempoRealAtivo && MapaSFI != sfi)
@@ -241,10 +232,8 @@ namespace InjecaoCompleta
             CalibracaoAtuadores.Content = new CalibracaoAtuadoresViewModel(sfi.Ebc.CalibracaoAtuadores);
         }
 
-        /// <summary>First of the two injection maps that the variable valve command's PWM outputs use (maps 3 and 4).</summary>
         private const int IndicePwm = 2;
 
-        /// <summary>The injection map that the nitro's PWM output uses (map 4, shared with the second PWM output).</summary>
         private const int IndiceNitroPwm = 3;
 
         private T Mapa<T>(T mapa)
@@ -312,10 +301,6 @@ namespace InjecaoCompleta
             RefreshCommands();
         }
 
-        /// <summary>
-        /// Shows the injection and ignition maps of the engine's load: by TPS for an engine aspirated by TPS or with
-        /// single-point injection, by MAP otherwise.
-        /// </summary>
         private void OnModoInjecaoChanged(ConfiguracoesInjecao configuracoesInjecao)
         {
             if (_isCopyingMapaEfi || configuracoesInjecao == null)
@@ -332,10 +317,6 @@ namespace InjecaoCompleta
             OnModoIgnicaoChanged(MapaSFI?.ConfiguracoesIgnicao);
         }
 
-        /// <summary>
-        /// Shows the ignition maps of the engine's load, complete or simplified as the ignition settings say, and the
-        /// phase offset maps of a rotary engine.
-        /// </summary>
         private void OnModoIgnicaoChanged(ConfiguracoesIgnicao configuracoesIgnicao)
         {
             if (_isCopyingMapaEfi || configuracoesIgnicao == null)
@@ -352,12 +333,6 @@ namespace InjecaoCompleta
             MapaDefasagemMAP.IsActive = rotativo && !_isTps;
         }
 
-        /// <summary>
-        /// Follows the functions of the outputs: the PWM maps of the variable valve command and of the nitro are shown
-        /// when an output has that function (by the load their settings choose), their cells are then read as duty
-        /// cycles and their injection maps are not shown as injection maps; the closed-loop and two-step maps follow
-        /// their settings.
-        /// </summary>
         private void AnalyzeFuncoesSaida()
         {
             if (_isCopyingMapaEfi || MapaSFI == null)
@@ -398,7 +373,6 @@ namespace InjecaoCompleta
             OnModoInjecaoChanged(MapaSFI.ConfiguracoesInjecao);
         }
 
-        /// <summary>The injection map of index i is in use by a PWM output (variable valve command or nitro).</summary>
         private bool IsMapaPwm(int i)
         {
             var funcoes = _funcoesSaidasChoiceCache.Values;
@@ -407,7 +381,6 @@ namespace InjecaoCompleta
                 || (i == IndiceNitroPwm && funcoes.Contains(FuncaoSaidaOption.NitroPwm));
         }
 
-        /// <summary>Shows the injection maps with complete or simplified rows, as the settings say.</summary>
         private void OnMapasInjecaoViewModeChanged(InjecaoCompletaSettings settings)
         {
             var simplificado = settings.MapasInjecaoViewMode == MapasInjecaoViewModes.Simplificado;
@@ -419,7 +392,6 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>Shows every map's rows in the order the settings say (InvertedMapLines: highest rotation on top).</summary>
         private void OnInvertedMapLinesChanged(InjecaoCompletaSettings settings)
         {
             _mapasViewModels.ForEach(n => n.InverterLinhas());
@@ -435,7 +407,6 @@ namespace InjecaoCompleta
             _mapasViewModels.ForEach(n => n.EnableMaxAndMinVerification());
         }
 
-        /// <summary>Sets the way a PWM map's cells are given (time or duty) for all its cells.</summary>
         private static void ChangeTempoPwm<TCarga>(OperableMapaViewModel<OperableTempoInjecao, TCarga, RPM> mapa, TempoInjecaoPwm.ModoOptions modo)
         {
             if (mapa == null)
@@ -466,14 +437,12 @@ namespace InjecaoCompleta
             return mapa.AsGenericEnumerable().Select(n => n.Linha).ToList();
         }
 
-        /// <summary>Copies the cells' values of src into dst, cell by cell in row and column order.</summary>
         public static void CopyMapa<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> src, IMapa<TData, TCarga, TLinha> dst)
             where TData : IOperable
         {
             CopyMapa(src, dst, (s, d) => d.Value = s.Value);
         }
 
-        /// <summary>Copies the cells of src into dst and marks the copied values as the map view's restore point.</summary>
         public static void CopyMapa<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> src, IMapa<TData, TCarga, TLinha> dst,
             OperableMapaViewModel<TData, TCarga, TLinha> mapaViewModel)
             where TData : ModelBase, IOperable
@@ -482,7 +451,6 @@ namespace InjecaoCompleta
             mapaViewModel?.MarkRestorePoint();
         }
 
-        /// <summary>Copies the cells of src into dst with copy(source cell, destination cell), in row and column order.</summary>
         public static void CopyMapa<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> src, IMapa<TData, TCarga, TLinha> dst,
             Action<TData, TData> copy)
         {
@@ -498,7 +466,6 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>Divides every cell of the map by divisor (a base map's time shared among that many injections).</summary>
         private static void DividirValoresMapa<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> mapa, int divisor)
             where TData : IOperable
         {

@@ -40,18 +40,12 @@ using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 
 namespace InjecaoCompleta
 {
-    /// <summary>
-    /// The screen's members: the navigation entries, the map being edited and its state, the commands and the
-    /// interaction requests through which the screen asks the view for a dialog.
-    /// </summary>
     public partial class AjusteContentViewModel
     {
         #region Estado
 
-        /// <summary>The shared log of the actions done on the map, each kept for a while.</summary>
         public TimedObservableCollection<ActionHistoryItem> ActionHistory { get; private set; }
 
-        /// <summary>The navigation entry whose content the screen shows.</summary>
         public NavBarItemViewModel CurrentItem
         {
             get { return _currentItem; }
@@ -66,7 +60,6 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>The map being edited (null until one is created, opened or received).</summary>
         public SFI MapaSFI
         {
             get { return _sfi; }
@@ -81,7 +74,6 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>The file the map was opened from or saved to; null for a new map or one received from the module.</summary>
         public string FilePath
         {
             get { return _filePath; }
@@ -96,7 +88,6 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>The number of the module's map that the map was read from or written to; null when none.</summary>
         public int? MapaLido
         {
             get { return _mapaLido; }
@@ -111,7 +102,6 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>The maps check their cells' ranges; off while a whole map is being loaded.</summary>
         public bool VerifyForErrors
         {
             get { return _verifyForErrors; }
@@ -126,7 +116,6 @@ namespace InjecaoCompleta
             }
         }
 
-        /// <summary>The module runs the map being edited and receives its changes as they are made (tempo real).</summary>
         public bool IsTempoRealAtivo
         {
             get { return _isTempoRealAtivo; }
@@ -145,7 +134,6 @@ namespace InjecaoCompleta
 
         #region Navegação
 
-        /// <summary>The navigation of the screen: groups of entries, each with the content of a part of the map.</summary>
         public NavBarViewModel NavBar { get; private set; }
 
         #region Mapas de injeção

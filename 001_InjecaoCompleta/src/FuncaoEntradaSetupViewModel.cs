@@ -31,21 +31,18 @@ namespace InjecaoCompleta
             RefreshTable();
         }
 
-        /// <summary>The conversion table of the sensor read by the input; null when its function has none.</summary>
         public ConvertionTable Tabela
         {
             get { return _tabela; }
             private set { SetAndRaiseIfNecessary(ref _tabela, value); }
         }
 
-        /// <summary>Calibrates the input (the screen's CalibrarEntradaCommand for this input).</summary>
         public ICommand CalibrarCommand
         {
             get { return _calibrarCommand; }
             set { SetAndRaiseIfNecessary(ref _calibrarCommand, value); }
         }
 
-        /// <summary>Takes the table that the input's function uses now.</summary>
         public void RefreshTable()
         {
             var indice = System.Array.IndexOf(FuncoesTemperatura, ModelObject.Choice);

@@ -9,15 +9,8 @@ namespace InjecaoCompleta
 {
     public partial class MainWindowViewModel
     {
-        /// <summary>
-        /// The folder, next to the program, that holds the module's USB driver (.inf and its files).
-        /// </summary>
         public const string DriverFolder = "Driver";
 
-        /// <summary>
-        /// Installs the module's USB driver from DriverFolder with the system's driver tool, as administrator; the
-        /// user is told when the driver is missing or the installation could not start.
-        /// </summary>
         public static void InstallDriver(IUIInteractionService uiService)
         {
             var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DriverFolder);

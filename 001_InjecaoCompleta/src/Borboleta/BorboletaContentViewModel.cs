@@ -5,7 +5,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta
 {
-    /// <summary>The electronic throttle's general settings with its pedal map.</summary>
     public class BorboletaConfiguracoesGeraisViewModel : ModelViewModel<BorboletaConfiguracoesGerais>
     {
         public BorboletaConfiguracoesGeraisViewModel(BorboletaConfiguracoesGerais modelObject) : base(modelObject)
@@ -16,7 +15,6 @@ namespace InjecaoCompleta
         public MapaPedalTPSViewModel MapaPedalTPS { get; private set; }
     }
 
-    /// <summary>The electronic throttle's idle control with its idle opening map.</summary>
     public class BorboletaMarchaLentaViewModel : ModelViewModel<BorboletaMarchaLenta>
     {
         public BorboletaMarchaLentaViewModel(BorboletaMarchaLenta modelObject) : base(modelObject)
@@ -27,7 +25,6 @@ namespace InjecaoCompleta
         public MapaLentaBorboletaViewModel MapaLenta { get; private set; }
     }
 
-    /// <summary>The electronic throttle screen: general settings and idle control.</summary>
     public class BorboletaContentViewModel : PropertyNotificationObject
     {
         public BorboletaContentViewModel(BorboletaConfiguracoesGerais configuracoesGerais, BorboletaMarchaLenta marchaLenta)

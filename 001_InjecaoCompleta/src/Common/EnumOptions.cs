@@ -5,10 +5,6 @@ using Almeto.Mvvm;
 
 namespace InjecaoCompleta.Common
 {
-    /// <summary>
-    /// The choice of an enum value of a model for a combo box: the values offered (Key, with its name as Value) and the
-    /// selected one, read and written through the model. Refresh raises the selection as changed when the model changes it.
-    /// </summary>
     public class EnumOptions<TEnum> : PropertyNotificationObject
         where TEnum : struct, Enum
     {

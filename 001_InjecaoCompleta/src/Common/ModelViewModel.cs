@@ -7,20 +7,10 @@ using Semver;
 
 namespace InjecaoCompleta.Common
 {
-    /// <summary>
-    /// Base of the view models of the screens: holds what is common to all of them, the version of the module whose
-    /// map is being edited and the enum values that this version offers.
-    /// </summary>
     public class ModelViewModel : PropertyNotificationObject
     {
-        /// <summary>Version of the module whose map is being edited; null while not known (every version's values are offered).</summary>
         public static SemVersion VersaoModulo { get; set; }
 
-        /// <summary>
-        /// The values of TEnum that the screens offer for VersaoModulo: a value marked
-        /// EnumNotImplemented is left out (when it names a Version, only for modules of that version on); a value marked
-        /// EnumValueMinVersion is left out for modules older than its Version.
-        /// </summary>
         protected IEnumerable<TEnum> GetEnumValues<TEnum>()
             where TEnum : struct, Enum
         {
@@ -45,7 +35,6 @@ namespace InjecaoCompleta.Common
         }
     }
 
-    /// <summary>View model of a screen that edits one model object (ModelObject), which the view binds to.</summary>
     public class ModelViewModel<TModel> : ModelViewModel
     {
         public ModelViewModel(TModel modelObject)

@@ -13,12 +13,6 @@ using ALMETO.Infrastructure.InteractionRequests;
 
 namespace InjecaoCompleta.Common
 {
-    /// <summary>
-    /// The plain view of a screen that has no view of its own: a row per public property of its DataContext (and, for a
-    /// ModelViewModel, of its ModelObject) with an editor that fits the property's type: a check box for a flag, a
-    /// list for an enum (the object's Options when it offers them for Choice), a text box for numbers and text, a
-    /// button for a command; objects and lists of objects are shown nested, maps and screens by their own views.
-    /// </summary>
     public class PropertiesView : ContentControl
     {
         private const int MaximoNivel = 4;
@@ -31,7 +25,6 @@ namespace InjecaoCompleta.Common
             DataContextChanged += (s, e) => Build();
         }
 
-        /// <summary>How deep in the shown object this view is (0 for the screen itself).</summary>
         public int Nivel
         {
             get { return (int)GetValue(NivelProperty); }
@@ -172,10 +165,6 @@ namespace InjecaoCompleta.Common
             return new Expander { Header = property.Name, Content = nested, Margin = margin };
         }
 
-        /// <summary>
-        /// The list of values a property takes, offered by the same object: Options for Choice, or the plural of the
-        /// property's name (Mapas for Mapa); null when there is none.
-        /// </summary>
         private static PropertyInfo OpcoesDe(PropertyInfo property, IList<PropertyInfo> properties)
         {
             if (!IsSimple(Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType))
@@ -201,14 +190,12 @@ namespace InjecaoCompleta.Common
                 || type == typeof(DateTime) || type == typeof(TimeSpan) || type.Name == "SemVersion";
         }
 
-        /// <summary>A map of the model (shown by the screen of its map view model, not here).</summary>
         private static bool IsMapa(Type type)
         {
             return type.GetInterfaces().Concat(new[] { type })
                 .Any(n => n.IsGenericType && n.GetGenericTypeDefinition() == typeof(IMapa<,,>));
         }
 
-        /// <summary>A view model shown by a view of its own (a map's, for one).</summary>
         private static bool IsScreen(Type type)
         {
             return AjusteContentTemplateSelector.HasOwnView(type);

@@ -6,7 +6,6 @@ using InjecaoCompleta.Resources.Strings;
 
 namespace InjecaoCompleta.ConfigIgnicao
 {
-    /// <summary>Label of an ignition mode (ModoIgnicao).</summary>
     public class ModoIgnicaoConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

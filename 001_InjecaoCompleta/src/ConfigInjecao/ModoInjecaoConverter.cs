@@ -6,7 +6,6 @@ using InjecaoCompleta.Resources.Strings;
 
 namespace InjecaoCompleta.ConfigInjecao
 {
-    /// <summary>Label of an injection mode of bank A (ModoInjecaoA) or of bank B (ModoInjecaoB).</summary>
     public class ModoInjecaoConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

@@ -4,7 +4,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.CtrlContraPressao
 {
-    /// <summary>The back-pressure control: its settings and its target map.</summary>
     public class ControleContraPressaoViewModel : ModelViewModel<ControleContraPressao>
     {
         public ControleContraPressaoViewModel(ControleContraPressao modelObject) : base(modelObject)

@@ -1,6 +1,5 @@
 namespace InjecaoCompleta.DashCalibracao
 {
-    // The gauge templates of the calibration dashboard: the sensor or output each gauge shows.
     public enum TipoMedidorCalibracao
     {
         None,

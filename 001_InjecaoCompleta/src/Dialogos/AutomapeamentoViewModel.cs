@@ -2,11 +2,6 @@ using ALMETO.Infrastructure.InteractionRequests;
 
 namespace InjecaoCompleta
 {
-    /// <summary>
-    /// Settings of the automatic mapping: while it runs (live), the cell of the injection map where the engine is gets
-    /// corrected toward the lambda target of the closed-loop map, by at most CorrecaoMaxima percent per step, one
-    /// step every Intervalo milliseconds.
-    /// </summary>
     public class AutomapeamentoViewModel : ConfirmationPopupWindowNotication
     {
         private decimal _correcaoMaxima = 2m;

@@ -5,7 +5,6 @@ using InjecaoCompleta.Services.DeviceEFI;
 
 namespace InjecaoCompleta.CalibracaoBorboleta
 {
-    /// <summary>Calibration of the electronic throttle: the module sweeps the throttle and keeps its offsets.</summary>
     public class CalibracaoBorboletaViewModel : ModelViewModel<CalibracoesBorboleta>
     {
         public CalibracaoBorboletaViewModel(CalibracoesBorboleta modelObject, IDeviceEFIService deviceEFIService) : base(modelObject)

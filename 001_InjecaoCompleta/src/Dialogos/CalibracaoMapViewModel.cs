@@ -3,7 +3,6 @@ using InjecaoCompleta.Services.DeviceEFI;
 
 namespace InjecaoCompleta.CalibracaoMap
 {
-    /// <summary>Calibration of the MAP sensor: zero it, try an offset (Calibracao) and store it in the module.</summary>
     public class CalibracaoMapViewModel : PropertyNotificationObject
     {
         private short _calibracao;

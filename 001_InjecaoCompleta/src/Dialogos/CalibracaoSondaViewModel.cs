@@ -3,7 +3,6 @@ using InjecaoCompleta.Services.DeviceEFI;
 
 namespace InjecaoCompleta.CalibracaoSonda
 {
-    /// <summary>Calibration of the lambda sensor: zero it, try an offset (Calibracao) and store it in the module.</summary>
     public class CalibracaoSondaViewModel : PropertyNotificationObject
     {
         private short _calibracao;

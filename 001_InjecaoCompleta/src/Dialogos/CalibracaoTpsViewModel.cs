@@ -5,7 +5,6 @@ using InjecaoCompleta.Services.DeviceEFI;
 
 namespace InjecaoCompleta.CalibracaoTps
 {
-    /// <summary>Calibration of the driver's pedal: the module takes its lowest and highest positions when told to.</summary>
     public class CalibracaoTpsViewModel : ModelViewModel<CalibracoesBorboleta>
     {
         public CalibracaoTpsViewModel(CalibracoesBorboleta modelObject, IDeviceEFIService deviceEFIService) : base(modelObject)

@@ -6,7 +6,6 @@ using InjecaoCompleta.Services.DeviceEFI;
 
 namespace InjecaoCompleta.CanConfig
 {
-    /// <summary>Gives an id to the CAN peripheral plugged in (and, to a lambda peripheral, the model of its sensor).</summary>
     public class CanConfigViewModel : PropertyNotificationObject
     {
         private readonly IDeviceEFIService _deviceEFIService;
@@ -27,7 +26,6 @@ namespace InjecaoCompleta.CanConfig
             set { SetAndRaiseIfNecessary(ref _id, value); }
         }
 
-        /// <summary>The peripheral is a lambda (wideband) controller, which also takes ModeloSonda.</summary>
         public bool IsSonda
         {
             get { return _isSonda; }
@@ -40,7 +38,6 @@ namespace InjecaoCompleta.CanConfig
             set { SetAndRaiseIfNecessary(ref _modeloSonda, value); }
         }
 
-        /// <summary>Result of the last application.</summary>
         public string Status
         {
             get { return _status; }

@@ -4,10 +4,6 @@ using Almeto.Mvvm;
 
 namespace InjecaoCompleta.ConfigEscalas
 {
-    /// <summary>
-    /// The axes (escalas) shared by the map's tables: rotations, TPS, MAP and temperatures. Each value belongs to every
-    /// map on that axis; a value out of its range or out of order is refused.
-    /// </summary>
     public class ConfigEscalasViewModel : PropertyNotificationObject
     {
         public ConfigEscalasViewModel(IList<RPM> rotacoes, IList<TPS> tps, IList<MAP> map, IList<Temperatura> temperaturas)

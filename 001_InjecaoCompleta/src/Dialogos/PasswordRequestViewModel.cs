@@ -2,7 +2,6 @@ using ALMETO.Infrastructure.InteractionRequests;
 
 namespace InjecaoCompleta
 {
-    /// <summary>Asks the password of a map file; SenhaIncorreta says that the last one given was wrong.</summary>
     public class PasswordRequestViewModel : ConfirmationPopupWindowNotication
     {
         private string _senha;

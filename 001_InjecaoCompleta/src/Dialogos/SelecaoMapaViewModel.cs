@@ -4,7 +4,6 @@ using ALMETO.Infrastructure.InteractionRequests;
 
 namespace InjecaoCompleta
 {
-    /// <summary>Asks which of the module's maps (1 to NumeroMapas) to read, write or make active.</summary>
     public class SelecaoMapaViewModel : ConfirmationPopupWindowNotication
     {
         public const int NumeroMapas = 4;

@@ -6,7 +6,6 @@ using InjecaoCompleta.Services.DeviceEFI;
 
 namespace InjecaoCompleta.TabelaCorrecaoSonda
 {
-    /// <summary>The lambda corrections the module learned (% by rotation and TPS, and by rotation and MAP); Zerar clears them in the module.</summary>
     public class TabelaCorrecaoSondaViewModel : PropertyNotificationObject
     {
         public TabelaCorrecaoSondaViewModel(IMapa<OperableCorrecaoDecimal, TPS, RPM> tabelaTps, IMapa<OperableCorrecaoDecimal, MAP, RPM> tabelaMap,

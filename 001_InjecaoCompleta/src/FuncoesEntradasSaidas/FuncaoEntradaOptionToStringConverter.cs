@@ -6,7 +6,6 @@ using InjecaoCompleta.Resources.Strings;
 
 namespace InjecaoCompleta.FuncoesEntradasSaidas
 {
-    /// <summary>Label of the function of an input (FuncaoEntradaOption); a value with no label shows its name.</summary>
     public class FuncaoEntradaOptionToStringConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

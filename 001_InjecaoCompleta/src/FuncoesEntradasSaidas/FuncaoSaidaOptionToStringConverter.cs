@@ -6,7 +6,6 @@ using InjecaoCompleta.Resources.Strings;
 
 namespace InjecaoCompleta.FuncoesEntradasSaidas
 {
-    /// <summary>Label of the function of an output (FuncaoSaidaOption); a value with no label shows its name.</summary>
     public class FuncaoSaidaOptionToStringConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

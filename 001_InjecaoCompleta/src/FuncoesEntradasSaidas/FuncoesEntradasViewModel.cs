@@ -6,7 +6,6 @@ using Almeto.Mvvm;
 
 namespace InjecaoCompleta.FuncoesEntradasSaidas
 {
-    /// <summary>The setup of the module's inputs, one FuncaoEntradaSetupViewModel per input of the map.</summary>
     public class FuncoesEntradasViewModel : PropertyNotificationObject
     {
         public FuncoesEntradasViewModel(FuncaoEntradaCollection funcoesEntrada, ConvertionTable[] tabelasSensoresTemperatura)

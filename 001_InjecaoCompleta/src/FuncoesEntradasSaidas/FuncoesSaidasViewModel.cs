@@ -4,7 +4,6 @@ using Almeto.Mvvm;
 
 namespace InjecaoCompleta.FuncoesEntradasSaidas
 {
-    /// <summary>The function of each output of the module.</summary>
     public class FuncoesSaidasViewModel : PropertyNotificationObject
     {
         public FuncoesSaidasViewModel(ObservableCollection<FuncaoSaida> funcoesSaida)

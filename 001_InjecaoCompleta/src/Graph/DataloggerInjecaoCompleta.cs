@@ -4,8 +4,6 @@ using Semver;
 
 namespace InjecaoCompleta.Graph
 {
-    // A datalogger read from the module or from a file: its name and its channels (analog inputs as CanalAnalogico,
-    // external pressures as CanalPressaoExterno, the others as DivCanal/SumDivCanal and their pressure forms).
     public class DataloggerInjecaoCompleta : IDatalogger
     {
         public DataloggerInjecaoCompleta(string name)

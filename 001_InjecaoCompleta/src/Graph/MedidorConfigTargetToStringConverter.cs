@@ -5,8 +5,6 @@ using Almeto.Wpf.Graph;
 
 namespace InjecaoCompleta.Graph
 {
-    // The caption of a gauge target. The first commit holds no caption table for the targets, so the caption is
-    // the target's name.
     public class MedidorConfigTargetToStringConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

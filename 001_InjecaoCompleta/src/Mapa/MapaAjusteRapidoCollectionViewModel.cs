@@ -7,7 +7,6 @@ using Almeto.Mvvm;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>One output's (cylinder's) adjustment map with its label.</summary>
     public class MapaAjusteRapidoItemViewModel<TMapa> : PropertyNotificationObject
     {
         public MapaAjusteRapidoItemViewModel(int saida, TMapa mapa)
@@ -22,7 +21,6 @@ namespace InjecaoCompleta.Mapa
         public TMapa Mapa { get; private set; }
     }
 
-    /// <summary>Per-output injection adjustments: one map (%, by rotation) per injection output.</summary>
     public class MapaAjusteRapidoInjecaoCollectionViewModel : PropertyNotificationObject
     {
         public MapaAjusteRapidoInjecaoCollectionViewModel(IEnumerable<IMapa<OperableCorrecaoDecimal, RPM, RPM>> mapas)
@@ -34,7 +32,6 @@ namespace InjecaoCompleta.Mapa
         public ObservableCollection<MapaAjusteRapidoItemViewModel<MapaAjusteRapidoInjecaoViewModel>> Mapas { get; private set; }
     }
 
-    /// <summary>Per-output ignition adjustments: one map (advance, by rotation) per ignition output.</summary>
     public class MapaAjusteRapidoIgnicaoCollectionViewModel : PropertyNotificationObject
     {
         public MapaAjusteRapidoIgnicaoCollectionViewModel(IEnumerable<IMapa<OperablePontoIgnicao, RPM, RPM>> mapas)

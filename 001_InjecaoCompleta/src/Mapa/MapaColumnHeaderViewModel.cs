@@ -3,7 +3,6 @@ using System.Windows.Media;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Header of a column beside a map: its symbol and the values it shows when IsShowValueChecked.</summary>
     public class MapaColumnHeaderViewModel : Freezable
     {
         public static readonly DependencyProperty IsShowValueCheckedProperty = DependencyProperty.Register(

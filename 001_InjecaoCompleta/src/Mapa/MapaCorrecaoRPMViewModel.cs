@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Injection correction (%) by rotation.</summary>
     public class MapaCorrecaoRPMViewModel : MapaRPMRPMViewModel<OperableCorrecao>
     {
         public MapaCorrecaoRPMViewModel(IMapa<OperableCorrecao, RPM, RPM> mapa)

@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Injection correction (%) by TPS.</summary>
     public class MapaCorrecaoTPSViewModel : MapaLinhasRPMViewModel<OperableCorrecao, TPS>
     {
         public MapaCorrecaoTPSViewModel(IMapa<OperableCorrecao, TPS, RPM> mapa)

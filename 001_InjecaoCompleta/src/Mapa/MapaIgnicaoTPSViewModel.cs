@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Ignition advance correction by TPS.</summary>
     public class MapaIgnicaoTPSViewModel : MapaLinhasRPMViewModel<OperablePontoIgnicao, TPS>
     {
         public MapaIgnicaoTPSViewModel(IMapa<OperablePontoIgnicao, TPS, RPM> mapa)

@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Cranking injection time by engine temperature.</summary>
     public class MapaInjecaoPartidaTemperaturaViewModel : MapaLinhasRPMViewModel<OperableTempoInjecao, Temperatura>
     {
         public MapaInjecaoPartidaTemperaturaViewModel(IMapa<OperableTempoInjecao, Temperatura, RPM> mapa)

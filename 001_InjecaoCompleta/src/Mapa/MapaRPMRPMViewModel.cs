@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>View model of a map whose rows and columns are both rotations (RPM).</summary>
     public class MapaRPMRPMViewModel<TData> : MapaLinhasRPMViewModel<TData, RPM>
         where TData : ModelBase, IOperable
     {

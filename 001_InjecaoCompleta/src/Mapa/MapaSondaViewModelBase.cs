@@ -7,7 +7,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>What the closed-loop (sonda) maps share whatever their load: the limits of their maximum corrections.</summary>
     public static class MapaSondaViewModelBase
     {
         /// <summary>The maximum corrections (mbar) of a sonda map, as the view edits them.</summary>
@@ -46,11 +45,6 @@ namespace InjecaoCompleta.Mapa
         }
     }
 
-    /// <summary>
-    /// View model of a closed-loop (sonda) map by rotation and TCarga: the map itself, its maximum corrections
-    /// (MapaSondaModel), how it is shown (TipoMapaOptions: complete or simplified rows) and the load of the map in use
-    /// (CargaMapaOptions, the map's SensorSonda.CargaMapa).
-    /// </summary>
     public abstract class MapaSondaViewModelBase<TCarga> : MapaLinhasRPMViewModel<OperableSonda, TCarga>
         where TCarga : ModelBase, IOperable
     {

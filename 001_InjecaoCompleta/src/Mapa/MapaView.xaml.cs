@@ -3,10 +3,6 @@ using System.Windows.Controls;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>
-    /// Grid of a map (its DataContext, a MapaViewModel): the columns' load values, a row per rotation with its cells
-    /// (painted by value while PaintingModeSelected), and the columns of ColumnControls beside it.
-    /// </summary>
     public partial class MapaView : UserControl
     {
         public static readonly DependencyProperty PaintingModeSelectedProperty = DependencyProperty.Register(
@@ -15,7 +11,6 @@ namespace InjecaoCompleta.Mapa
         public static readonly DependencyProperty SelectedChartsTooltipVisibilityProperty = DependencyProperty.Register(
             "SelectedChartsTooltipVisibility", typeof(Visibility), typeof(MapaView), new PropertyMetadata(Visibility.Visible));
 
-        /// <summary>Marker of the breakpoints in the map's graph (null: none).</summary>
         public static readonly DependencyProperty BreakpointPointMarkerProperty = DependencyProperty.Register(
             "BreakpointPointMarker", typeof(object), typeof(MapaView));
 

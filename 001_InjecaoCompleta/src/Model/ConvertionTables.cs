@@ -24,7 +24,6 @@ namespace InjecaoCompleta.Model
             get { return Criar(TensoesFiat); }
         }
 
-        /// <summary>The two tables have the same points (voltage and temperature, in order).</summary>
         public static bool Equals(ConvertionTable a, ConvertionTable b)
         {
             return a != null && b != null && a.Count == b.Count

@@ -27,7 +27,6 @@ namespace InjecaoCompleta.Model
             return (_modulo == null || modulo >= _modulo.Value) && (VersaoMin == null || versao >= VersaoMin);
         }
 
-        /// <summary>As opções do enum, na ordem de declaração, cujos atributos de condição aceitam o módulo e a versão.</summary>
         protected static TEnum[] GetOptions<TEnum, TAttribute>(AlmetoDevice modulo, SemVersion versao)
             where TAttribute : ExistenceConditionAttribute
         {
@@ -41,10 +40,8 @@ namespace InjecaoCompleta.Model
     [AttributeUsage(AttributeTargets.Field)]
     public class FuncaoEntradaOptionExistenceConditionAttribute : ExistenceConditionAttribute
     {
-        /// <summary>Nome da configuração (InjecaoCompletaSettings) da função do fornecedor que a opção exige.</summary>
         public string VendorFunctionEnabled { get; set; }
 
-        /// <summary>A função do fornecedor está habilitada quando as configurações carregadas (SettingsProxy) a têm.</summary>
         public override bool Exists(AlmetoDevice modulo, SemVersion versao)
         {
             var settings = SettingsProxy.Proxy.Settings;

@@ -8,10 +8,6 @@ using Semver;
 
 namespace InjecaoCompleta.Model
 {
-    /// <summary>
-    /// Os canais do datalogger do mapa, um por medidor citado nos atributos DataloggerConfigData e
-    /// ClosedLoopDataloggerConfigData das funções de entrada e de saída, na ordem em que aparecem.
-    /// </summary>
     [Serializable]
     public class FrequenciaCanaisCollection : ObservableCollection<FrequenciaCanalItem>
     {
@@ -65,7 +61,6 @@ namespace InjecaoCompleta.Model
 
         public MedidorTarget Medidor { get; private set; }
 
-        /// <summary>A primeira versão do firmware que grava o canal (null: todas).</summary>
         public SemVersion MinVersion { get; private set; }
 
         public GravacaoLogger Frequencia
@@ -92,7 +87,6 @@ namespace InjecaoCompleta.Model
             }
         }
 
-        /// <summary>A versão do firmware do mapa (SFI.VersaoModulo).</summary>
         public SemVersion CurrentVersion
         {
             get { return _currentVersion; }

@@ -5,7 +5,6 @@ using ALMETO.Core;
 
 namespace InjecaoCompleta.Model
 {
-    /// <summary>Uma entrada do módulo (fio branco Index) e a função escolhida para ela entre as opções do módulo.</summary>
     [Serializable]
     public class FuncaoEntrada : ModelBase
     {
@@ -36,12 +35,10 @@ namespace InjecaoCompleta.Model
             Calibracao = calibracao;
         }
 
-        /// <summary>As funções que o módulo oferece para esta entrada.</summary>
         public ObservableCollection<FuncaoEntradaOption> Options { get; private set; }
 
         public int Index { get; set; }
 
-        /// <summary>Só aceita uma das Options; outro valor é ignorado.</summary>
         public FuncaoEntradaOption Choice
         {
             get { return _choice; }
@@ -75,7 +72,6 @@ namespace InjecaoCompleta.Model
             }
         }
 
-        /// <summary>Faixa da calibração no firmware do mapa (a UI a usa como limites).</summary>
         public short MinCalibracao
         {
             get { return _minCalibracao; }
@@ -161,7 +157,6 @@ namespace InjecaoCompleta.Model
             }
         }
 
-        /// <summary>O nome com exatamente TamanhoNome caracteres, como o módulo o guarda.</summary>
         public string GetCoercedNome()
         {
             return (Nome ?? string.Empty).PadRight(TamanhoNome).Substring(0, TamanhoNome);
@@ -267,10 +262,6 @@ namespace InjecaoCompleta.Model
     [Serializable]
     public class FuncaoEntradaCollection : ObservableCollection<FuncaoEntrada>
     {
-        /// <summary>
-        /// Há um sensor com a função ligado: uma entrada com ela que, nos firmwares que pedem (ShouldConfigConectado),
-        /// também está marcada como Conectado.
-        /// </summary>
         public bool IsConectado(FuncaoEntradaOption option)
         {
             return this.Any(n => n.Choice == option && (!n.ShouldConfigConectado || n.Conectado));

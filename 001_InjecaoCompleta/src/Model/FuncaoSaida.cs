@@ -4,7 +4,6 @@ using ALMETO.Core;
 
 namespace InjecaoCompleta.Model
 {
-    /// <summary>Uma saída do módulo (pino, fio Color número IndexInColorGroup) e a função escolhida para ela.</summary>
     [Serializable]
     public class FuncaoSaida : ModelBase
     {
@@ -25,10 +24,8 @@ namespace InjecaoCompleta.Model
 
         public int IndexInColorGroup { get; set; }
 
-        /// <summary>As funções que o módulo oferece para esta saída.</summary>
         public ObservableCollection<FuncaoSaidaOption> Options { get; private set; }
 
-        /// <summary>Só aceita uma das Options; outro valor é ignorado.</summary>
         public FuncaoSaidaOption Choice
         {
             get { return _choice; }

@@ -4,7 +4,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace InjecaoCompleta.Model
 {
-    /// <summary>Mapa da sonda (por rotação e carga TCarga) com as correções máximas e o sensor de sonda do mapa.</summary>
     [Serializable]
     public class MapaSonda<TCarga> : Mapa<OperableSonda, TCarga, RPM>
     {

@@ -80,7 +80,6 @@ namespace InjecaoCompleta.Model
             }
         }
 
-        /// <summary>Carga do mapa da sonda em uso: o mapa por MAP ou o por TPS.</summary>
         public TipoCarga CargaMapa
         {
             get { return _cargaMapa; }

@@ -3,7 +3,6 @@ using System.Reflection;
 
 namespace InjecaoCompleta.Model
 {
-    /// <summary>A função de entrada lê um sensor de pressão.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public class SinalPressaoAttribute : Attribute
     {
@@ -16,19 +15,16 @@ namespace InjecaoCompleta.Model
         }
     }
 
-    /// <summary>A função de entrada lê um sinal liga/desliga (botão, chave).</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public class SinalDigitalAttribute : Attribute
     {
     }
 
-    /// <summary>A função de entrada lê um sinal de frequência (rotação, velocidade).</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public class SinalFreqAttribute : Attribute
     {
     }
 
-    /// <summary>O painel CAN não é oferecido como padrão.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public class NotDefaultCanAttribute : Attribute
     {

@@ -7,7 +7,6 @@ using Almeto.Mvvm;
 
 namespace InjecaoCompleta.NavBarGrp
 {
-    /// <summary>A group of the navigation: its icon, label and colour, and its entries. It is visible while one of them is.</summary>
     public class NavBarGrpViewModel : PropertyNotificationObject
     {
         private bool _isExpanded = true;
@@ -21,7 +20,6 @@ namespace InjecaoCompleta.NavBarGrp
             NavBarItems.CollectionChanged += OnNavBarItemsChanged;
         }
 
-        /// <summary>Path of the group's icon among the program's resources.</summary>
         public string Icon { get; private set; }
 
         public string Label { get; private set; }

@@ -6,13 +6,6 @@ using Semver;
 
 namespace InjecaoCompleta.NavBarGrp
 {
-    /// <summary>
-    /// An entry of the tuning screen's navigation: its label and header colour, the entries under it, and its
-    /// content. It is available only for the modules whose version lies in [MinVersion, MaxVersion) and, when it
-    /// names a Device, only for that module and the more complete ones (AlmetoDevice goes from the simplest module to
-    /// the most complete, as the options' existence conditions read it); the screen may also set it inactive
-    /// (IsActive) for the map's settings. It is visible when both hold.
-    /// </summary>
     public abstract class NavBarItemViewModel : PropertyNotificationObject
     {
         private string _label;
@@ -35,7 +28,6 @@ namespace InjecaoCompleta.NavBarGrp
             Device = device;
         }
 
-        /// <summary>The simplest module for which the entry is available; null: every module.</summary>
         public AlmetoDevice? Device { get; private set; }
 
         public string Label
@@ -50,7 +42,6 @@ namespace InjecaoCompleta.NavBarGrp
             set { SetAndRaiseIfNecessary(ref _headerBackground, value); }
         }
 
-        /// <summary>Lowest module version that has the entry; null: no lower bound.</summary>
         public SemVersion MinVersion
         {
             get { return _minVersion; }
@@ -64,10 +55,8 @@ namespace InjecaoCompleta.NavBarGrp
             set { SetAndRaiseIfNecessary(ref _maxVersion, value); }
         }
 
-        /// <summary>The entries shown under this one.</summary>
         public ObservableCollection<NavBarItemViewModel> NavBarItems { get; private set; }
 
-        /// <summary>The module of the map has the entry (version and device).</summary>
         public bool IsAvailable
         {
             get { return _isAvailable; }
@@ -80,7 +69,6 @@ namespace InjecaoCompleta.NavBarGrp
             }
         }
 
-        /// <summary>The map's settings use the entry (e.g. an output configured for its function).</summary>
         public bool IsActive
         {
             get { return _isActive; }
@@ -110,10 +98,8 @@ namespace InjecaoCompleta.NavBarGrp
             set { SetAndRaiseIfNecessary(ref _isExpanded, value); }
         }
 
-        /// <summary>What the screen shows for the entry; null while no map is loaded.</summary>
         public abstract object ContentObject { get; }
 
-        /// <summary>Sets IsAvailable for a module of version versao (null: unknown, every version) and model device.</summary>
         public void UpdateAvailability(SemVersion versao, AlmetoDevice? device)
         {
             var available = (Device == null || (device.HasValue && device.Value >= Device.Value))
@@ -127,7 +113,6 @@ namespace InjecaoCompleta.NavBarGrp
         }
     }
 
-    /// <summary>A navigation entry whose content is a T (a screen's view model).</summary>
     public class NavBarItemViewModel<T> : NavBarItemViewModel
     {
         private T _content;

@@ -8,10 +8,6 @@ using Semver;
 
 namespace InjecaoCompleta.NavBarGrp
 {
-    /// <summary>
-    /// The navigation of the tuning screen: its groups of entries and the entry being shown (CurrentItem, the one the
-    /// user selected). Groups are added until Freeze; from then on the navigation follows the selection of every entry.
-    /// </summary>
     public class NavBarViewModel : PropertyNotificationObject
     {
         private readonly List<NavBarItemViewModel> _items = new List<NavBarItemViewModel>();
@@ -25,7 +21,6 @@ namespace InjecaoCompleta.NavBarGrp
 
         public ObservableCollection<NavBarGrpViewModel> Groups { get; private set; }
 
-        /// <summary>Every entry, groups' and nested, in navigation order.</summary>
         public IEnumerable<NavBarItemViewModel> AllItems
         {
             get { return _items; }
@@ -63,7 +58,6 @@ namespace InjecaoCompleta.NavBarGrp
             }
         }
 
-        /// <summary>Ends the building of the navigation and starts following the entries' selection.</summary>
         public void Freeze()
         {
             if (_isFrozen)
@@ -81,7 +75,6 @@ namespace InjecaoCompleta.NavBarGrp
             }
         }
 
-        /// <summary>Shows the entries that a module of version versao and model device has; hides the others.</summary>
         public void UpdateAvailability(SemVersion versao, AlmetoDevice? device)
         {
             foreach (var group in Groups)

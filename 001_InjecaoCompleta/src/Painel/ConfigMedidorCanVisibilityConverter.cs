@@ -6,8 +6,6 @@ using Almeto.Wpf.Graph;
 
 namespace InjecaoCompleta.Painel
 {
-    // Shows the peripheral choice of a gauge (WB, WB4-1..4, EGT-1..4) only for the targets read from a CAN device
-    // (Can*) or from the serial RX inputs (SerialRpmParalelo*).
     public class ConfigMedidorCanVisibilityConverter : IValueConverter
     {
         public static bool IsCan(MedidorConfigTarget target)

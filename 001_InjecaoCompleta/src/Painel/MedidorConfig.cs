@@ -4,7 +4,6 @@ using System.Linq;
 
 namespace InjecaoCompleta.Painel
 {
-    // The gauges the user can choose from; one item per target.
     public class MedidorConfig : ObservableCollection<MedidorConfigItem>
     {
         public MedidorConfigItem this[MedidorConfigTarget target]
@@ -25,7 +24,6 @@ namespace InjecaoCompleta.Painel
 
         public ChannelSource ChannelSource { get; set; }
 
-        // The input read by a gauge of an external sensor; null for the other gauges.
         public MedidorEntrada Entrada { get; set; }
 
         public string Format { get; set; }

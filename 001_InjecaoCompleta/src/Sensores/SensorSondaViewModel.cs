@@ -4,7 +4,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Sensores
 {
-    /// <summary>The lambda sensor of the closed loop: the choice of sensor (SensorSondaOptions) over SensorSonda.Choice.</summary>
     public class SensorSondaViewModel : ModelViewModel<SensorSonda>
     {
         private readonly PropertyObserver<SensorSonda> _sensorSondaObserver;

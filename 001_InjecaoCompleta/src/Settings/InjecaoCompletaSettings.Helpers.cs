@@ -22,7 +22,6 @@ namespace InjecaoCompleta.Settings
         // The group numbers a datalogger channel can be put in (1..MaxGroupCount); rebuilt at each load.
         public ObservableCollection<int> GroupOptions { get; private set; }
 
-        // The vendor functions the program knows; rebuilt at each load.
         public VendorFunctionCollection VendorFunctions { get; private set; }
 
         public static decimal Afr_GasolinaToLambda(decimal afr)
@@ -40,7 +39,6 @@ namespace InjecaoCompleta.Settings
             return afr / AfrEstequiometricoMetanol;
         }
 
-        // A temperature in °C, in the unit the user chose.
         public decimal GetTemperature(decimal celsius)
         {
             switch (TemperatureUnit)
@@ -57,7 +55,6 @@ namespace InjecaoCompleta.Settings
             return (T)Convert.ChangeType(GetTemperature(celsius), typeof(T), CultureInfo.InvariantCulture);
         }
 
-        // A pressure in bar, in the unit the user chose, rounded to the given decimal places.
         public decimal GetPressure(decimal bar, int decimals)
         {
             decimal pressure;
@@ -92,7 +89,6 @@ namespace InjecaoCompleta.Settings
             }
         }
 
-        // The display format of each gauge follows its type: on/off gauges show whole numbers.
         private void UpdateMedidoresConfigsFormats()
         {
             foreach (MedidorConfigItem item in MedidorConfig)
@@ -101,7 +97,6 @@ namespace InjecaoCompleta.Settings
             }
         }
 
-        // Adds the channel after the channel 'after' (at the end when there is none).
         private void AddIfDoesNotExist(SensorTarget target, Color seriesColor, SensorTarget? after, int filterLevel, bool isVisibleInGraph, bool isVisibleInLegend, double seriesThickness)
         {
             if (DataloggerCanalConfig.Any(n => n.Target == target))

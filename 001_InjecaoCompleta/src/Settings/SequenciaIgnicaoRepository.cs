@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 
 namespace InjecaoCompleta.Settings
 {
-    // The usual firing orders, by number of cylinders.
     public class SequenciaIgnicaoRepository : ObservableCollection<SequenciaIgnicaoRepositoryItem>
     {
     }

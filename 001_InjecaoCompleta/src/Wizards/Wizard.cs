@@ -8,11 +8,6 @@ using UIInteractionService.Interfaces;
 
 namespace InjecaoCompleta.Wizards
 {
-    /// <summary>
-    /// Leads the user through pages: Next goes to the page the current one names (GetNextPage) and keeps the current
-    /// page's [WizardContextField] properties in Context, Back returns to the previous page, Finish ends on a final page
-    /// (Result OnConfirm) and Cancel ends anywhere (Result OnCancel). Closed tells the view to close.
-    /// </summary>
     public class Wizard : ConfirmationPopupWindowNotication
     {
         private readonly Stack<WizardPage> _history = new Stack<WizardPage>();
@@ -35,9 +30,6 @@ namespace InjecaoCompleta.Wizards
 
         public IUIInteractionService UIService { get; }
 
-        /// <summary>
-        /// The answers of the pages left so far, by context key.
-        /// </summary>
         public IDictionary<string, object> Context { get; } = new Dictionary<string, object>();
 
         public WizardPage CurrentPage

@@ -2,10 +2,6 @@ using Almeto.Mvvm;
 
 namespace InjecaoCompleta.Wizards
 {
-    /// <summary>
-    /// A step of a wizard. The wizard attaches it when it becomes the current page and detaches it when the user
-    /// leaves it; Next is allowed while CanNext is set, and on the final page the wizard offers Finish instead.
-    /// </summary>
     public abstract class WizardPage : PropertyNotificationObject
     {
         private bool _canNext = true;
@@ -36,9 +32,6 @@ namespace InjecaoCompleta.Wizards
         {
         }
 
-        /// <summary>
-        /// The page that follows this one, given the answers so far; null when none follows.
-        /// </summary>
         public virtual WizardPage GetNextPage()
         {
             return null;

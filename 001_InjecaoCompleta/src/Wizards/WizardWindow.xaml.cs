@@ -4,11 +4,6 @@ using System.Windows;
 
 namespace InjecaoCompleta.Wizards
 {
-    /// <summary>
-    /// Shows a wizard's current page with Back, Next, Finish and Cancel; closes when the wizard ends, and closing
-    /// it cancels the wizard. Show it with ShowDialog from the handler of the InteractionRequest that carries the
-    /// wizard.
-    /// </summary>
     public partial class WizardWindow : Window
     {
         private readonly Wizard _wizard;

@@ -2,9 +2,6 @@ using System;
 
 namespace InjecaoCompleta.Services.Connection
 {
-    /// <summary>
-    /// O módulo respondeu ERRO a um pedido.
-    /// </summary>
     public class DeviceEFIConnectionException : Exception
     {
         public DeviceEFIConnectionException(string comando, string motivo)
@@ -16,7 +13,6 @@ namespace InjecaoCompleta.Services.Connection
 
         public string Comando { get; }
 
-        /// <summary>Um dos ProtocoloUsb.Erro*.</summary>
         public string Motivo { get; }
     }
 }

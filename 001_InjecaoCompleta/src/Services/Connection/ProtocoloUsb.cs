@@ -15,13 +15,10 @@ namespace InjecaoCompleta.Services.Connection
         public const ReadEndpointID EndpointLeitura = ReadEndpointID.Ep01;
         public const WriteEndpointID EndpointEscrita = WriteEndpointID.Ep01;
 
-        /// <summary>Espera máxima por uma transferência, em milissegundos.</summary>
         public const int Timeout = 2000;
 
-        /// <summary>Bytes por transferência nos blocos grandes (progresso).</summary>
         public const int TamanhoBloco = 4096;
 
-        /// <summary>Um mapa na memória do módulo (SfiProtocol.MapaSize).</summary>
         public const int TamanhoMapa = 32768;
         public const int TamanhoProduto = 64;
 
@@ -31,12 +28,10 @@ namespace InjecaoCompleta.Services.Connection
         public const string RespostaOk = "OK";
         public const string MarcaDados = "#";
 
-        // Motivos de ERRO.
         public const string ErroSenhaErrada = "SENHAERRADA";
         public const string ErroSenhaPadrao = "SENHAPADRAO";
         public const string ErroGravando = "GRAVANDO";
 
-        // Canais do bloco de medidores (um short cada).
         public const int NumeroCanais = 16;
         public const int CanalRotacao = 0;
         public const int CanalBorboleta = 1;
@@ -48,7 +43,6 @@ namespace InjecaoCompleta.Services.Connection
         public const int CanalBateria = 7;
         public const int CanalMotorPasso = 8;
 
-        // Comandos.
         public const string Identificar = "IDENTIFICAR";
         public const string Ack = "ACK";
         public const string LerMapa = "LERMAPA";

@@ -10,7 +10,6 @@ namespace InjecaoCompleta.Services.Connection
     /// </summary>
     internal partial class UsbDeviceEFIConnection
     {
-        /// <summary>Modelo (AlmetoDevice) e versão do firmware do módulo.</summary>
         public void Identificar(out ushort modelo, out string versao)
         {
             var resposta = Requisitar(ProtocoloUsb.Identificar);
@@ -18,25 +17,21 @@ namespace InjecaoCompleta.Services.Connection
             versao = resposta.Valores[1];
         }
 
-        /// <summary>Pergunta se o módulo responde.</summary>
         public void Ack()
         {
             Requisitar(ProtocoloUsb.Ack);
         }
 
-        /// <summary>A imagem (ProtocoloUsb.TamanhoMapa bytes) do mapa gravado no módulo.</summary>
         public byte[] LerMapa(byte mapa, IProgress<int> progress = null)
         {
             return Requisitar(Comando(ProtocoloUsb.LerMapa, mapa), null, progress).Dados;
         }
 
-        /// <summary>Grava a imagem no mapa do módulo; sendo o mapa ativo, ela passa a rodar.</summary>
         public void GravarMapa(byte mapa, byte[] imagem, IProgress<int> progress = null)
         {
             Requisitar(Comando(ProtocoloUsb.GravarMapa, mapa), imagem, progress);
         }
 
-        /// <summary>A imagem do mapa padrão do módulo.</summary>
         public byte[] LerMapaPadrao(IProgress<int> progress = null)
         {
             return Requisitar(ProtocoloUsb.LerMapaPadrao, null, progress).Dados;
@@ -47,13 +42,11 @@ namespace InjecaoCompleta.Services.Connection
             return (byte)Requisitar(ProtocoloUsb.MapaAtivo).Inteiro(0);
         }
 
-        /// <summary>Ativa o mapa: sua imagem gravada passa à RAM (alterações não salvas se perdem).</summary>
         public void TrocarMapaAtivo(byte mapa)
         {
             Requisitar(Comando(ProtocoloUsb.TrocarMapa, mapa));
         }
 
-        /// <summary>Põe a imagem na RAM do módulo (o mapa que roda) e inicia o tempo real.</summary>
         public void IniciarTempoReal(byte[] imagem, IProgress<int> progress = null)
         {
             Requisitar(ProtocoloUsb.IniciarTempoReal, imagem, progress);
@@ -64,19 +57,16 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(ProtocoloUsb.PararTempoReal);
         }
 
-        /// <summary>Escreve os bytes do valor no endereço (0 a TamanhoMapa - 1) da imagem na RAM.</summary>
         public void Escrever(int endereco, byte[] valor)
         {
             Requisitar(Comando(ProtocoloUsb.Escrever, endereco), valor);
         }
 
-        /// <summary>Grava a imagem da RAM no mapa.</summary>
         public void SalvarAlteracoes(byte mapa)
         {
             Requisitar(Comando(ProtocoloUsb.Salvar, mapa));
         }
 
-        /// <summary>O bloco de parâmetros (endereço Bluetooth nos bytes 0 a 5).</summary>
         public byte[] LerParametros(IProgress<int> progress = null)
         {
             return Requisitar(ProtocoloUsb.LerParametros, null, progress).Dados;
@@ -92,19 +82,16 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(ProtocoloUsb.GravarParametros, parametros, progress);
         }
 
-        /// <returns>A leitura do pedal guardada como posição mais baixa.</returns>
         public short CalibrarPedalBaixo()
         {
             return (short)Requisitar(ProtocoloUsb.CalibrarPedalBaixo).Inteiro(0);
         }
 
-        /// <returns>A leitura do pedal guardada como posição mais alta.</returns>
         public short CalibrarPedalAlto()
         {
             return (short)Requisitar(ProtocoloUsb.CalibrarPedalAlto).Inteiro(0);
         }
 
-        /// <returns>A leitura da borboleta guardada como posição mais alta.</returns>
         public short CalibrarBorboleta()
         {
             return (short)Requisitar(ProtocoloUsb.CalibrarBorboleta).Inteiro(0);
@@ -151,7 +138,6 @@ namespace InjecaoCompleta.Services.Connection
             return decimal.Parse(Requisitar(ProtocoloUsb.CapturarJanela).Valores[0], CultureInfo.InvariantCulture);
         }
 
-        /// <returns>A posição do motor de passo depois do passo.</returns>
         public short MotorPassoAvancar()
         {
             return (short)Requisitar(ProtocoloUsb.MotorPassoAvancar).Inteiro(0);
@@ -183,7 +169,6 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(ProtocoloUsb.ZerarCorrecaoSonda);
         }
 
-        /// <summary>As leituras do módulo, por canal (ProtocoloUsb.Canal*).</summary>
         public short[] LerMedidores()
         {
             return Shorts(Requisitar(ProtocoloUsb.Medidores).Dados);
@@ -200,7 +185,6 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(ProtocoloUsb.DesativarAlarme);
         }
 
-        /// <summary>Os códigos das avarias registradas.</summary>
         public byte[] LerAvarias()
         {
             return Requisitar(ProtocoloUsb.Avarias).Dados;
@@ -224,13 +208,11 @@ namespace InjecaoCompleta.Services.Connection
             return Requisitar(Comando(ProtocoloUsb.LerDatalogger, indice), null, progress).Dados;
         }
 
-        /// <exception cref="DeviceEFIConnectionException">Motivo ErroGravando: há uma gravação em curso.</exception>
         public void ApagarDataloggers()
         {
             Requisitar(ProtocoloUsb.ApagarDataloggers);
         }
 
-        /// <summary>Começa um datalogger novo, que guarda cada leitura dos medidores até PararDatalogger.</summary>
         public void IniciarDatalogger()
         {
             Requisitar(ProtocoloUsb.IniciarDatalogger);
@@ -257,13 +239,11 @@ namespace InjecaoCompleta.Services.Connection
             return Requisitar(ProtocoloUsb.TestePullUp, null, progress).Dados;
         }
 
-        /// <exception cref="DeviceEFIConnectionException">Motivo SENHA: a senha atual não confere.</exception>
         public void TrocarSenha(byte[] senhaAtual, byte[] novaSenha)
         {
             Requisitar(Comando(ProtocoloUsb.TrocarSenha, senhaAtual.Length), senhaAtual.Concat(novaSenha).ToArray());
         }
 
-        /// <summary>O bloco de informações do produto (ProtocoloUsb.TamanhoProduto bytes).</summary>
         public byte[] LerProduto(IProgress<int> progress = null)
         {
             return Requisitar(ProtocoloUsb.LerProduto, null, progress).Dados;
@@ -281,14 +261,12 @@ namespace InjecaoCompleta.Services.Connection
             return Requisitar(ProtocoloUsb.LerBotao, Encoding.UTF8.GetBytes(senha)).Dados;
         }
 
-        /// <exception cref="DeviceEFIConnectionException">Motivo ErroSenhaErrada ou ErroSenhaPadrao.</exception>
         public void GravarBotao(string senha, byte[] botao)
         {
             var bytesSenha = Encoding.UTF8.GetBytes(senha);
             Requisitar(Comando(ProtocoloUsb.GravarBotao, bytesSenha.Length), bytesSenha.Concat(botao).ToArray());
         }
 
-        /// <exception cref="DeviceEFIConnectionException">Motivo ErroSenhaErrada.</exception>
         public void TrocarSenhaBotao(string senhaAtual, string novaSenha)
         {
             var bytesSenhaAtual = Encoding.UTF8.GetBytes(senhaAtual);
@@ -301,7 +279,6 @@ namespace InjecaoCompleta.Services.Connection
             Requisitar(modeloSonda == null ? Comando(ProtocoloUsb.IdCan, id) : Comando(ProtocoloUsb.IdCan, id, modeloSonda.Value));
         }
 
-        /// <summary>Reinicia o módulo: sai do tempo real e do modo boot; a RAM volta ao mapa ativo gravado.</summary>
         public void Reiniciar()
         {
             Requisitar(ProtocoloUsb.Reiniciar);

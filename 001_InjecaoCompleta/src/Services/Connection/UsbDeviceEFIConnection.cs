@@ -26,40 +26,24 @@ namespace InjecaoCompleta.Services.Connection
                 device.OpenEndpointWriter(ProtocoloUsb.EndpointEscrita));
         }
 
-        /// <summary>
-        /// Abre a ligação com o módulo ligado à USB.
-        /// </summary>
-        /// <returns>A ligação; null se nenhum módulo está ligado.</returns>
         public static UsbDeviceEFIConnection Abrir()
         {
             var device = UsbDevice.OpenUsbDevice(new UsbDeviceFinder(ProtocoloUsb.VendorId, ProtocoloUsb.ProductId));
             return device == null ? null : new UsbDeviceEFIConnection(device);
         }
 
-        /// <summary>
-        /// O canal cru com o módulo (DeviceConnectionStream).
-        /// </summary>
         public Stream Stream { get; }
 
-        /// <summary>
-        /// Envia uma linha de pedido; o '\n' que a termina é acrescentado aqui.
-        /// </summary>
         public void WriteToDevice(string command)
         {
             WriteToDevice(Encoding.ASCII.GetBytes(command + "\n"));
         }
 
-        /// <summary>
-        /// Envia bytes crus (os que seguem uma linha terminada por "#n").
-        /// </summary>
         public void WriteToDevice(byte[] command)
         {
             Stream.Write(command, 0, command.Length);
         }
 
-        /// <summary>
-        /// Lê uma linha de resposta, sem o '\n'.
-        /// </summary>
         public string ReadStringFromDevice()
         {
             var linha = new List<byte>();
@@ -71,9 +55,6 @@ namespace InjecaoCompleta.Services.Connection
             return Encoding.ASCII.GetString(linha.ToArray());
         }
 
-        /// <summary>
-        /// Lê os count bytes crus que seguem uma resposta terminada por "#count".
-        /// </summary>
         public byte[] ReadBytesFromDevice(int count, IProgress<int> progress = null)
         {
             var dados = new byte[count];
@@ -86,14 +67,6 @@ namespace InjecaoCompleta.Services.Connection
             return dados;
         }
 
-        /// <summary>
-        /// Faz um pedido ao módulo e espera a resposta.
-        /// </summary>
-        /// <param name="comando">O comando e seus argumentos, separados por espaço (sem "#n").</param>
-        /// <param name="dados">Bytes que seguem o pedido, ou null.</param>
-        /// <param name="progress">Porcentagem dos bytes enviados ou recebidos.</param>
-        /// <returns>Os valores depois do OK e os bytes que seguem a resposta.</returns>
-        /// <exception cref="DeviceEFIConnectionException">O módulo respondeu ERRO.</exception>
         public RespostaModulo Requisitar(string comando, byte[] dados = null, IProgress<int> progress = null)
         {
             lock (sync)
@@ -134,9 +107,6 @@ namespace InjecaoCompleta.Services.Connection
         }
     }
 
-    /// <summary>
-    /// A resposta OK de um pedido: seus valores e os bytes que a seguem (null se nenhum).
-    /// </summary>
     internal class RespostaModulo
     {
         public RespostaModulo(string[] valores, byte[] dados)

@@ -5,9 +5,6 @@ using LibUsbDotNet.Main;
 
 namespace InjecaoCompleta.Services.Connection
 {
-    /// <summary>
-    /// O canal USB com o módulo como Stream: o que se escreve vai ao endpoint de escrita, o que se lê vem do de leitura.
-    /// </summary>
     internal class UsbDeviceStream : Stream
     {
         private readonly UsbEndpointReader reader;
@@ -33,7 +30,6 @@ namespace InjecaoCompleta.Services.Connection
             set => throw new NotSupportedException();
         }
 
-        /// <summary>Lê o que o módulo enviou, até count bytes (ao menos um).</summary>
         public override int Read(byte[] buffer, int offset, int count)
         {
             Verificar(reader.Read(buffer, offset, count, ProtocoloUsb.Timeout, out var lidos));

@@ -2,9 +2,6 @@ using System;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
-    /// <summary>
-    /// Um alarme que o módulo ligou (AlarmOn).
-    /// </summary>
     public class AlarmEventArgs : EventArgs
     {
         public AlarmEventArgs(AlarmType alarm)

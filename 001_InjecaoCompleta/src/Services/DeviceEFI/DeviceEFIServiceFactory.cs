@@ -6,10 +6,6 @@ using LibUsbDotNet.DeviceNotify;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
-    /// <summary>
-    /// O serviço do módulo ligado: quando o módulo chega à USB (ou em ConnectUsbPortDevice) conecta-se a ele e avisa
-    /// ServiceAvailable; quando o módulo sai (ou o serviço é descartado) avisa ServiceUnavailable.
-    /// </summary>
     internal class DeviceEFIServiceFactory
     {
         private readonly object sync = new object();
@@ -24,22 +20,17 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         public static DeviceEFIServiceFactory Instance { get; } = new DeviceEFIServiceFactory();
 
-        /// <summary>O serviço do módulo conectado; null quando nenhum.</summary>
         public USBDeviceEFIService DeviceEFIService { get; private set; }
 
         public event EventHandler ServiceAvailable;
 
         public event EventHandler ServiceUnavailable;
 
-        /// <returns>Se há um módulo conectado pela USB (conecta-se ao que estiver ligado).</returns>
         public Task<bool> ConnectUsbPortDevice()
         {
             return Task.Run(() => Conectar());
         }
 
-        /// <summary>O cliente Bluetooth que procura o módulo.</summary>
-        /// <param name="novo">Descarta o cliente que já havia e cria outro.</param>
-        /// <exception cref="PlatformNotSupportedException">O computador não tem Bluetooth.</exception>
         public BluetoothClient GetBluetoothClient(bool novo)
         {
             if (novo || bluetoothClient == null)

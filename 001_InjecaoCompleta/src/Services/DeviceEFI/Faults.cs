@@ -3,9 +3,6 @@ using Microsoft.Practices.Prism.ViewModel;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
-    /// <summary>
-    /// As avarias registradas no módulo, pelos seus códigos, como lidas na última UpdateAvarias.
-    /// </summary>
     public class Faults : NotificationObject
     {
         private IReadOnlyList<byte> _codes = new byte[0];

@@ -1,8 +1,5 @@
 namespace InjecaoCompleta.Services.DeviceEFI
 {
-    /// <summary>
-    /// Andamento de GetDataloggersAsync: qual datalogger está sendo lido, de quantos, e a porcentagem lida dele.
-    /// </summary>
     public class GetDataloggersProgressInfo
     {
         public GetDataloggersProgressInfo(int datalogger, int count, int percentage)

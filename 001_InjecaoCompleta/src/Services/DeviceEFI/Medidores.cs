@@ -24,7 +24,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             private set { Set(ref _rotacao, value, nameof(Rotacao)); }
         }
 
-        /// <summary>Abertura da borboleta, em %.</summary>
         public decimal Tps
         {
             get { return _tps; }
@@ -38,7 +37,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             private set { Set(ref _map, value, nameof(Map)); }
         }
 
-        /// <summary>Lambda lida pela sonda.</summary>
         public decimal Sonda
         {
             get { return _sonda; }
@@ -51,14 +49,12 @@ namespace InjecaoCompleta.Services.DeviceEFI
             private set { Set(ref _tempMotor, value, nameof(TempMotor)); }
         }
 
-        /// <summary>Tensão da bateria, em V.</summary>
         public decimal Bateria
         {
             get { return _bateria; }
             private set { Set(ref _bateria, value, nameof(Bateria)); }
         }
 
-        /// <summary>Posição do motor de passo, em passos.</summary>
         public decimal MotorPasso
         {
             get { return _motorPasso; }

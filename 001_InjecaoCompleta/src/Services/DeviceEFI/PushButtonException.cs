@@ -2,9 +2,6 @@ using System;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
-    /// <summary>
-    /// O módulo recusou a senha do acessório de botões.
-    /// </summary>
     public class PushButtonException : Exception
     {
         public PushButtonException(PushButtonError error, Exception innerException)

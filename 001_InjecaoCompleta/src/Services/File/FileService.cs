@@ -81,13 +81,11 @@ namespace InjecaoCompleta.Services.File
             return Task.Run(() => System.IO.File.WriteAllBytes(filePath, Proteger(MapaBytes(mapaSfi, progress), password)));
         }
 
-        /// <exception cref="SenhaIncorretaException">A senha não é a que protegeu o arquivo.</exception>
         public SFI GetWithPassword(string filePath, string password)
         {
             return LerMapa(Desproteger(System.IO.File.ReadAllBytes(filePath), password, filePath), filePath, null);
         }
 
-        /// <exception cref="SenhaIncorretaException">A senha não é a que protegeu o arquivo.</exception>
         public Task<SFI> GetWithPasswordAsync(string filePath, IProgress<int> progress, string password)
         {
             return Task.Run(() => LerMapa(Desproteger(System.IO.File.ReadAllBytes(filePath), password, filePath), filePath, progress));
@@ -167,7 +165,6 @@ namespace InjecaoCompleta.Services.File
             }
         }
 
-        /// <exception cref="SenhaIncorretaException">A senha não é a que protegeu o arquivo.</exception>
         internal static byte[] Desproteger(byte[] arquivo, string senha, string filePath)
         {
             var sal = arquivo.Take(TamanhoSal).ToArray();

@@ -1,8 +1,5 @@
 namespace InjecaoCompleta.Services.File
 {
-    /// <summary>
-    /// O serviço de arquivos do programa: um só, para todas as telas.
-    /// </summary>
     public class FileServiceFactory
     {
         private static readonly FileServiceFactory _instance = new FileServiceFactory();

@@ -2,9 +2,6 @@ using System;
 
 namespace InjecaoCompleta.Services.File
 {
-    /// <summary>
-    /// A senha informada não é a que protegeu o arquivo.
-    /// </summary>
     public class SenhaIncorretaException : Exception
     {
         public SenhaIncorretaException(string filePath)

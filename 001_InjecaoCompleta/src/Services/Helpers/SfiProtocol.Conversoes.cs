@@ -243,7 +243,6 @@ namespace InjecaoCompleta.Services.Helpers
             return DoCampo(campo, 0, DivisorAjusteRapido);
         }
 
-        /// <summary>Correção em passos de <paramref name="passo"/> (0,1 = décimos).</summary>
         public static short CoerceCorrecaoDecimalBack(decimal correcao, decimal passo)
         {
             return (short)Math.Round(correcao / passo, MidpointRounding.AwayFromZero);
@@ -330,7 +329,6 @@ namespace InjecaoCompleta.Services.Helpers
             return (byte)ParaCampo(tempo, SomadorTempoControleTracaoPonto, DivisorTempoControleTracaoPonto);
         }
 
-        /// <summary>O tempo de troca é lido multiplicado por <see cref="TracaoTempoTrocaMultiplicador"/>.</summary>
         public static byte CoerceTracaoTempoTrocaBack(decimal tempo)
         {
             return (byte)Math.Round(tempo / TracaoTempoTrocaMultiplicador, MidpointRounding.AwayFromZero);
@@ -381,7 +379,6 @@ namespace InjecaoCompleta.Services.Helpers
             return (ushort)ParaCampo(tempo, SomadorTemposSaidaTemporizada, DivisorTemposSaidaTemporizadaV3);
         }
 
-        /// <summary>O mesmo campo em todas as versões; a versão fica para o chamador.</summary>
         public static byte CoerceParaquedasAcionamentoAposBack(decimal tempo, SemVersion versao)
         {
             return (byte)ParaCampo(tempo, SomadorParaquedasAcionamentoApos, DivisorParaquedasAcionamentoApos);
@@ -526,7 +523,6 @@ namespace InjecaoCompleta.Services.Helpers
 
         #region Temperaturas
 
-        /// <summary>Uma temperatura na unidade do usuário, em °C.</summary>
         private static decimal ParaCelsius(decimal temperatura)
         {
             return ParaCelsius(temperatura, InjecaoCompletaSettings.Default.TemperatureUnit);
@@ -537,7 +533,6 @@ namespace InjecaoCompleta.Services.Helpers
             return unidade == TemperatureUnits.Farenheit ? (temperatura - 32m) * 5m / 9m : temperatura;
         }
 
-        /// <summary>Uma temperatura em °C, na unidade do usuário.</summary>
         internal static decimal DeCelsius(decimal celsius)
         {
             return InjecaoCompletaSettings.Default.GetTemperature(celsius);

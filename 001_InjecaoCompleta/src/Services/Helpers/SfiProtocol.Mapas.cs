@@ -42,7 +42,6 @@ namespace InjecaoCompleta.Services.Helpers
                 .ToList();
         }
 
-        /// <summary>A escala fixa da bateria quando <paramref name="tensoes"/> é nulo.</summary>
         public static IList<Bateria> ConvertColunasBateria(decimal[] tensoes)
         {
             return (tensoes ?? TensoesBateria).Take(NumColunasBateria).Select(n => new Bateria(n)).ToList();
@@ -85,7 +84,6 @@ namespace InjecaoCompleta.Services.Helpers
                 (i, j) => new OperablePontoIgnicao(CoercePontoIgnicao(pontos[i, j])));
         }
 
-        /// <summary>Com as células de <paramref name="pontos"/> (divididas por mapas de cargas diferentes).</summary>
         public static IMapa<OperablePontoIgnicao, TCarga, TLinha> ConvertToMapaIgnicao<TCarga, TLinha>(IList<TLinha> linhas,
             IList<TCarga> colunas, OperablePontoIgnicao[,] pontos)
         {

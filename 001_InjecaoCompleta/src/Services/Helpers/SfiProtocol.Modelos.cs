@@ -9,10 +9,6 @@ using Semver;
 
 namespace InjecaoCompleta.Services.Helpers
 {
-    /// <summary>
-    /// As partes do modelo a partir dos campos lidos do equipamento: cada conversão desfaz o que SerializeSFI grava
-    /// para as mesmas propriedades.
-    /// </summary>
     internal static partial class SfiProtocol
     {
         public static SensorSonda ConvertToSensorSonda(byte configuracoes, byte configuracoes2, byte sondaModelo,
@@ -554,7 +550,6 @@ namespace InjecaoCompleta.Services.Helpers
                 pedal1OffsetAlto, pedal2OffsetBaixo, pedal2OffsetAlto, tps1OffsetBaixo, tps1OffsetAlto, tps2OffsetBaixo, tps2OffsetAlto);
         }
 
-        /// <summary>Como a conversão do formato SFI (SfiToS8000Protocol), mais os ganhos Kp, Ki e Kd.</summary>
         public static BorboletaConfiguracoesGerais ConvertToBorboletaConfiguracoesGerais(byte modoFuncionamento,
             byte tempoMaximaRotacao, byte forcaAtuacao, ushort rpmLimitadorRotacao, byte limiteAbertura,
             ushort[] relacaoPedalTps, ushort configuracoesBe, ushort kp, ushort ki, ushort kd, SemVersion versao)
@@ -939,7 +934,6 @@ namespace InjecaoCompleta.Services.Helpers
             return entrada;
         }
 
-        /// <summary>As pressões máximas que SerializeSFI grava para os sensores SPI.</summary>
         private static PressaoOption ConvertToPressaoOption(byte pressaoMaxima)
         {
             switch (pressaoMaxima)

@@ -17,7 +17,6 @@ namespace InjecaoCompleta.Services.Helpers
     {
         private static readonly FuncaoEntradaOption[] EntradasCompartilhadas = SfiProtocol.EntradasCompartilhadas;
 
-        /// <summary>As funções de saída do SFI (<see cref="CorrectFuncaoSaidaOption"/>) que cada grupo de saídas aceita.</summary>
         private static readonly FuncaoSaidaOption[] Saidas1To7Options = OpcoesSaida(OutputColorOption.Gray, 1, 7);
         private static readonly FuncaoSaidaOption[] Saida8Options = OpcoesSaida(OutputColorOption.Gray, 8, 8);
         private static readonly FuncaoSaidaOption[] Saidas9To11Options = OpcoesSaida(OutputColorOption.Gray, 9, 11);

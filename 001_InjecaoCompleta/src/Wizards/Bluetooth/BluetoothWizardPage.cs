@@ -2,10 +2,6 @@ using InTheHand.Net.Sockets;
 
 namespace InjecaoCompleta.Wizards.Bluetooth
 {
-    /// <summary>
-    /// A page of the Bluetooth pairing wizard: the module's device, chosen on the first page, passes to the next ones
-    /// through the wizard's context.
-    /// </summary>
     internal abstract class BluetoothWizardPage : WizardPage
     {
         public const string DeviceContextKey = "InjecaoCompleta.Wizards.Bluetooth.BluetoothWizardPage.Device";

@@ -6,9 +6,6 @@ using InTheHand.Net.Bluetooth;
 
 namespace InjecaoCompleta.Wizards.Bluetooth
 {
-    /// <summary>
-    /// Pairs the computer with the module's device; Next is allowed once paired, PairCommand tries again.
-    /// </summary>
     internal class PairDeviceWizardPage : BluetoothWizardPage
     {
         private string _title = string.Empty;

@@ -4,9 +4,6 @@ using System.Linq;
 
 namespace InjecaoCompleta.Wizards.NewMap
 {
-    /// <summary>
-    /// The camshaft's graduation (valve timing): low, medium or high.
-    /// </summary>
     public class ComandoValvulasWizardPage : WizardPage
     {
         public const string GraduacaoContextKey =

@@ -4,11 +4,6 @@ using UIInteractionService.Interfaces;
 
 namespace InjecaoCompleta.Wizards.NewMap
 {
-    /// <summary>
-    /// The new-map wizard: asks the fuel, the injectors' flow, the injection sequence, the valve timing and the
-    /// compression; the caller then builds the map from the base files those answers name. The map itself is in
-    /// Context under MapaContextKey. ForceCreateMapCommand leaves the wizard asking for the map without its answers.
-    /// </summary>
     public class SFIWizard : Wizard
     {
         public const string MapaContextKey = "InjecaoCompleta.Wizards.NewMap.SFIWizard.MapaContextKey";
@@ -23,9 +18,6 @@ namespace InjecaoCompleta.Wizards.NewMap
             Start(new SFIWizardPage());
         }
 
-        /// <summary>
-        /// The user left the wizard asking for the map anyway: it is created without the base files.
-        /// </summary>
         public bool IsForceCreateMap
         {
             get { return _isForceCreateMap; }

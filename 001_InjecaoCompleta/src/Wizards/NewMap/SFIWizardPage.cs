@@ -4,9 +4,6 @@ using System.Linq;
 
 namespace InjecaoCompleta.Wizards.NewMap
 {
-    /// <summary>
-    /// The new-map wizard's first page: the fuel the engine burns.
-    /// </summary>
     public class SFIWizardPage : WizardPage
     {
         public const string TipoCombustivelContextKey =

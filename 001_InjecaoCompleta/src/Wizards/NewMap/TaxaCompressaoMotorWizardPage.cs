@@ -4,9 +4,6 @@ using System.Linq;
 
 namespace InjecaoCompleta.Wizards.NewMap
 {
-    /// <summary>
-    /// The engine's compression ratio: low, medium or high. The wizard's last page.
-    /// </summary>
     public class TaxaCompressaoMotorWizardPage : WizardPage
     {
         public const string TaxaCompressaoMotorContextKey =

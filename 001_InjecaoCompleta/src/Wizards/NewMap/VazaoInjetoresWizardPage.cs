@@ -4,9 +4,6 @@ using System.Linq;
 
 namespace InjecaoCompleta.Wizards.NewMap
 {
-    /// <summary>
-    /// The injectors' flow: low, medium or high.
-    /// </summary>
     public class VazaoInjetoresWizardPage : WizardPage
     {
         public const string VazaoInjetoresContextKey =

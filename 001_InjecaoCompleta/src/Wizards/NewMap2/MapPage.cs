@@ -3,9 +3,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {
-    /// <summary>
-    /// Custom harness, first step: the input of the external MAP sensor, if any.
-    /// </summary>
     internal class MapPage : CfgEntradasPage
     {
         public MapPage()

@@ -3,9 +3,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {
-    /// <summary>
-    /// The outputs of the idle stepper motor's coils.
-    /// </summary>
     internal class MotorPassoPage : CfgSaidaPage
     {
         public MotorPassoPage()

@@ -2,9 +2,6 @@ using System.Windows.Media;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {
-    /// <summary>
-    /// The idle actuator: solenoid or stepper motor; the output pages read it from the context.
-    /// </summary>
     internal class SensoresAtuadoresPage : NewMap2WizardPage
     {
         public const string AtuadorLentaContextKey = "t8000.Wizards.NewMap2.SensoresAtuadoresPage.AtuadorLenta";

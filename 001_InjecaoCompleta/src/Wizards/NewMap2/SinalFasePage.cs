@@ -3,9 +3,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {
-    /// <summary>
-    /// The camshaft phase signal of the map; the ignition page reads it from the context.
-    /// </summary>
     internal class SinalFasePage : NewMap2WizardPage
     {
         public const string SinalFaseContextKey = "InjecaoCompleta.Wizards.NewMap2.SinalFasePage";

@@ -2,9 +2,6 @@ using System.Windows.Media;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {
-    /// <summary>
-    /// The rotation signal: the sensor of the trigger wheel.
-    /// </summary>
     internal class SinalRpmPage : NewMap2WizardPage
     {
         public SinalRpmPage()

@@ -3,9 +3,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Wizards.NewMap2
 {
-    /// <summary>
-    /// The output of the idle solenoid.
-    /// </summary>
     internal class SolenoideLentaPage : CfgSaidaPage
     {
         public SolenoideLentaPage()
