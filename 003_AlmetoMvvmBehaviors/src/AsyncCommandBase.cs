@@ -3,10 +3,6 @@ using System.Threading.Tasks;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>
-    /// Runs an asynchronous body: the command cannot execute while the body runs; progress reports reach onProgress
-    /// on the caller's context; afterwards the command calls the finish action, or onError when the body threw.
-    /// </summary>
     public abstract class AsyncCommandBase<TProgress> : CommandBase
     {
         private readonly Action<TProgress> _onProgress;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>AsyncDelegateCommand whose body and condition take the command parameter.</summary>
     public class AsyncDelegateWithParameterCommand<TParameter, TProgress> : AsyncCommandBase<TProgress>
     {
         private readonly Func<TParameter, IProgress<TProgress>, Task> _execute;

@@ -6,11 +6,6 @@ using System.Linq.Expressions;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>
-    /// The deep counterpart of CollectionItemObserver: calls a handler with the item when the value at the end of a
-    /// property path of an item (n => n.A.B) changes, for the items in the collection now and those added later;
-    /// items removed are no longer followed.
-    /// </summary>
     public class CollectionItemDeepObserver<TCollection, TItem>
         where TCollection : IEnumerable<TItem>, INotifyCollectionChanged
     {

@@ -6,10 +6,6 @@ using System.ComponentModel;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>
-    /// Keeps one PropertyObserver, made by ObserverFactory, for each item of the collection:
-    /// items added get one, items removed lose theirs.
-    /// </summary>
     public class CollectionItemObserver<TCollection, TItem>
         where TCollection : IEnumerable<TItem>, INotifyCollectionChanged
         where TItem : INotifyPropertyChanged
@@ -31,7 +27,6 @@ namespace Almeto.Mvvm
             ObserverFactory = observerFactory;
         }
 
-        /// <summary>Makes the observer of an item; setting it observes the items already in the collection again.</summary>
         public Func<TItem, PropertyObserver<TItem>> ObserverFactory
         {
             get { return _observerFactory; }

@@ -3,7 +3,6 @@ using System.Windows.Input;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>The ICommand part the commands share; the owner calls CallRaiseCanExecuteChanged when CanExecute may have changed.</summary>
     public abstract class CommandBase : ICommand
     {
         public event EventHandler CanExecuteChanged;

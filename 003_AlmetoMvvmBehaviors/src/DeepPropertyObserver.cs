@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>Calls listeners when the value at the end of a property path of the source (n => n.A.B.C) changes.</summary>
     public class DeepPropertyObserver
     {
         private readonly object _source;

@@ -6,10 +6,6 @@ using System.Windows.Media.Imaging;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>
-    /// Converts an enum value to the image of its EnumIconAttribute, so that a binding of the value to an
-    /// ImageSource shows the icon. Conversions to and from strings stay those of the enum.
-    /// </summary>
     public class EnumIconTypeConverter : EnumConverter
     {
         public EnumIconTypeConverter(Type type)

@@ -5,10 +5,6 @@ using System.Reflection;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>
-    /// Keeps a target property equal to a source expression: every property path of the source expression
-    /// (this.A.B, ...) is followed, and when one changes the source is evaluated again and written to the target.
-    /// </summary>
     public class PropertyBridge
     {
         private readonly List<PropertyPathListener> _listeners = new List<PropertyPathListener>();
@@ -49,7 +45,6 @@ namespace Almeto.Mvvm
             }
         }
 
-        /// <summary>Finds the longest member chains that start from a captured object (the closure's this).</summary>
         private class PathFinder : ExpressionVisitor
         {
             private readonly PropertyBridge _bridge;

@@ -5,8 +5,6 @@ namespace Almeto.Mvvm
 {
     public static class PropertyBridgeFactory
     {
-        /// <summary>Bridges source to target (both read in the owner, as in () => this.A.B).</summary>
-        /// <param name="updateNow">Writes the source to the target at once.</param>
         public static PropertyBridge CreatePropertyBridge<TOwner, TValue>(TOwner owner,
             Expression<Func<TValue>> target, Expression<Func<TValue>> source, bool updateNow)
         {

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>Sets a backing field and raises the change through the owner's raise action when the value differs.</summary>
     public class PropertyNotifier
     {
         private readonly Action<string> _raisePropertyChanged;
@@ -14,8 +13,6 @@ namespace Almeto.Mvvm
             _raisePropertyChanged = raisePropertyChanged;
         }
 
-        /// <param name="onChanged">Called with (old, new) after the change is raised.</param>
-        /// <param name="onChanging">Called with (old, new) before the field is set.</param>
         public bool SetAndRaiseIfNecessary<T>(ref T field, T value, Action<T, T> onChanged = null, Action<T, T> onChanging = null, [CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value))

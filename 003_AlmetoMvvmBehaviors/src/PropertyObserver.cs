@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>Calls the handlers registered for a property of the source when the source raises that property.</summary>
     public class PropertyObserver<T> where T : INotifyPropertyChanged
     {
         private readonly T _source;

@@ -6,10 +6,6 @@ using System.Reflection;
 
 namespace Almeto.Mvvm
 {
-    /// <summary>
-    /// Follows a chain of members (a.B.C.D) from a root object: listens to PropertyChanged of every object along
-    /// the chain and calls back when any link changes, moving its listening to the objects now on the chain.
-    /// </summary>
     internal class PropertyPathListener
     {
         private readonly object _root;
@@ -27,7 +23,6 @@ namespace Almeto.Mvvm
             Listen(0);
         }
 
-        /// <summary>The members of a chain such as n.A.B.C, read from the root outwards; null if the expression is no chain.</summary>
         public static List<MemberInfo> GetChain(Expression expression, out Expression root)
         {
             var members = new List<MemberInfo>();
@@ -50,7 +45,6 @@ namespace Almeto.Mvvm
             }
         }
 
-        /// <summary>The value at the end of the chain, or null when a link is null.</summary>
         public object GetValue()
         {
             var value = _root;

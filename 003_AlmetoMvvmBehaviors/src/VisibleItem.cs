@@ -1,6 +1,5 @@
 namespace Almeto.Mvvm
 {
-    /// <summary>A content with a visibility flag that a view can bind to.</summary>
     public class VisibleItem<T> : PropertyNotificationObject
     {
         private T _content;

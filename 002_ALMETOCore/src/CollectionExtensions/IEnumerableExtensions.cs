@@ -6,7 +6,6 @@ namespace CollectionExtensions
 {
     public static class IEnumerableExtensions
     {
-        /// <summary>Whether any item of the sequence, whatever its item type, equals value.</summary>
         public static bool Contains(this IEnumerable source, object value)
         {
             foreach (var item in source)

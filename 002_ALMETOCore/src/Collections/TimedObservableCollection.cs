@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 
 namespace Almeto.Collections
 {
-    /// <summary>An item that stays in a TimedObservableCollection for Duracao.</summary>
     public class TimedItem<T>
     {
         public TimedItem(T item, TimeSpan duracao)

@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Injection angle (degrees): the cell of the injection angle map.</summary>
     [Serializable]
     public class AnguloInjecao : ModelBase
     {

@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Core
 {
-    /// <summary>Battery voltage (V): a column of the battery correction map.</summary>
     [Serializable]
     public class Bateria : ModelBase, IOperable, IEquatable<Bateria>
     {

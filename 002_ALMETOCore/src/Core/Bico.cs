@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Injector number (from 1): a column of an injection sequence table.</summary>
     [Serializable]
     public class Bico : ModelBase
     {

@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Ignition coil number (from 1): a column of the ignition sequence table.</summary>
     [Serializable]
     public class Bobina : ModelBase
     {

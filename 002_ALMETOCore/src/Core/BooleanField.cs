@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>A yes/no setting that notifies its changes (e.g. a cell of an injection or ignition sequence table).</summary>
     [Serializable]
     public class BooleanField : ModelBase
     {

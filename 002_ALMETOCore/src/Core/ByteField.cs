@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>A byte setting with its limits and default; a value outside [Minimo, Maximo] is reported. IsOffable: the setting can be switched off.</summary>
     [Serializable]
     public class ByteField : ModelBase
     {

@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Core
 {
-    /// <summary>Load point of the nitro injection correction map, as the module stores it.</summary>
     [Serializable]
     public class CargaCorrecaoNitro : ModelBase, IOperable, IEquatable<CargaCorrecaoNitro>
     {

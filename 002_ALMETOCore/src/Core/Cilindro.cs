@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Cylinder number (from 1), as a firing order lists it.</summary>
     [Serializable]
     public class Cilindro
     {

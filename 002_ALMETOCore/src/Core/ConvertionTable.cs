@@ -3,11 +3,9 @@ using System.Collections.ObjectModel;
 
 namespace ALMETO.Core
 {
-    /// <summary>A sensor's conversion table: points (Valor1, e.g. a voltage → Valor2, e.g. a temperature).</summary>
     [Serializable]
     public class ConvertionTable : ObservableCollection<ConvertionTableItem>
     {
-        /// <summary>Takes the values of the other table point by point (the tables keep their own items).</summary>
         public void CopyValuesFrom(ConvertionTable other)
         {
             for (var i = 0; i < Count && i < other.Count; i++)

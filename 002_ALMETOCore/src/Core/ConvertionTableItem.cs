@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>A point of a conversion table; Valor1 may go from MinValor1 to MaxValor1.</summary>
     [Serializable]
     public class ConvertionTableItem : ModelBase
     {

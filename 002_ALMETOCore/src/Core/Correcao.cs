@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Injection correction (%): the cell of a correction map.</summary>
     [Serializable]
     public class Correcao : ModelBase
     {

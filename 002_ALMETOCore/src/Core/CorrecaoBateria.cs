@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Injection time added at a battery voltage (ms): the cell of the battery correction map.</summary>
     [Serializable]
     public class CorrecaoBateria : ModelBase
     {

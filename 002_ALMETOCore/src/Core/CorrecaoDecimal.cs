@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Injection correction with decimals (%): the cell of a quick-adjust map.</summary>
     [Serializable]
     public class CorrecaoDecimal : ModelBase
     {

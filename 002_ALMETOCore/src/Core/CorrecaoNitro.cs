@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Core
 {
-    /// <summary>Nitro injection correction as the module stores it (one byte): the cell of the nitro correction map.</summary>
     [Serializable]
     public class CorrecaoNitro : ModelBase, IOperable, IEquatable<CorrecaoNitro>
     {

@@ -5,12 +5,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Core
 {
-    /// <summary>
-    /// An axis of maps (the axis values that several maps share). While the value check is on, a value that leaves
-    /// [Minimo, Maximo] or stops the axis from rising strictly (each value above the one before it) is rejected:
-    /// the value it had is put back. DisableValueCheck lets a whole axis be copied value by value, through states
-    /// out of order; EnableValueCheck takes the values as they are then.
-    /// </summary>
     public class Escala<T>
         where T : class, IOperable, INotifyPropertyChanged
     {
@@ -91,7 +85,6 @@ namespace ALMETO.Core
         }
     }
 
-    /// <summary>Rotation axis (rpm): from 0 up to what the module stores in 16 bits.</summary>
     public class EscalaRPM : Escala<RPM>
     {
         public EscalaRPM(IEnumerable<RPM> valores)

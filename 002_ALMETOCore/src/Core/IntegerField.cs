@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>An integer setting that notifies its changes (e.g. one position of a sequence).</summary>
     [Serializable]
     public class IntegerField : ModelBase
     {

@@ -83,7 +83,6 @@ namespace ALMETO.Core
             return _linhas.FirstOrDefault(n => igual(n.Linha, linha));
         }
 
-        /// <summary>The same object (for a value type, an equal value).</summary>
         private static bool Mesmo<T>(T a, T b)
         {
             return typeof(T).IsValueType ? EqualityComparer<T>.Default.Equals(a, b) : ReferenceEquals(a, b);

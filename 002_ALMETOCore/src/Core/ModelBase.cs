@@ -62,7 +62,6 @@ namespace ALMETO.Core
             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
-        /// <summary>Reports the property when value is outside [minimo, maximo] (the message gives the default); clears the report otherwise.</summary>
         protected void ValidateRange<T>(Expression<Func<T>> propertyExpression, T value, T minimo, T maximo, T padrao, ErrorLevel level = ErrorLevel.High)
             where T : IComparable<T>
         {
@@ -77,7 +76,6 @@ namespace ALMETO.Core
             }
         }
 
-        /// <summary>Reports the property when value is not one of the enum's named values; clears the report otherwise.</summary>
         protected void ValidateEnum<T>(Expression<Func<T>> propertyExpression, T value)
             where T : struct
         {

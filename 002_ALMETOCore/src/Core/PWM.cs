@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Core
 {
-    /// <summary>PWM duty cycle (%): the cell of a PWM map.</summary>
     [Serializable]
     public class PWM : ModelBase, IOperable, IEquatable<PWM>
     {

@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Ignition advance (degrees): the cell of an ignition map.</summary>
     [Serializable]
     public class PontoIgnicao : ModelBase
     {

@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Core
 {
-    /// <summary>Engine speed (rpm): a row or column of a map.</summary>
     [Serializable]
     public class RPM : ModelBase, IOperable, IEquatable<RPM>
     {

@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Step (from 1) of an injection or ignition sequence: a row of a sequence table.</summary>
     [Serializable]
     public class Sequencia : ModelBase
     {

@@ -3,7 +3,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Core
 {
-    /// <summary>Throttle position (%): a column of a map.</summary>
     [Serializable]
     public class TPS : ModelBase, IOperable, IEquatable<TPS>
     {

@@ -2,7 +2,6 @@ using System;
 
 namespace ALMETO.Core
 {
-    /// <summary>Injection time (ms): the cell of an injection map.</summary>
     [Serializable]
     public class TempoInjecao : ModelBase
     {

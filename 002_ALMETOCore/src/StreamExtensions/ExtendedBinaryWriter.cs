@@ -44,7 +44,6 @@ namespace StreamExtensions
             WriteArray(values);
         }
 
-        /// <summary>Writes the elements in row-major order (the order foreach gives for any rank).</summary>
         private void WriteArray(Array values)
         {
             foreach (var value in values)

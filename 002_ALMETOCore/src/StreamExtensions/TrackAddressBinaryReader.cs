@@ -28,7 +28,6 @@ namespace StreamExtensions
             get { return _enderecos; }
         }
 
-        /// <summary>Bytes of the field (of one element of an array) read under each path.</summary>
         public IReadOnlyDictionary<string, int> Tamanhos
         {
             get { return _tamanhos; }
@@ -49,10 +48,6 @@ namespace StreamExtensions
             return string.Format("{0}[{1}]", path, index);
         }
 
-        /// <summary>
-        /// The path of an element of an array read in several dimensions under path: NomeCampo[Indice1 * Indice1Length +
-        /// Indice2] (row-major, with the lengths of that read); one index gives CreatePath(path, index).
-        /// </summary>
         public string CreatePath(string path, params int[] indices)
         {
             var posicao = indices[0];
@@ -148,8 +143,6 @@ namespace StreamExtensions
             return Track(path, length1 * length2 * length3, 2, () => ReadUshorts(length1, length2, length3));
         }
 
-        /// <param name="count">Elements read under the path: above 1, each is recorded as path[i] too.</param>
-        /// <param name="size">Bytes of one element.</param>
         private T Track<T>(string path, int count, int size, Func<T> read)
         {
             var endereco = BaseStream.Position;

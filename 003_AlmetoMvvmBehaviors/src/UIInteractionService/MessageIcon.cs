@@ -1,8 +1,5 @@
 namespace UIInteractionService.Interfaces
 {
-    /// <summary>
-    /// The icon shown with a message.
-    /// </summary>
     public enum MessageIcon
     {
         Information,

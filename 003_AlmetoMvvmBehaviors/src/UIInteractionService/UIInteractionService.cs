@@ -4,10 +4,6 @@ using UIInteractionService.Interfaces;
 
 namespace UIInteractionService.Implementation
 {
-    /// <summary>
-    /// IUIInteractionService over WPF: message boxes owned by the application's main window and the system's file
-    /// dialogs.
-    /// </summary>
     public class UIInteractionService : IUIInteractionService
     {
         public void ShowMessage(string title, string msg, MessageIcon icon)

@@ -1,6 +1,5 @@
 namespace Almeto.Wpf.Graph
 {
-    // A channel as the datalogger view shows it.
     public class CanalViewModel
     {
         public CanalViewModel(ICanal canalModel)

@@ -29,7 +29,6 @@ namespace Almeto.Wpf.Graph
 
         public override double MaxInst => _instantes.Count == 0 ? 0 : _instantes[_instantes.Count - 1];
 
-        // Puts the sample in its place by instant (after the samples of the same instant).
         public void Add(double instante, TRaw valor)
         {
             int indice = PrimeiroDepois(instante);
@@ -75,7 +74,6 @@ namespace Almeto.Wpf.Graph
             return indice < 0 ? 0 : indice;
         }
 
-        // The index of the first sample after the instant (binary search over the ordered instants).
         private int PrimeiroDepois(double instante)
         {
             int inicio = 0;

@@ -1,6 +1,5 @@
 namespace Almeto.Wpf.Graph
 {
-    // A recorded datalogger, as the list of dataloggers names it.
     public interface IDatalogger
     {
         string Name { get; }

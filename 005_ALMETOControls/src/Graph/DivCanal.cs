@@ -1,6 +1,5 @@
 namespace Almeto.Wpf.Graph
 {
-    // A channel of signed 16-bit samples shown as raw / div.
     public class DivCanal : ConvertGenericCanal<short, double>
     {
         private readonly double _div;
@@ -18,7 +17,6 @@ namespace Almeto.Wpf.Graph
         }
     }
 
-    // A channel of unsigned 16-bit samples shown as (raw + sum) / div.
     public class SumDivCanal : ConvertGenericCanal<ushort, double>
     {
         private readonly double _sum;

@@ -5,8 +5,6 @@ using Almeto.Mvvm;
 
 namespace Almeto.Wpf.Graph
 {
-    // The part of a channel that does not depend on how its samples are kept: name, target, fixed step and the
-    // notifications; the samples and the lookups come from the subclass.
     public abstract class GenericCanalBase<T> : PropertyNotificationObject, IGenericCanal<T>
     {
         private string _nome;

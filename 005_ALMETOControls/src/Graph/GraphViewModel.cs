@@ -3,8 +3,6 @@ using Almeto.Mvvm;
 
 namespace Almeto.Wpf.Graph
 {
-    // The ranges and annotations of a graph: values on the vertical axis, instants on the horizontal one, and the
-    // part of the instants in view.
     public class GraphViewModel : PropertyNotificationObject
     {
         private decimal _minimoValor;
@@ -48,7 +46,6 @@ namespace Almeto.Wpf.Graph
             set { SetAndRaiseIfNecessary(ref _visible, value); }
         }
 
-        // What the graph draws over the series (the maps of a map graph, for one).
         public ObservableCollection<object> Annotations { get; private set; }
     }
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 namespace Almeto.Wpf.Graph
 {
-    // A datalogger channel: the samples of one sensor over time.
     public interface ICanal : IEnumerable<ISensorData>, INotifyPropertyChanged, INotifyCollectionChanged
     {
         // The value at the instant: the one of the last sample at or before it.
@@ -16,12 +15,10 @@ namespace Almeto.Wpf.Graph
 
         string Nome { get; set; }
 
-        // The step between samples when they come at a fixed rate; null when they do not.
         double? FixedStep { get; set; }
 
         SensorTarget Target { get; set; }
 
-        // The instants of the first and of the last sample.
         double MinInst { get; }
 
         double MaxInst { get; }

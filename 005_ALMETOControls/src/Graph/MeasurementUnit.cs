@@ -13,7 +13,6 @@ namespace Almeto.Wpf.Graph
     {
     }
 
-    // A unit that does not follow the user's choice of units (rpm, v, %, ms, ...).
     public class UnexchangedUnit : MeasurementUnit
     {
         public UnexchangedUnit()

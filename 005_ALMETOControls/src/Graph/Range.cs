@@ -1,6 +1,5 @@
 namespace Almeto.Wpf.Graph
 {
-    // A span of a graph axis.
     public class Range
     {
         public Range(decimal min, decimal max)

@@ -3,7 +3,6 @@ using ALMETO.Core;
 
 namespace ALMETO.Infrastructure.Models
 {
-    /// <summary>AnguloInjecao that map views operate on through IOperable (Value is Angulo).</summary>
     [Serializable]
     public class OperableAnguloInjecao : AnguloInjecao, IOperable, IEquatable<OperableAnguloInjecao>
     {

@@ -3,7 +3,6 @@ using ALMETO.Core;
 
 namespace ALMETO.Infrastructure.Models
 {
-    /// <summary>Correcao that map views operate on through IOperable (Value is Porcentagem).</summary>
     [Serializable]
     public class OperableCorrecao : Correcao, IOperable, IEquatable<OperableCorrecao>
     {

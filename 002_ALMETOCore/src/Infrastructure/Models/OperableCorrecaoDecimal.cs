@@ -3,7 +3,6 @@ using ALMETO.Core;
 
 namespace ALMETO.Infrastructure.Models
 {
-    /// <summary>CorrecaoDecimal that map views operate on through IOperable (Value is Porcentagem).</summary>
     [Serializable]
     public class OperableCorrecaoDecimal : CorrecaoDecimal, IOperable, IEquatable<OperableCorrecaoDecimal>
     {

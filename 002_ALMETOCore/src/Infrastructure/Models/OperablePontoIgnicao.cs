@@ -3,7 +3,6 @@ using ALMETO.Core;
 
 namespace ALMETO.Infrastructure.Models
 {
-    /// <summary>PontoIgnicao that map views operate on through IOperable (Value is Ponto).</summary>
     [Serializable]
     public class OperablePontoIgnicao : PontoIgnicao, IOperable, IEquatable<OperablePontoIgnicao>
     {

@@ -3,7 +3,6 @@ using ALMETO.Core;
 
 namespace ALMETO.Infrastructure.Models
 {
-    /// <summary>Lambda target: the cell of the closed-loop (sonda) maps.</summary>
     [Serializable]
     public class OperableSonda : ModelBase, IOperable, IEquatable<OperableSonda>
     {

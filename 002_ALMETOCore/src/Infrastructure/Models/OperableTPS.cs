@@ -3,7 +3,6 @@ using ALMETO.Core;
 
 namespace ALMETO.Infrastructure.Models
 {
-    /// <summary>Throttle position (%) as the cell of a map (pedal to throttle, idle throttle opening).</summary>
     [Serializable]
     public class OperableTPS : TPS
     {

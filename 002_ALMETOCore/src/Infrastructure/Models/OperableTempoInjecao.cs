@@ -5,10 +5,6 @@ using ValidationHelpers;
 
 namespace ALMETO.Infrastructure.Models
 {
-    /// <summary>
-    /// Injection time cell that map views operate on through IOperable (Value is Tempo). While ValidatePorcentagem
-    /// is on, a time longer than the engine cycle at RotationForDutyCicle (over 100 % duty cycle) is reported on Tempo.
-    /// </summary>
     [Serializable]
     public class OperableTempoInjecao : TempoInjecao, IOperable, IEquatable<OperableTempoInjecao>
     {

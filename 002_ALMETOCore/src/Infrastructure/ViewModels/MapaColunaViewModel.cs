@@ -2,7 +2,6 @@ using Almeto.Mvvm;
 
 namespace ALMETO.Infrastructure.ViewModels
 {
-    /// <summary>A column of a map view: its load value (ModelObject) and whether the view shows it.</summary>
     public class MapaColunaViewModel<TCarga> : PropertyNotificationObject
     {
         private bool _isVisible = true;

@@ -5,10 +5,6 @@ using Almeto.Mvvm;
 
 namespace ALMETO.Infrastructure.ViewModels
 {
-    /// <summary>
-    /// A cell of a map view: the cell's data (ModelObject), its row and column, and its value, which it raises as
-    /// changed when the data's value changes or the map puts other data in the cell.
-    /// </summary>
     public class MapaItemViewModel<TData, TCarga, TLinha> : PropertyNotificationObject
         where TData : ModelBase, IOperable
     {
@@ -36,7 +32,6 @@ namespace ALMETO.Infrastructure.ViewModels
             get { return _item.Linha; }
         }
 
-        /// <summary>The column of the cell in the map view.</summary>
         public MapaColunaViewModel<TCarga> Coluna { get; internal set; }
 
         public decimal Value

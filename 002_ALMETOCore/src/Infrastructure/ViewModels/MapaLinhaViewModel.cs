@@ -4,7 +4,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Infrastructure.ViewModels
 {
-    /// <summary>A row of a map view: its row value (Linha) and its cells in column order.</summary>
     public class MapaLinhaViewModel<TData, TCarga, TLinha>
         where TData : ModelBase, IOperable
     {

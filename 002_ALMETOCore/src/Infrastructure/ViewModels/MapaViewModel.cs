@@ -8,10 +8,6 @@ using Almeto.Mvvm;
 
 namespace ALMETO.Infrastructure.ViewModels
 {
-    /// <summary>
-    /// View model of a map (IMapa): its columns (the load axis of the first row), its rows with an item per cell, the
-    /// lowest and the highest value set in its cells (kept as the cells change), and how its view and graph show it.
-    /// </summary>
     public class MapaViewModel<TData, TCarga, TLinha> : PropertyNotificationObject, IMapaViewModel
         where TData : ModelBase, IOperable
     {
@@ -55,15 +51,12 @@ namespace ALMETO.Infrastructure.ViewModels
 
         public ObservableCollection<MapaLinhaViewModel<TData, TCarga, TLinha>> Linhas { get; private set; }
 
-        /// <summary>The lowest value set in the map's cells.</summary>
         public SettedValue MinimumSettedValue { get; private set; }
 
-        /// <summary>The highest value set in the map's cells.</summary>
         public SettedValue MaximumSettedValue { get; private set; }
 
         public PaintingModeViewModel PaintingMode { get; private set; }
 
-        /// <summary>Short name of the map in its view and graph.</summary>
         public string Description
         {
             get { return _description; }
@@ -76,33 +69,28 @@ namespace ALMETO.Infrastructure.ViewModels
             set { SetAndRaiseIfNecessary(ref _isSelected, value); }
         }
 
-        /// <summary>The map's rows are simplified (not one per rotation of the module's axis).</summary>
         public bool IsSimplificadoLinhas
         {
             get { return _isSimplificadoLinhas; }
             set { SetAndRaiseIfNecessary(ref _isSimplificadoLinhas, value); }
         }
 
-        /// <summary>The item of a cell; a map of a particular kind of cell gives its own.</summary>
         protected virtual MapaItemViewModel<TData, TCarga, TLinha> CreateItem(IMapaItem<TData, TCarga, TLinha> mapaItem)
         {
             return new MapaItemViewModel<TData, TCarga, TLinha>(mapaItem);
         }
 
-        /// <summary>Stops following the lowest and highest values while many cells change (a whole map being copied).</summary>
         public void DisableMaxAndMinVerification()
         {
             _maxAndMinVerificationDisabled = true;
         }
 
-        /// <summary>Follows the lowest and highest values again, taking them from the cells as they are now.</summary>
         public void EnableMaxAndMinVerification()
         {
             _maxAndMinVerificationDisabled = false;
             RefreshSettedValues();
         }
 
-        /// <summary>Shows the rows in the reverse order (the highest row value on top, or back).</summary>
         public void InverterLinhas()
         {
             for (var i = 0; i < Linhas.Count - 1; i++)

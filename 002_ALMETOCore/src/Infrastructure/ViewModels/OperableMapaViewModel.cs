@@ -5,10 +5,6 @@ using ALMETO.Infrastructure.Models;
 
 namespace ALMETO.Infrastructure.ViewModels
 {
-    /// <summary>
-    /// View model of a map whose cells are operated on as values (IOperable): besides the map view it keeps a restore
-    /// point, the cells' values at the moment it was marked (when the map was loaded).
-    /// </summary>
     public class OperableMapaViewModel<TData, TCarga, TLinha> : MapaViewModel<TData, TCarga, TLinha>
         where TData : ModelBase, IOperable
     {
@@ -20,7 +16,6 @@ namespace ALMETO.Infrastructure.ViewModels
             MarkRestorePoint();
         }
 
-        /// <summary>Keeps the cells' values as they are now.</summary>
         public void MarkRestorePoint()
         {
             _restorePoint = Itens().Select(n => n.Value).ToList();

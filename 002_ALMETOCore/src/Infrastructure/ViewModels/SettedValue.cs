@@ -2,7 +2,6 @@ using Almeto.Mvvm;
 
 namespace ALMETO.Infrastructure.ViewModels
 {
-    /// <summary>A value that a map view keeps up to date (the lowest or the highest value set in its cells).</summary>
     public class SettedValue : PropertyNotificationObject
     {
         private decimal _value;
