@@ -12,7 +12,6 @@ namespace InTheHand.Net.Sockets
 {
     public class BluetoothClient
     {
-        /// <summary>The name the stand-in module announces.</summary>
         public const string ModuleName = "Almeto SFI";
 
         public IAsyncResult BeginDiscoverDevices(int maxDevices, bool authenticated, bool remembered, bool unknown,

@@ -12,10 +12,6 @@ namespace InTheHand.Net.Bluetooth
     {
         private static readonly HashSet<BluetoothAddress> paired = new HashSet<BluetoothAddress>();
 
-        /// <summary>
-        /// Pairs with the device; pin null lets the system ask the user or use simple pairing.
-        /// </summary>
-        /// <returns>false when no device with that address is in range</returns>
         public static bool PairRequest(BluetoothAddress device, string pin)
         {
             if (!BluetoothClient.DevicesInRange().Any(n => n.DeviceAddress == device))

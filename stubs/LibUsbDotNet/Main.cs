@@ -16,13 +16,11 @@ namespace LibUsbDotNet.Main
         public int Pid { get; }
     }
 
-    /// <summary>IN endpoints (device to host).</summary>
     public enum ReadEndpointID : byte
     {
         Ep01 = 0x81
     }
 
-    /// <summary>OUT endpoints (host to device).</summary>
     public enum WriteEndpointID : byte
     {
         Ep01 = 0x01

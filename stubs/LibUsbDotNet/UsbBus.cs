@@ -7,9 +7,6 @@ using LibUsbDotNet.DeviceNotify;
 
 namespace LibUsbDotNet.Main
 {
-    /// <summary>
-    /// The side of a device that the bus talks to: bytes sent to its OUT endpoints, bytes taken from its IN endpoints.
-    /// </summary>
     internal interface IUsbFunction
     {
         int Vid { get; }
@@ -18,7 +15,6 @@ namespace LibUsbDotNet.Main
 
         void ReceiveOut(byte endpoint, byte[] buffer, int offset, int count);
 
-        /// <returns>bytes copied into buffer; 0 when nothing came within timeout milliseconds</returns>
         int SendIn(byte endpoint, byte[] buffer, int offset, int count, int timeout);
     }
 

@@ -17,7 +17,6 @@ namespace LibUsbDotNet
 
         internal IUsbFunction Function { get; }
 
-        /// <returns>the attached device that the finder names, opened; null when none is attached</returns>
         public static UsbDevice OpenUsbDevice(UsbDeviceFinder finder)
         {
             var function = UsbBus.Find(finder.Vid, finder.Pid);
@@ -54,9 +53,6 @@ namespace LibUsbDotNet
             this.epNum = epNum;
         }
 
-        /// <summary>
-        /// Reads what the device has sent, up to count bytes, waiting up to timeout milliseconds for the first ones.
-        /// </summary>
         public ErrorCode Read(byte[] buffer, int offset, int count, int timeout, out int transferLength)
         {
             transferLength = 0;

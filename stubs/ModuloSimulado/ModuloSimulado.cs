@@ -32,7 +32,6 @@ namespace Simulacao
         public const uint MemoriaDatalogger = 1 << 20;
         public const string SenhaBotaoPadrao = "0000";
 
-        // Canais do bloco de medidores (MEDIDORES), um short cada.
         public const int CanalBorboleta = 1;
         public const int CanalPedal = 2;
         public const int CanalMotorPasso = 8;
@@ -55,7 +54,6 @@ namespace Simulacao
             Parametros = (byte[])ParametrosPadrao.Clone();
         }
 
-        /// <summary>O módulo ligado ao cabo USB; null quando nenhum.</summary>
         public static ModuloSimulado Atual { get; private set; }
 
         public static ModuloSimulado Attach()
@@ -63,7 +61,6 @@ namespace Simulacao
             return Attach(new ModuloSimulado());
         }
 
-        /// <summary>Liga o módulo ao cabo USB (um de cada vez: o anterior é desligado).</summary>
         public static ModuloSimulado Attach(ModuloSimulado modulo)
         {
             Detach();
@@ -72,7 +69,6 @@ namespace Simulacao
             return modulo;
         }
 
-        /// <summary>Desliga o módulo do cabo USB; o que estava em trânsito se perde, o estado fica.</summary>
         public static void Detach()
         {
             var modulo = Atual;
@@ -97,14 +93,12 @@ namespace Simulacao
 
         public int MapaAtivo { get; private set; } = 1;
 
-        /// <summary>Cópia em RAM do mapa ativo, onde as escritas do tempo real são aplicadas.</summary>
         public byte[] Ram { get; private set; }
 
         public bool TempoReal { get; private set; }
 
         public byte[] MapaPadrao { get; } = new byte[TamanhoMapa];
 
-        /// <summary>Bytes 0 a 5: endereço Bluetooth, o byte menos significativo primeiro.</summary>
         public byte[] Parametros { get; private set; }
 
         public byte[] ParametrosPadrao { get; } = new byte[TamanhoParametros];
@@ -122,7 +116,6 @@ namespace Simulacao
             }
         }
 
-        /// <summary>Leituras dos sensores, por canal (Canal*).</summary>
         public short[] Medidores { get; } = new short[NumeroMedidores];
 
         public short PedalBaixo { get; private set; }

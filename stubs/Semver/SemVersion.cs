@@ -86,7 +86,6 @@ namespace Semver
             return CompareTo((SemVersion)obj);
         }
 
-        /// <summary>SemVer 2.0 precedence: major, minor, patch, then prerelease (a release is higher than its prereleases).</summary>
         private int CompareByPrecedence(SemVersion other)
         {
             var result = Major.CompareTo(other.Major);
@@ -174,7 +173,6 @@ namespace Semver
         {
             if (a.Length == 0 || b.Length == 0)
             {
-                // Sem prerelease (versão final) vem depois de qualquer prerelease.
                 return b.Length.CompareTo(a.Length);
             }
             var partsA = a.Split('.');
