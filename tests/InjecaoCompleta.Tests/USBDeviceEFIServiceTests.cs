@@ -154,7 +154,6 @@ namespace InjecaoCompleta.Tests
             Assert.Equal(PushButtonError.SenhaPadrao, ((PushButtonException)erro.InnerException).Error);
         }
 
-        /// <summary>Tempo real com uma imagem zerada em que "Campo" é um ushort no endereço dado.</summary>
         private void IniciarTempoRealComCampo(int endereco)
         {
             var leitor = new TrackAddressBinaryReader(new MemoryStream(new byte[ProtocoloUsb.TamanhoMapa]));
