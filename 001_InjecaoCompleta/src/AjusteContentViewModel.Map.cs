@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using ALMETO.Core;
 using ALMETO.Infrastructure.InteractionRequests;
+using ALMETO.Infrastructure.Models;
 using InjecaoCompleta.Model;
 using InjecaoCompleta.Resources.Strings;
 using InjecaoCompleta.Services.File;
@@ -70,7 +71,6 @@ namespace InjecaoCompleta
         }
         private void OnNovoMapaError(Exception error)
         {
-            _uiService.ShowMessage(AjusteContentStrings.ErroDlgTitle, error.Message, Uiis.MessageIcon.Error);
         }
 
         private static async Task<bool> MapaBaseInjecao(SFI sfi, SFIWizard wizard, IProgress<int> progress)

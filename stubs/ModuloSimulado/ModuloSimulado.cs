@@ -33,15 +33,8 @@ namespace Simulacao
         public const uint MemoriaDatalogger = 1 << 20;
         public const string SenhaBotaoPadrao = "0000";
 
-        // Canais do bloco de medidores (MEDIDORES), um short cada.
-        public const int CanalRotacao = 0;
         public const int CanalBorboleta = 1;
         public const int CanalPedal = 2;
-        public const int CanalMap = 3;
-        public const int CanalSonda = 4;
-        public const int CanalTempMotor = 5;
-        public const int CanalTempAr = 6;
-        public const int CanalBateria = 7;
         public const int CanalMotorPasso = 8;
 
         private readonly object sync = new object();
@@ -62,7 +55,6 @@ namespace Simulacao
             Parametros = (byte[])ParametrosPadrao.Clone();
         }
 
-        /// <summary>O módulo ligado ao cabo USB; null quando nenhum.</summary>
         public static ModuloSimulado Atual { get; private set; }
 
         public static ModuloSimulado Attach()
@@ -70,7 +62,6 @@ namespace Simulacao
             return Attach(new ModuloSimulado());
         }
 
-        /// <summary>Liga o módulo ao cabo USB (um de cada vez: o anterior é desligado).</summary>
         public static ModuloSimulado Attach(ModuloSimulado modulo)
         {
             Detach();
@@ -79,7 +70,6 @@ namespace Simulacao
             return modulo;
         }
 
-        /// <summary>Desliga o módulo do cabo USB; o que estava em trânsito se perde, o estado fica.</summary>
         public static void Detach()
         {
             var modulo = Atual;
@@ -104,14 +94,12 @@ namespace Simulacao
 
         public int MapaAtivo { get; private set; } = 1;
 
-        /// <summary>Cópia em RAM do mapa ativo, onde as escritas do tempo real são aplicadas.</summary>
         public byte[] Ram { get; private set; }
 
         public bool TempoReal { get; private set; }
 
         public byte[] MapaPadrao { get; } = new byte[TamanhoMapa];
 
-        /// <summary>Bytes 0 a 5: endereço Bluetooth, o byte menos significativo primeiro.</summary>
         public byte[] Parametros { get; private set; }
 
         public byte[] ParametrosPadrao { get; } = new byte[TamanhoParametros];
@@ -129,7 +117,6 @@ namespace Simulacao
             }
         }
 
-        /// <summary>Leituras dos sensores, por canal (Canal*).</summary>
         public short[] Medidores { get; } = new short[NumeroMedidores];
 
         public short PedalBaixo { get; private set; }

@@ -4,7 +4,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Injection time map by rotation and MAP.</summary>
     public class MapaCompletoMAPWithGraphViewModel : MapaTempoInjecaoViewModel<MAP>
     {
         public MapaCompletoMAPWithGraphViewModel(IMapa<OperableTempoInjecao, MAP, RPM> mapa, ConfiguracoesInjecao configuracoesInjecao)

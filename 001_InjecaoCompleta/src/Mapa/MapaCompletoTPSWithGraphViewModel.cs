@@ -4,7 +4,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Injection time map by rotation and TPS.</summary>
     public class MapaCompletoTPSWithGraphViewModel : MapaTempoInjecaoViewModel<TPS>
     {
         public MapaCompletoTPSWithGraphViewModel(IMapa<OperableTempoInjecao, TPS, RPM> mapa, ConfiguracoesInjecao configuracoesInjecao)

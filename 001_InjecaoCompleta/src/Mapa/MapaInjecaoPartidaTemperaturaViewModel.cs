@@ -4,7 +4,6 @@ using InjecaoCompleta.Model;
 
 namespace InjecaoCompleta.Mapa
 {
-    /// <summary>Cranking injection time by engine temperature.</summary>
     public class MapaInjecaoPartidaTemperaturaViewModel : MapaTempoInjecaoViewModel<Temperatura>
     {
         public MapaInjecaoPartidaTemperaturaViewModel(IMapa<OperableTempoInjecao, Temperatura, RPM> mapa, ConfiguracoesInjecao configuracoesInjecao)

@@ -15,37 +15,23 @@ namespace InjecaoCompleta.Services.Connection
         public const ReadEndpointID EndpointLeitura = ReadEndpointID.Ep01;
         public const WriteEndpointID EndpointEscrita = WriteEndpointID.Ep01;
 
-        /// <summary>Espera máxima por uma transferência, em milissegundos.</summary>
         public const int Timeout = 2000;
 
-        /// <summary>Bytes por transferência nos blocos grandes (progresso).</summary>
         public const int TamanhoBloco = 4096;
 
-        /// <summary>Um mapa na memória do módulo (SfiProtocol.MapaSize).</summary>
         public const int TamanhoMapa = 32768;
-        public const int TamanhoParametros = 32;
         public const int TamanhoProduto = 64;
 
         /// <summary>Nos parâmetros: bytes 0 a 5, endereço Bluetooth, o byte menos significativo primeiro.</summary>
         public const int PosicaoEnderecoBluetooth = 0;
 
         public const string RespostaOk = "OK";
-        public const string RespostaErro = "ERRO";
         public const string MarcaDados = "#";
 
-        // Motivos de ERRO.
-        public const string ErroComando = "COMANDO";
-        public const string ErroMapa = "MAPA";
-        public const string ErroTamanho = "TAMANHO";
-        public const string ErroEndereco = "ENDERECO";
-        public const string ErroSenha = "SENHA";
         public const string ErroSenhaErrada = "SENHAERRADA";
         public const string ErroSenhaPadrao = "SENHAPADRAO";
         public const string ErroGravando = "GRAVANDO";
-        public const string ErroDatalogger = "DATALOGGER";
-        public const string ErroBoot = "BOOT";
 
-        // Canais do bloco de medidores (um short cada).
         public const int NumeroCanais = 16;
         public const int CanalRotacao = 0;
         public const int CanalBorboleta = 1;
@@ -57,7 +43,6 @@ namespace InjecaoCompleta.Services.Connection
         public const int CanalBateria = 7;
         public const int CanalMotorPasso = 8;
 
-        // Comandos.
         public const string Identificar = "IDENTIFICAR";
         public const string Ack = "ACK";
         public const string LerMapa = "LERMAPA";
@@ -67,7 +52,6 @@ namespace InjecaoCompleta.Services.Connection
         public const string TrocarMapa = "TROCARMAPA";
         public const string IniciarTempoReal = "INICIARTEMPOREAL";
         public const string PararTempoReal = "PARARTEMPOREAL";
-        public const string LerRam = "LERRAM";
         public const string Escrever = "ESCREVER";
         public const string Salvar = "SALVAR";
         public const string LerParametros = "LERPARAMETROS";

@@ -12,11 +12,9 @@ namespace InjecaoCompleta.Services.DeviceEFI
     {
         private decimal _rotacao;
         private decimal _tps;
-        private decimal _pedal;
         private decimal _map;
         private decimal _sonda;
         private decimal _tempMotor;
-        private decimal _tempAr;
         private decimal _bateria;
         private decimal _motorPasso;
 
@@ -26,18 +24,10 @@ namespace InjecaoCompleta.Services.DeviceEFI
             private set { Set(ref _rotacao, value, nameof(Rotacao)); }
         }
 
-        /// <summary>Abertura da borboleta, em %.</summary>
         public decimal Tps
         {
             get { return _tps; }
             private set { Set(ref _tps, value, nameof(Tps)); }
-        }
-
-        /// <summary>Posição do pedal, em %.</summary>
-        public decimal Pedal
-        {
-            get { return _pedal; }
-            private set { Set(ref _pedal, value, nameof(Pedal)); }
         }
 
         /// <summary>Pressão no coletor, em bar relativos.</summary>
@@ -47,7 +37,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             private set { Set(ref _map, value, nameof(Map)); }
         }
 
-        /// <summary>Lambda lida pela sonda.</summary>
         public decimal Sonda
         {
             get { return _sonda; }
@@ -60,20 +49,12 @@ namespace InjecaoCompleta.Services.DeviceEFI
             private set { Set(ref _tempMotor, value, nameof(TempMotor)); }
         }
 
-        public decimal TempAr
-        {
-            get { return _tempAr; }
-            private set { Set(ref _tempAr, value, nameof(TempAr)); }
-        }
-
-        /// <summary>Tensão da bateria, em V.</summary>
         public decimal Bateria
         {
             get { return _bateria; }
             private set { Set(ref _bateria, value, nameof(Bateria)); }
         }
 
-        /// <summary>Posição do motor de passo, em passos.</summary>
         public decimal MotorPasso
         {
             get { return _motorPasso; }
@@ -84,11 +65,9 @@ namespace InjecaoCompleta.Services.DeviceEFI
         {
             Rotacao = leituras[ProtocoloUsb.CanalRotacao];
             Tps = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalBorboleta], SfiProtocol.SomadorTps, SfiProtocol.DivisorTps);
-            Pedal = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalPedal], SfiProtocol.SomadorTps, SfiProtocol.DivisorTps);
             Map = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalMap], SfiProtocol.SomadorMap, SfiProtocol.DivisorMap);
             Sonda = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalSonda], SfiProtocol.SomadorSondaMapa, SfiProtocol.DivisorSondaMapa);
             TempMotor = leituras[ProtocoloUsb.CanalTempMotor];
-            TempAr = leituras[ProtocoloUsb.CanalTempAr];
             Bateria = SfiProtocol.DoCampo(leituras[ProtocoloUsb.CanalBateria], SfiProtocol.SomadorTensao, SfiProtocol.DivisorTensao);
             MotorPasso = leituras[ProtocoloUsb.CanalMotorPasso];
         }

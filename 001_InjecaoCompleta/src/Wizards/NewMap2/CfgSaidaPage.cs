@@ -1,6 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq.Expressions;
+using System.Windows.Media;
 using Almeto.Mvvm;
 using InjecaoCompleta.FuncoesEntradasSaidas;
 using InjecaoCompleta.Model;
@@ -36,10 +38,6 @@ namespace InjecaoCompleta.Wizards.NewMap2
             var mapa = Wizard.Mapa;
             foreach (var item in Items)
             {
-                if (!item.IsVisible)
-                {
-                    continue;
-                }
                 for (var i = 0; i < mapa.FuncoesSaida.Count; i++)
                 {
                     var f = mapa.FuncoesSaida[i];
@@ -78,16 +76,12 @@ namespace InjecaoCompleta.Wizards.NewMap2
             var alreadySelected = new List<int>();
             foreach (var item in Items)
             {
-                if (!item.IsVisible)
+                if (item.CanOff || !item.IsVisible)
                 {
                     continue;
                 }
                 if (!item.Saida.HasValue)
                 {
-                    if (item.CanOff)
-                    {
-                        continue;
-                    }
                     canNext = false;
                     break;
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Threading;
 using Almeto.Mvvm;
 using InjecaoCompleta.Services.DeviceEFI;
@@ -68,8 +69,6 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
                     ShowInstallDriverButton = false;
                     ShowUsbAlreadyConnectedButton = true;
                     _timer.Interval = TimeSpan.FromMinutes(1);
-                    _timer.Tick -= StillUsbTroubleState;
-                    _timer.Tick -= UsbTroubleState;
                     _timer.Tick += UsbTroubleState;
                     _timer.IsEnabled = true;
                     break;
@@ -132,8 +131,6 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
             MainWindowViewModel.InstallDriver(Wizard.UIService);
 
             _timer.Interval = TimeSpan.FromSeconds(30);
-            _timer.Tick -= UsbTroubleState;
-            _timer.Tick -= StillUsbTroubleState;
             _timer.Tick += StillUsbTroubleState;
             _timer.IsEnabled = true;
         }
