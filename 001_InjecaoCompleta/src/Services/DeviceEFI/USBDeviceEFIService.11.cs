@@ -309,7 +309,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal sbyte AntiLagPressaoMinima(AntiLag m)
 			{
-				return (sbyte)SfiProtocol.CoerceAntiLagPressaoMinimaBackToByte(m.PressaoMinima);
+				return SfiProtocol.CoerceAntiLagPressaoMinimaBackToByte(m.PressaoMinima);
 			}
 
 			internal ushort AntiLagRotacaoMinima(AntiLag m)

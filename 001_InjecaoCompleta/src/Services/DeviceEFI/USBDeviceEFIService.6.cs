@@ -230,9 +230,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void OnDestracaoMarchaDestracaoChanged(DestracaoMarcha n)
             {
-                // Só as marchas 1 a 6 têm velocidade de destração no módulo (SfiProtocol.VelocidadesMarchasLength).
-                if (mapaSfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.IndexOf(n) >= SfiProtocol.VelocidadesMarchasLength)
-                    return;
                 bvo.OnPropertyChanged(n, "VelocidadesMarchasFieldPath", tempoRealRequest, new Func<DestracaoMarcha, ushort>(m => SfiProtocol.CoerceVelocidadeDestracaoMarchaBackToUshort(m.Destracao)), new int[] { mapaSfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.IndexOf(n) });
             }
 

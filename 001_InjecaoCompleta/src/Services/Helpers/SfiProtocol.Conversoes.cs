@@ -97,9 +97,9 @@ namespace InjecaoCompleta.Services.Helpers
             return ParaByteComSinal(pressao, 0, DivisorPressaoMaximaTurbo);
         }
 
-        public static byte CoerceAntiLagPressaoMinimaBackToByte(decimal pressao)
+        public static sbyte CoerceAntiLagPressaoMinimaBackToByte(decimal pressao)
         {
-            return ParaByteComSinal(pressao, 0, DivisorAntiLagPressaoMinima);
+            return unchecked((sbyte)(int)ParaCampo(pressao, 0, DivisorAntiLagPressaoMinima));
         }
 
         public static byte CoerceCheckControlPressaoOleoDesligaMotorBackToByte(decimal pressao)
