@@ -217,7 +217,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         public byte[] Senha { get; set; }
 
-        /// <summary>Troca a senha do módulo; a nova passa a ser Senha.</summary>
         public Task TrocarSenha(byte[] senhaAtual, byte[] novaSenha)
         {
             return Task.Run(() =>
@@ -265,7 +264,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             Conexao().PararTesteSaida(output);
         }
 
-        /// <summary>O módulo testa o pull-up de cada entrada; o andamento vai a progress.</summary>
         public Task PullUpTestAsync(IProgress<int> progress)
         {
             return Task.Run(() => Conexao(nameof(PullUpTestAsync)).TestePullUp(progress));
@@ -382,7 +380,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             });
         }
 
-        /// <summary>Para a gravação do datalogger do tempo real.</summary>
         public bool StopTraceInDatalogger(DataloggerInjecaoCompleta datalogger)
         {
             return PararGravacaoDatalogger();

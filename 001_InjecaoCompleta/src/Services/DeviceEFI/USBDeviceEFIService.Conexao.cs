@@ -50,7 +50,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         public bool Trace { get; set; }
 
-        /// <summary>A versão do firmware do módulo.</summary>
         public SemVersion VersaoModulo { get; }
 
         /// <summary>

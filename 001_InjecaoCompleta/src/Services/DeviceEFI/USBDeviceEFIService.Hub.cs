@@ -70,7 +70,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             OnPropertyChanged(n, "LentaFrioRPMBE", tempoRealRequest, m => m.RPMFrio);
         }
 
-        /// <returns>A posição do item (o próprio objeto) na lista; -1 se não está nela.</returns>
         internal int GetIndexOf<T>(IEnumerable<T> itens, T item)
         {
             var indice = 0;
@@ -85,19 +84,16 @@ namespace InjecaoCompleta.Services.DeviceEFI
             return -1;
         }
 
-        /// <returns>A posição da linha do mapa cujo eixo é linha.</returns>
         internal int GetIndexOf<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> mapa, TLinha linha)
         {
             return GetIndexOf(mapa.AsGenericEnumerable().Select(n => n.Linha), linha);
         }
 
-        /// <returns>A posição, na linha do mapa, da célula com data.</returns>
         internal int GetIndexOf<TData, TCarga, TLinha>(IMapaLinhaItem<TData, TCarga, TLinha> linha, TData data)
         {
             return GetIndexOf(linha.AsGenericEnumerable().Select(n => n.Data), data);
         }
 
-        /// <returns>A posição, na linha do mapa, da célula cujo eixo é carga.</returns>
         internal int GetIndexOfCarga<TData, TCarga, TLinha>(IMapaLinhaItem<TData, TCarga, TLinha> linha, TCarga carga)
         {
             return GetIndexOf(linha.AsGenericEnumerable().Select(n => n.Carga), carga);
@@ -114,7 +110,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             }
         }
 
-        /// <summary>Roda enviar a cada propriedade que muda num dos models.</summary>
         private void ObservarTudo(Action enviar, IEnumerable<INotifyPropertyChanged> models)
         {
             foreach (var model in models)
@@ -163,7 +158,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             }
         }
 
-        /// <summary>O mapa do tempo real.</summary>
         private SFI GetMapaSfi()
         {
             return mapaSfi;
@@ -238,7 +232,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
             pedidosAdiados.RemoveAll(n => n.Key == endereco);
         }
 
-        /// <summary>Se a imagem do tempo real já tem os dados no endereço.</summary>
         private bool NoModulo(long endereco, byte[] dados)
         {
             for (var i = 0; i < dados.Length; i++)

@@ -21,7 +21,6 @@ namespace InjecaoCompleta.Services.DeviceEFI
     /// </summary>
     internal partial class USBDeviceEFIService
     {
-        /// <summary>Desfazem, cada uma, uma observação ligada por ObservarTempoReal.</summary>
         private readonly List<Action> desligamentosTempoReal = new List<Action>();
 
         private bool updateSfiDataAgendado;
