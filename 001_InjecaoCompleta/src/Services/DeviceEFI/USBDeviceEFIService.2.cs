@@ -105,13 +105,11 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
     private void ObservarTempoReal<T>(T model, Action<T> handler, params string[] propertyNames) where T : INotifyPropertyChanged
     {
-      PropertyChangedEventHandler observador = (sender, e) =>
+      Observar(model, (sender, e) =>
       {
         if (propertyNames.Contains(e.PropertyName))
           handler(model);
-      };
-      model.PropertyChanged += observador;
-      desligamentosTempoReal.Add(() => model.PropertyChanged -= observador);
+      });
     }
     #endregion
   }

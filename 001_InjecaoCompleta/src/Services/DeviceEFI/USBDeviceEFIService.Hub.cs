@@ -114,10 +114,15 @@ namespace InjecaoCompleta.Services.DeviceEFI
         {
             foreach (var model in models)
             {
-                PropertyChangedEventHandler observador = (sender, e) => enviar();
-                model.PropertyChanged += observador;
-                desligamentosTempoReal.Add(() => model.PropertyChanged -= observador);
+                Observar(model, (sender, e) => enviar());
             }
+        }
+
+        /// <summary>Liga observador ao model até DesligarTempoReal.</summary>
+        private void Observar(INotifyPropertyChanged model, PropertyChangedEventHandler observador)
+        {
+            model.PropertyChanged += observador;
+            desligamentosTempoReal.Add(() => model.PropertyChanged -= observador);
         }
 
         private static IEnumerable<TLinha> Linhas<TData, TCarga, TLinha>(IMapa<TData, TCarga, TLinha> mapa)
