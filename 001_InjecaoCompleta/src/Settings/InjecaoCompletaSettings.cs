@@ -655,7 +655,7 @@ namespace InjecaoCompleta.Settings
                         item.ScaleFormat = "F0";
                         break;
                     case SensorTarget.Tensao :
-                        item.Unit = new SpeedMeasurementUnit();
+                        item.Unit = new UnexchangedUnit("v");
                         item.CanEditScale = true;
                         item.ScaleAutomatic = true;
                         item.MinScale = 0;
@@ -1285,10 +1285,10 @@ namespace InjecaoCompleta.Settings
             AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.IAFR,         ChannelSource.CANBUS,         MedidorType.Numeric );
             AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.IAVL,         ChannelSource.CANBUS,         MedidorType.Numeric );
             AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.TPSErrP1,     ChannelSource.CANBUS,         MedidorType.Numeric );
-            AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.DesligarCorte, ChannelSource.CANBUS,        MedidorType.Numeric );
+            AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.DesligarCorte, ChannelSource.CANBUS,        MedidorType.Digital );
             AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.CutAdc,       ChannelSource.CANBUS,         MedidorType.Numeric );
             AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.MeSensor,     ChannelSource.CANBUS,         MedidorType.Numeric );
-            AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.AcelecCortDesl, ChannelSource.CANBUS,       MedidorType.Numeric );
+            AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.AcelecCortDesl, ChannelSource.CANBUS,       MedidorType.Digital );
 
             AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.Ps1,          ChannelSource.Canal01,  MedidorType.Numeric);
             AddMedidorTempoRealIfDoesNotExist( MedidorConfigTarget.Ps2,          ChannelSource.Canal01,  MedidorType.Numeric);
