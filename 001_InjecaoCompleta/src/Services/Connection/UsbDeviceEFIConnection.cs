@@ -50,6 +50,10 @@ namespace InjecaoCompleta.Services.Connection
             int b;
             while ((b = Stream.ReadByte()) != '\n')
             {
+                if (b < 0)
+                {
+                    throw new EndOfStreamException("O módulo não completou a resposta.");
+                }
                 linha.Add((byte)b);
             }
             return Encoding.ASCII.GetString(linha.ToArray());

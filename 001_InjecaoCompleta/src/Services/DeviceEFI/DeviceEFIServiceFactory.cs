@@ -77,7 +77,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         private void OnDeviceNotify(object sender, DeviceNotifyEventArgs e)
         {
-            if (e.Device.IdVendor != ProtocoloUsb.VendorId || e.Device.IdProduct != ProtocoloUsb.ProductId)
+            if (e.Device?.IdVendor != ProtocoloUsb.VendorId || e.Device.IdProduct != ProtocoloUsb.ProductId)
             {
                 return;
             }
