@@ -81,6 +81,7 @@ namespace InjecaoCompleta.Wizards.Bluetooth
                     _timer.IsEnabled = false;
                     break;
                 case States.StillUsbTrouble:
+                    _timer.IsEnabled = false;
                     ShowContactList = false;
                     break;
                 case States.PickingDeviceFromList:

@@ -141,6 +141,7 @@ namespace InjecaoCompleta.Wizards.NewMap2
             _configsInjObserver.RegisterHandler(n => n.ModoInjecaoB,
                     OnModoInjecaoBChanged);
             OnModoInjecaoAChanged(sfi.ConfiguracoesInjecao);
+            RefreshIsBancaBLigada();
         }
 
 

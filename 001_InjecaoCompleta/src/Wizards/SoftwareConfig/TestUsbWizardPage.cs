@@ -57,6 +57,7 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
                     _timer.IsEnabled = false;
                     break;
                 case States.StillUsbTrouble:
+                    _timer.IsEnabled = false;
                     ShowContactList = false;
                     break;
             }
@@ -131,6 +132,8 @@ namespace InjecaoCompleta.Wizards.SoftwareConfig
             MainWindowViewModel.InstallDriver(Wizard.UIService);
 
             _timer.Interval = TimeSpan.FromSeconds(30);
+            _timer.Tick -= UsbTroubleState;
+            _timer.Tick -= StillUsbTroubleState;
             _timer.Tick += StillUsbTroubleState;
             _timer.IsEnabled = true;
         }
