@@ -72,7 +72,7 @@ namespace InjecaoCompleta.Graph.Canais
 
         public IEnumerator<ISensorData> GetEnumerator()
         {
-            return ((IEnumerable<IGenericSensorData<double>>)this).GetEnumerator();
+            return ((IEnumerable<IGenericSensorData<TConvert>>)this).GetEnumerator();
         }
 
         IEnumerator<IGenericSensorData<TConvert>> IEnumerable<IGenericSensorData<TConvert>>.GetEnumerator()
