@@ -105,16 +105,19 @@ namespace InjecaoCompleta
                 return;
             }
             var device = DeviceEFIService;
+            var convertido = false;
             if (device != null && device.VersaoModulo != null && device.ModeloEquipamento.HasValue && !IsTempoRealAtivo
                 && (sfi.VersaoModulo != device.VersaoModulo || sfi.Modulo != device.ModeloEquipamento.Value)
                 && _uiService.ShowQuestion(AjusteContentStrings.ConverterMapaDlgTitle,
                     string.Format(AjusteContentStrings.ConverterMapaDlgMsg, sfi.VersaoModulo, sfi.Modulo, device.VersaoModulo, device.ModeloEquipamento.Value)))
             {
                 CoerceMap(sfi, device.VersaoModulo, device.ModeloEquipamento.Value);
+                convertido = true;
             }
             FilePath = _openingFilePath;
             MapaLido = null;
             CarregarMapa(sfi);
+            _mapaChanged = convertido;
         }
 
         private void OnAbrirMapaError(Exception error)
