@@ -12,6 +12,7 @@ namespace Almeto.Mvvm
         private readonly TCollection _collection;
         private readonly List<Action<TItem, Func<bool>>> _listeners = new List<Action<TItem, Func<bool>>>();
         private readonly List<TItem> _items = new List<TItem>();
+        private readonly List<(Action<TItem, Func<bool>>, TItem)> _followed = new List<(Action<TItem, Func<bool>>, TItem)>();
 
         public CollectionItemDeepObserver(TCollection collection)
         {
@@ -47,6 +48,12 @@ namespace Almeto.Mvvm
 
         private void Follow(Action<TItem, Func<bool>> listener, TItem item)
         {
+            // A removed item's observer stays, silent while it is out, and serves again when the item comes back.
+            if (_followed.Contains((listener, item)))
+            {
+                return;
+            }
+            _followed.Add((listener, item));
             var listeners = _listeners;
             listener(item, () => _items.Contains(item) && listeners.Contains(listener));
         }
