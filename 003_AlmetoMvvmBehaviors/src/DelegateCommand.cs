@@ -67,7 +67,7 @@ namespace Almeto.Mvvm
 
         protected override bool CanExecuteParameter(object parameter)
         {
-            return CanExecute((T)parameter);
+            return (parameter != null || default(T) == null) && CanExecute((T)parameter);
         }
 
         protected override void ExecuteParameter(object parameter)

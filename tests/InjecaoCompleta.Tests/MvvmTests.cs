@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Windows.Input;
 using Almeto.Mvvm;
 using ALMETO.Infrastructure.Models;
 using Xunit;
@@ -20,6 +21,14 @@ namespace InjecaoCompleta.Tests
             tempo.Tempo = 3m;
 
             Assert.Equal(1, chamadas);
+        }
+
+        [Fact]
+        public void ACommandOfAValueTypeAsksWithNoParameterCannotExecute()
+        {
+            ICommand command = new DelegateCommand<int>(n => { }, n => true);
+
+            Assert.False(command.CanExecute(null));
         }
     }
 }
