@@ -40,6 +40,7 @@ namespace Almeto.Mvvm.Behaviors
 
 			_viewPropertyDescriptor = DependencyPropertyDescriptor.FromProperty(CollectionViewSource.ViewProperty, typeof(CollectionViewSource));
 			_viewPropertyDescriptor.AddValueChanged(this.AssociatedObject, OnViewChanged);
+			OnViewChanged(this.AssociatedObject, EventArgs.Empty);
 			
 		}
 
