@@ -18,5 +18,15 @@ namespace InjecaoCompleta.Tests
             tempo.ValidatePorcentagem = false;
             Assert.False(tempo.HasErrors);
         }
+
+        [Fact]
+        public void ADutyCycleOutOfRangeIsNoLongerReportedWhenTheCellGoesBackToATime()
+        {
+            var tempo = new TempoInjecaoPwm(150m) { Modo = TempoInjecaoPwm.ModoOptions.Porcentagem };
+            Assert.True(tempo.HasErrors);
+
+            tempo.Modo = TempoInjecaoPwm.ModoOptions.Tempo;
+            Assert.False(tempo.HasErrors);
+        }
     }
 }

@@ -76,7 +76,7 @@ namespace ALMETO.Infrastructure.Models
             }
         }
 
-        private void ValidateDutyCicle()
+        protected void ValidateDutyCicle()
         {
             if (ValidatePorcentagem && RotationForDutyCicle.HasValue && Tempo * RotationForDutyCicle.Value / FatorDutyCicle > 100m)
             {

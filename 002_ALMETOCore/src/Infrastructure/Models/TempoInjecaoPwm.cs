@@ -44,6 +44,10 @@ namespace ALMETO.Infrastructure.Models
                 {
                     ValidatePorcentagem = false;
                 }
+                else
+                {
+                    ValidateDutyCicle();
+                }
                 ValidateModo();
             }
         }
