@@ -25,6 +25,7 @@ namespace Almeto.Collections
     public class TimedObservableCollection<T> : ObservableCollection<TimedItem<T>>
     {
         private readonly TaskScheduler _scheduler;
+        private readonly object _lock = new object();
 
         public TimedObservableCollection()
         {
@@ -40,8 +41,11 @@ namespace Almeto.Collections
 
         protected override void InsertItem(int index, TimedItem<T> item)
         {
-            base.InsertItem(index, item);
-            Task.Delay(item.Duracao).ContinueWith(n => Remove(item), _scheduler);
+            lock (_lock)
+            {
+                base.InsertItem(index, item);
+            }
+            Task.Delay(item.Duracao).ContinueWith(n => { lock (_lock) { Remove(item); } }, _scheduler);
         }
     }
 }
