@@ -59,7 +59,7 @@ namespace ALMETO.Core
 
         public bool Equals(Temperatura other)
         {
-            return other != null && other.Graus == Graus;
+            return other != null && other.Graus == Graus && Equals(other.ValueUnit, ValueUnit);
         }
 
         public override string ToString()
