@@ -22,10 +22,10 @@ namespace ALMETO.Core
 
         public ApplicationSettingsBase Settings
         {
-            get { return this._settings; }
+            get { return _settings; }
             set
             {
-                PropertyNotifier.SetAndRaiseIfNecessary(ref this._settings, value, null, null, "Settings");
+                PropertyNotifier.SetAndRaiseIfNecessary(ref _settings, value);
             }
         }
     }
