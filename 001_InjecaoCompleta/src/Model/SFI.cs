@@ -1078,9 +1078,9 @@ namespace InjecaoCompleta.Model
 
         void RefreshVersao()
         {
-            foreach (var frequenciaCanaisCollection in FrequenciaCanais)
+            foreach (var canal in FrequenciaCanais)
             {
-                frequenciaCanaisCollection.CurrentVersion = VersaoModulo;
+                canal.CurrentVersion = VersaoModulo;
             }
         }
 
@@ -1101,9 +1101,9 @@ namespace InjecaoCompleta.Model
 
         private void RefreshEntradaShouldConfigConectado()
         {
-            foreach (var frequenciaCanalItem in FuncoesEntrada)
+            foreach (var entrada in FuncoesEntrada)
             {
-                RefreshEntradaShouldConfigConectado(frequenciaCanalItem);
+                RefreshEntradaShouldConfigConectado(entrada);
             }
         }
 
