@@ -13,7 +13,7 @@ namespace InjecaoCompleta.Model
 
         public const byte DefaultTpsDesativaAC = 80;
 
-        private byte _tpsDesativaAC = 80;
+        private byte _tpsDesativaAC = DefaultTpsDesativaAC;
 
         public byte TpsDesativaAC
         {
