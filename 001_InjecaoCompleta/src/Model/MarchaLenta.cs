@@ -9,8 +9,8 @@ namespace InjecaoCompleta.Model
         public static readonly decimal DefaultTempoAcionamentoPartida = 0m;
         public static readonly decimal MinimoTempoAcionamentoPartida = 0m;
         public static readonly decimal MaximoTempoAcionamentoPartida = 25.5m;
-        public static readonly decimal MinimoTemperaturaAtivacao = (decimal)Settings.InjecaoCompletaSettings.Default.GetTemperature(-20);
-        public static readonly decimal MaximoTemperaturaAtivacao = (decimal)Settings.InjecaoCompletaSettings.Default.GetTemperature(180);
+        public static readonly decimal MinimoTemperaturaAtivacao = Settings.InjecaoCompletaSettings.Default.GetTemperature(-20);
+        public static readonly decimal MaximoTemperaturaAtivacao = Settings.InjecaoCompletaSettings.Default.GetTemperature(180);
         public static readonly decimal DefaultTemperaturaAtivacao = MinimoTemperaturaAtivacao;
         public static readonly decimal DefaultAtuacaoPontoMaximo = 0m;
         public static readonly decimal MinimoAtuacaoPontoMaximo = 0m;
