@@ -27,7 +27,7 @@ namespace InjecaoCompleta.Wizards.NewMap2
 
             ConfiguracoesIgnicao cfgs = Wizard.Mapa.ConfiguracoesIgnicao;
             FaseComando sinalFase = (FaseComando)
-                Wizard.Context["InjecaoCompleta.Wizards.NewMap2.SinalFasePage"];
+                Wizard.Context[SinalFasePage.SinalFaseContextKey];
 
             Option<ModoIgnicao> sequencial = ModoIgnicaoOptions.GetOption(ModoIgnicao.Sequencial);
             sequencial.IsEnabled = cfgs.NumeroCilindros <= 2 &&

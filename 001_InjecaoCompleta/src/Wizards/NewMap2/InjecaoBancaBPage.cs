@@ -25,7 +25,7 @@ namespace InjecaoCompleta.Wizards.NewMap2
             var configs = Wizard.Mapa.ConfiguracoesInjecao;
 
             AtuadorLenta al = (AtuadorLenta)
-                Wizard.Context["t8000.Wizards.NewMap2.SensoresAtuadoresPage.AtuadorLenta"];
+                Wizard.Context[SensoresAtuadoresPage.AtuadorLentaContextKey];
 
             if (al == AtuadorLenta.MotorPasso)
                 return new MotorPassoPage();
