@@ -191,8 +191,7 @@ namespace InjecaoCompleta.Wizards.Bluetooth
             if (DeviceEFIServiceFactory.Instance.DeviceEFIService?.Source == ConnectionSource.USB)
                 return true;
 
-            var result = await DeviceEFIServiceFactory.Instance.ConnectUsbPortDevice();
-            return result;
+            return await DeviceEFIServiceFactory.Instance.ConnectUsbPortDevice();
         }
 
         private void OnUsbAlreadyConnectedFinish(bool result)
@@ -230,7 +229,7 @@ namespace InjecaoCompleta.Wizards.Bluetooth
             try
             {
                 ErrorMsg = string.Empty;
-                var client = DeviceEFIServiceFactory.Instance.GetBluetoothClient(Keyboard.IsKeyDown(Key.F12));
+                DeviceEFIServiceFactory.Instance.GetBluetoothClient(Keyboard.IsKeyDown(Key.F12));
                 State = States.WaitingUsbCon;
                 OnServiceAvailable();
             }
@@ -336,8 +335,7 @@ namespace InjecaoCompleta.Wizards.Bluetooth
         {
             var client = DeviceEFIServiceFactory.Instance.GetBluetoothClient(Keyboard.IsKeyDown(Key.F12));
 
-            var factory = Task.Factory;
-            var devices = await factory.FromAsync(
+            var devices = await Task.Factory.FromAsync(
                 (c, s) => client.BeginDiscoverDevices(255, true, true, true, false, c, s),
                 client.EndDiscoverDevices, null);
 
