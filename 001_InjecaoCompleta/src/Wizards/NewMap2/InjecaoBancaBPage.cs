@@ -22,8 +22,6 @@ namespace InjecaoCompleta.Wizards.NewMap2
 
         public override WizardPage GetNextPage()
         {
-            var configs = Wizard.Mapa.ConfiguracoesInjecao;
-
             AtuadorLenta al = (AtuadorLenta)
                 Wizard.Context[SensoresAtuadoresPage.AtuadorLentaContextKey];
 
