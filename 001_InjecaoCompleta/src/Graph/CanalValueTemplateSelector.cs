@@ -39,7 +39,7 @@ namespace InjecaoCompleta.Graph
                 return base.SelectTemplate(item, container);
             }
 
-            switch ((Almeto.Wpf.Graph.SensorTarget)canalViewModel.CanalModel.Target)
+            switch (canalViewModel.CanalModel.Target)
             {
                 case (Almeto.Wpf.Graph.SensorTarget)1:
                 case (Almeto.Wpf.Graph.SensorTarget)96:

@@ -42,15 +42,15 @@ namespace InjecaoCompleta.Mapa
     {
       if (_mapa.IsSimplificadoLinhas)
       {
-        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).RotationForDutyCicle
+        ModelObject.RotationForDutyCicle
           = _configuracoesInjecao?.RotacaoMaxima;
-        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).ValidatePorcentagem = false;
+        ModelObject.ValidatePorcentagem = false;
       }
       else
       {
-        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).RotationForDutyCicle
+        ModelObject.RotationForDutyCicle
           = Linha?.Rotacoes;
-        ((ALMETO.Infrastructure.Models.OperableTempoInjecao)ModelObject).ValidatePorcentagem = true;
+        ModelObject.ValidatePorcentagem = true;
       }
     }
 
