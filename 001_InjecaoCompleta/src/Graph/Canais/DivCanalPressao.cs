@@ -16,9 +16,7 @@ namespace InjecaoCompleta.Graph.Canais
         protected override double ConvertValor(short rawValue)
         {
             decimal valor = (decimal)base.ConvertValor(rawValue);
-            decimal convertIfNecessary = InjecaoCompletaSettings.Default.GetPressure(valor, _decimalPlaces);
-
-            return (double)convertIfNecessary;
+            return (double)InjecaoCompletaSettings.Default.GetPressure(valor, _decimalPlaces);
         }
     }
 
@@ -36,8 +34,7 @@ namespace InjecaoCompleta.Graph.Canais
         protected override double ConvertValor(ushort rawValue)
         {
             decimal valor = (decimal)base.ConvertValor(rawValue);
-            decimal convertIfNecessary = InjecaoCompletaSettings.Default.GetPressure(valor, _decimalPlaces);
-            return (double)convertIfNecessary;
+            return (double)InjecaoCompletaSettings.Default.GetPressure(valor, _decimalPlaces);
         }
     }
 }
