@@ -37,7 +37,7 @@ namespace InjecaoCompleta
                 }
                 if (!wizard.IsForceCreateMap)
                 {
-                    var mapa = (SFI)wizard.Context["InjecaoCompleta.Wizards.NewMap.SFIWizard.MapaContextKey"];
+                    var mapa = (SFI)wizard.Context[SFIWizard.MapaContextKey];
                     var mapBaseOpen = await MapaBaseInjecao(mapa, wizard, progress);
                     mapBaseOpen = mapBaseOpen && await MapaBaseIgnicao(mapa, wizard, progress);
                     mapBaseOpen = mapBaseOpen && await MapaBaseSonda(mapa, wizard, progress);
@@ -76,8 +76,8 @@ namespace InjecaoCompleta
         private static async Task<bool> MapaBaseInjecao(SFI sfi, SFIWizard wizard, IProgress<int> progress)
         {
             #region Carregar mapa base do arquivo
-            var vazaoInjetor = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.VazaoInjetoresWizardPage.VazaoInjetoresContextKey"];
-            var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.SFIWizardPage.TipoCombustivelContextKey"];
+            var vazaoInjetor = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context[VazaoInjetoresWizardPage.VazaoInjetoresContextKey];
+            var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
             var tipoMotor = sfi.ConfiguracoesInjecao.TipoInjecaoMotor;
             var mapAddition = "INJECAO_";
             mapAddition += $"Bico-{vazaoInjetor}_";
@@ -85,7 +85,7 @@ namespace InjecaoCompleta
             mapAddition += $"Motor-{tipoMotor}";
             if (tipoMotor != TipoInjecaoMotor.Monoponto)
             {
-                var graduacaoSincronismo = wizard.Context["InjecaoCompleta.Wizards.NewMap.ComandoValvulasWizardPage.GraduacaoContextKey"];
+                var graduacaoSincronismo = wizard.Context[ComandoValvulasWizardPage.GraduacaoContextKey];
                 mapAddition += $"_Grad-{graduacaoSincronismo}";
             }
             mapAddition += MapaCompletoSemSenhaFileExtension;
@@ -97,7 +97,7 @@ namespace InjecaoCompleta
                 {
                     var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapAddition, progress);
                     
-                    var tipo = (SequenciaInjecaoWizardPage.TipoInjecaoOptions)wizard.Context["InjecaoCompleta.Wizards.NewMap.SequenciaInjecaoWizardPage.TipoInjecaoContextKey"];
+                    var tipo = (SequenciaInjecaoWizardPage.TipoInjecaoOptions)wizard.Context[SequenciaInjecaoWizardPage.TipoInjecaoContextKey];
                     switch (tipo)
                     {
                         case SequenciaInjecaoWizardPage.TipoInjecaoOptions.SemiSequencial:
@@ -217,8 +217,8 @@ namespace InjecaoCompleta
         private static async Task<bool> MapaBaseIgnicao(SFI mapa, SFIWizard wizard, IProgress<int> progress)
         {
             #region Carregar mapa base do arquivo
-            var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.SFIWizardPage.TipoCombustivelContextKey"];
-            var taxaCompressao = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.TaxaCompressaoMotorWizardPage.TaxaCompressaoMotorContextKey"];
+            var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
+            var taxaCompressao = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context[TaxaCompressaoMotorWizardPage.TaxaCompressaoMotorContextKey];
             var mapAddition = "IGNICAO_";
             mapAddition += $"Comb-{tipoCombustivel}_";
             mapAddition += $"Comp-{taxaCompressao}";
@@ -305,7 +305,7 @@ namespace InjecaoCompleta
         {
             #region Carregar mapa base do arquivo
             var mapAddition = "SONDA_";
-            var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context["InjecaoCompleta.Wizards.NewMap.SFIWizardPage.TipoCombustivelContextKey"];
+            var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
             var sensorSonda = (SensorSondaChoice)(sfi.MapaSondaMAP.SensorSonda.AtivarCorrecao ? sfi.MapaSondaMAP.SensorSonda.Choice : SensorSondaChoice.Oniomterica);
             mapAddition += $"Sonda-{sensorSonda}_";
             mapAddition += $"Correcao-{sfi.ConfiguracoesInjecao.CargaCorrecaoSonda}_";
