@@ -9,8 +9,8 @@ namespace InjecaoCompleta.FuncoesEntradasSaidas
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
-            var bobinas = (MPBobinas) ((values[0] as MPBobinas?) ?? 0);
-            var pinos = (MPPinos) ((values[1] as MPPinos?) ?? 0);
+            var bobinas = (values[0] as MPBobinas?) ?? 0;
+            var pinos = (values[1] as MPPinos?) ?? 0;
 
             string s = bobinas == 0 ? "A" : "B";
             s += pinos == 0 ? "1" : "2";
