@@ -517,22 +517,22 @@ namespace InjecaoCompleta
                     }
                 }
 
-                var kj = 0;
-                var im = 0;
+                var linha = 0;
+                var coluna = 0;
                 foreach (var xItem in sfi.ConfiguracoesInjecao.SequenciaInjecao.AsGenericEnumerable())
                 {
                     foreach (var item in xItem.AsGenericEnumerable())
                     {
-                        if (kj >= 4 || im >= 4)
+                        if (linha >= 4 || coluna >= 4)
                         {
                             item.Data.Value = false;
                         }
 
-                        im++;
+                        coluna++;
                     }
 
-                    im = 0;
-                    kj++;
+                    coluna = 0;
+                    linha++;
                 }
             }
             
