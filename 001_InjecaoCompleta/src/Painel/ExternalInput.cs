@@ -1,7 +1,6 @@
 namespace InjecaoCompleta.Painel
 {
-    // The function of the module input that an external-sensor gauge reads. The first commit names only None; the
-    // other functions are not invented.
+    // The function of the module input that an external-sensor gauge reads.
     public enum ExternalInput
     {
         None
