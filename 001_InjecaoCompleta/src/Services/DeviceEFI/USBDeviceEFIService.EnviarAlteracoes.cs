@@ -70,7 +70,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
         private void EnviarAlteracoesEstagioControleVelocidade(EstagioControleVelocidade estagioControleVelocidade, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
         {
             // Cada estágio vai aos campos do seu número: sua posição em ControleVelocidade.Estagios (o estágio 1 tem os
-            // outros campos enviados pelo gs).
+            // outros campos enviados pelo FieldPathSenders).
             var indice = GetIndexOf(mapaSfi.ControleVelocidade.Estagios, estagioControleVelocidade);
             OnPropertyChanged(estagioControleVelocidade, "FechamentoBECtrlVelFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.FechamentoBE), indice);
 

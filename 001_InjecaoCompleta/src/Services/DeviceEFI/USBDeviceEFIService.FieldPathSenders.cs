@@ -7,11 +7,11 @@ namespace InjecaoCompleta.Services.DeviceEFI
 {
     internal partial class USBDeviceEFIService : Microsoft.Practices.Prism.ViewModel.NotificationObject, IDeviceEFIService, INotifyPropertyChanged, IDisposable
     {
-        private sealed partial class gs
+        private sealed partial class FieldPathSenders
         {
             internal void CorteArrancadaRotacaoFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteIgnicaoRpmFieldPath",
                     tempoRealRequest,
@@ -21,7 +21,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaPontoFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteIgnicaoPontoFieldPath",
                     tempoRealRequest,
@@ -31,7 +31,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaPorcentagemFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteIgnicaoPorcentagemFieldPath",
                     tempoRealRequest,
@@ -41,7 +41,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaPorcentagemNitroTwoStepFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "PorcentagemNitroTwoStepFieldPath",
                     tempoRealRequest,
@@ -50,7 +50,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaTPS(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTPS",
                     tempoRealRequest,
@@ -59,7 +59,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaPorcentagemCorteFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPorcentagemCorteFieldPath",
                     tempoRealRequest,
@@ -68,7 +68,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaSondaAlvoFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaSondaAlvoFieldPath",
                     tempoRealRequest,
@@ -77,7 +77,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void Configuracoes5FieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "Configuracoes5FieldPath",
                     tempoRealRequest,
@@ -94,7 +94,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaAberturaFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "AberturaBE2StepFieldPath",
                     tempoRealRequest,
@@ -103,7 +103,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaRotacaoAcimaFieldPath(CorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "RotacaoAcimaFieldPath",
                     tempoRealRequest,
@@ -112,7 +112,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleRotacaoRpmInicialFieldPath(ControleRotacao n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                 n,
                 "RpmInicialTwoStepFieldPath",
                     tempoRealRequest,
@@ -121,7 +121,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1TempoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagio1FieldPath",
                     tempoRealRequest,
@@ -130,7 +130,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1TempoLegadoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagioFieldPath",
                     tempoRealRequest,
@@ -140,7 +140,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1RpmFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRPMEstagio1FieldPath",
                     tempoRealRequest,
@@ -149,7 +149,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1PontoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPontoEstagio1FieldPath",
                     tempoRealRequest,
@@ -158,7 +158,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1EnriquecimentoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaEnriquecimentoEstagio1FieldPath",
                     tempoRealRequest,
@@ -167,7 +167,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1PorcentagemCorteFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPorcentagemCorteEstagio1FieldPath",
                     tempoRealRequest,
@@ -176,7 +176,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1RpmAntesFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRpmAntesEstagio1FieldPath",
                     tempoRealRequest,
@@ -185,7 +185,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio1AberturaFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "AberturaBECtrlRotacaoFieldPath",
                     tempoRealRequest,
@@ -195,7 +195,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2TempoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagio2FieldPath",
                     tempoRealRequest,
@@ -204,7 +204,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2TempoLegadoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagioFieldPath",
                     tempoRealRequest,
@@ -214,7 +214,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2RpmFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRPMEstagio2FieldPath",
                     tempoRealRequest,
@@ -223,7 +223,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2PontoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPontoEstagio2FieldPath",
                     tempoRealRequest,
@@ -232,7 +232,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2EnriquecimentoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaEnriquecimentoEstagio2FieldPath",
                     tempoRealRequest,
@@ -241,7 +241,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2PorcentagemCorteFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPorcentagemCorteEstagio2FieldPath",
                     tempoRealRequest,
@@ -250,7 +250,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2RpmAntesFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRpmAntesEstagio2FieldPath",
                     tempoRealRequest,
@@ -259,7 +259,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio2AberturaFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "AberturaBECtrlRotacaoFieldPath",
                     tempoRealRequest,
@@ -269,7 +269,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3TempoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagio3FieldPath",
                     tempoRealRequest,
@@ -278,7 +278,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3TempoLegadoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagioFieldPath",
                     tempoRealRequest,
@@ -288,7 +288,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3RpmFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRPMEstagio3FieldPath",
                     tempoRealRequest,
@@ -297,7 +297,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3PontoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPontoEstagio3FieldPath",
                     tempoRealRequest,
@@ -306,7 +306,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3EnriquecimentoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaEnriquecimentoEstagio3FieldPath",
                     tempoRealRequest,
@@ -315,7 +315,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3PorcentagemCorteFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPorcentagemCorteEstagio3FieldPath",
                     tempoRealRequest,
@@ -324,7 +324,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3RpmAntesFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRpmAntesEstagio3FieldPath",
                     tempoRealRequest,
@@ -333,7 +333,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio3AberturaFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "AberturaBECtrlRotacaoFieldPath",
                     tempoRealRequest,
@@ -343,7 +343,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio4TempoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagio4FieldPath",
                     tempoRealRequest,
@@ -352,7 +352,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio4RpmFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRPMEstagio4FieldPath",
                     tempoRealRequest,
@@ -361,7 +361,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio4PontoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPontoEstagio4FieldPath",
                     tempoRealRequest,
@@ -370,7 +370,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio4EnriquecimentoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaEnriquecimentoEstagio4FieldPath",
                     tempoRealRequest,
@@ -379,7 +379,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio4PorcentagemCorteFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPorcentagemCorteEstagio4FieldPath",
                     tempoRealRequest,
@@ -388,7 +388,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio4RpmAntesFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRpmAntesEstagio4FieldPath",
                     tempoRealRequest,
@@ -397,7 +397,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio4AberturaFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "AberturaBECtrlRotacaoFieldPath",
                     tempoRealRequest,
@@ -407,7 +407,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio5TempoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaTempoEstagio5FieldPath",
                     tempoRealRequest,
@@ -416,7 +416,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio5RpmFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRPMEstagio5FieldPath",
                     tempoRealRequest,
@@ -425,7 +425,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio5PontoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPontoEstagio5FieldPath",
                     tempoRealRequest,
@@ -434,7 +434,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio5EnriquecimentoFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaEnriquecimentoEstagio5FieldPath",
                     tempoRealRequest,
@@ -443,7 +443,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio5PorcentagemCorteFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaPorcentagemCorteEstagio5FieldPath",
                     tempoRealRequest,
@@ -452,7 +452,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio5RpmAntesFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "CorteArrancadaRpmAntesEstagio5FieldPath",
                     tempoRealRequest,
@@ -461,7 +461,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void CorteArrancadaEstagio5AberturaFieldPath(EstagioCorteArrancada n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "AberturaBECtrlRotacaoFieldPath",
                     tempoRealRequest,
@@ -471,7 +471,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadeModoFieldPath(ControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "ControleVelocidadeModoFieldPath",
                     tempoRealRequest,
@@ -480,7 +480,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadeConfiguracoes5FieldPath(ControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "Configuracoes5FieldPath",
                     tempoRealRequest,
@@ -497,7 +497,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadeVelocidade1FieldPath(EstagioControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "ControleVelocidadeVelocidade1FieldPath",
                     tempoRealRequest,
@@ -506,7 +506,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadeTempo1FieldPath(EstagioControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "ControleVelocidadeTempo1FieldPath",
                     tempoRealRequest,
@@ -515,7 +515,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadePonto1FieldPath(EstagioControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "ControleVelocidadePonto1FieldPath",
                     tempoRealRequest,
@@ -524,7 +524,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadeVelocAntes1FieldPath(EstagioControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "ControleVelocidadeVelocAntes1FieldPath",
                     tempoRealRequest,
@@ -533,7 +533,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadePorcentCorte1FieldPath(EstagioControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "ControleVelocidadePorcentCorte1FieldPath",
                     tempoRealRequest,
@@ -542,7 +542,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void ControleVelocidadeCorrecao1FieldPath(EstagioControleVelocidade n)
             {
-                bvo.OnPropertyChanged(
+                servico.OnPropertyChanged(
                     n,
                     "ControleVelocidadeCorrecao1FieldPath",
                     tempoRealRequest,

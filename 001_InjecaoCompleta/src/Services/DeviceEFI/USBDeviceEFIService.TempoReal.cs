@@ -16,7 +16,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 {
     /// <summary>
     /// Ativar e desativar o tempo real: a imagem do mapa vai à RAM do módulo e cada ligação que as peças guardam
-    /// (SetTempoReal, gs, TempoRealBindings, os Get*Path, field_path_sending, os EnviarAlteracoes*, UpdateSfiData) passa
+    /// (SetTempoReal, FieldPathSenders, TempoRealBindings, os Get*Path, field_path_sending, os EnviarAlteracoes*, UpdateSfiData) passa
     /// a observar a parte do mapa que envia, uma vez cada.
     /// </summary>
     internal partial class USBDeviceEFIService
@@ -33,7 +33,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
             IniciarTempoReal(imagem, LerCampos(imagem, mapaSfi.Modulo), tempoRealRequest);
 
             SetTempoReal(tempoRealRequest);
-            LigarGs();
+            LigarFieldPathSenders();
             LigarTempoRealBindings();
             LigarGetPaths();
             LigarFieldPathSending();
@@ -87,68 +87,68 @@ namespace InjecaoCompleta.Services.DeviceEFI
             return leitor;
         }
 
-        private void LigarGs()
+        private void LigarFieldPathSenders()
         {
-            var g = new gs { bvo = this, tempoRealRequest = tempoRealRequest, mapaSfi = mapaSfi };
+            var g = new FieldPathSenders { servico = this, tempoRealRequest = tempoRealRequest, mapaSfi = mapaSfi };
 
             var marchaLenta = mapaSfi.ControleMarchaLenta;
-            ObservarTempoReal(marchaLenta, g.bzt, nameof(MarchaLenta.MotorPassoAbrirAC));
-            ObservarTempoReal(marchaLenta, g.bzu, nameof(MarchaLenta.MotorPassoAbrirTpsAlto));
-            ObservarTempoReal(marchaLenta, g.bzv, nameof(MarchaLenta.MotorPassoAbrirFrio));
-            ObservarTempoReal(marchaLenta, g.bzw, nameof(MarchaLenta.MotorPassoEnriquecimento));
-            ObservarTempoReal(marchaLenta, g.bzx, nameof(MarchaLenta.RpmArCondicionado));
+            ObservarTempoReal(marchaLenta, g.OnMarchaLentaMotorPassoAbrirACChanged, nameof(MarchaLenta.MotorPassoAbrirAC));
+            ObservarTempoReal(marchaLenta, g.OnMarchaLentaMotorPassoAbrirTpsAltoChanged, nameof(MarchaLenta.MotorPassoAbrirTpsAlto));
+            ObservarTempoReal(marchaLenta, g.OnMarchaLentaMotorPassoAbrirFrioChanged, nameof(MarchaLenta.MotorPassoAbrirFrio));
+            ObservarTempoReal(marchaLenta, g.OnMarchaLentaMotorPassoEnriquecimentoChanged, nameof(MarchaLenta.MotorPassoEnriquecimento));
+            ObservarTempoReal(marchaLenta, g.OnMarchaLentaRpmArCondicionadoChanged, nameof(MarchaLenta.RpmArCondicionado));
 
             var injecaoRapida = mapaSfi.InjecaoRapida;
-            ObservarTempoReal(injecaoRapida, g.bzy, nameof(InjecaoRapida.MotorFrio));
-            ObservarTempoReal(injecaoRapida, g.bzz, nameof(InjecaoRapida.PulsoMaximo));
-            ObservarTempoReal(injecaoRapida, g.caa, nameof(InjecaoRapida.PulsoTotal));
-            ObservarTempoReal(injecaoRapida, g.cab, nameof(InjecaoRapida.RPM));
-            ObservarTempoReal(injecaoRapida, g.cac, nameof(InjecaoRapida.TempoInjecaoRapida));
-            ObservarTempoReal(injecaoRapida, g.cad, nameof(InjecaoRapida.VariacaoCargaRapida));
-            ObservarTempoReal(injecaoRapida, g.cae, nameof(InjecaoRapida.RotacaoIntermediaria));
-            ObservarTempoReal(injecaoRapida, g.caf, nameof(InjecaoRapida.PulsoIntermediario));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaMotorFrioChanged, nameof(InjecaoRapida.MotorFrio));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaPulsoMaximoChanged, nameof(InjecaoRapida.PulsoMaximo));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaPulsoTotalChanged, nameof(InjecaoRapida.PulsoTotal));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaRpmChanged, nameof(InjecaoRapida.RPM));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaTempoInjecaoRapidaChanged, nameof(InjecaoRapida.TempoInjecaoRapida));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaVariacaoCargaRapidaChanged, nameof(InjecaoRapida.VariacaoCargaRapida));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaRotacaoIntermediariaChanged, nameof(InjecaoRapida.RotacaoIntermediaria));
+            ObservarTempoReal(injecaoRapida, g.OnInjecaoRapidaPulsoIntermediarioChanged, nameof(InjecaoRapida.PulsoIntermediario));
 
             var debito = mapaSfi.DebitoCombustivel;
-            ObservarTempoReal(debito, g.cag, nameof(DebitoCombustivel.DebitoRpmMaximo));
-            ObservarTempoReal(debito, g.cah, nameof(DebitoCombustivel.DebitoVariacaoCarga));
-            ObservarTempoReal(debito, g.cai, nameof(DebitoCombustivel.DebitoPorcentagem));
-            ObservarTempoReal(debito, g.caj, nameof(DebitoCombustivel.DebitoTempo));
+            ObservarTempoReal(debito, g.OnDebitoRpmMaximoChanged, nameof(DebitoCombustivel.DebitoRpmMaximo));
+            ObservarTempoReal(debito, g.OnDebitoVariacaoCargaChanged, nameof(DebitoCombustivel.DebitoVariacaoCarga));
+            ObservarTempoReal(debito, g.OnDebitoPorcentagemChanged, nameof(DebitoCombustivel.DebitoPorcentagem));
+            ObservarTempoReal(debito, g.OnDebitoTempoChanged, nameof(DebitoCombustivel.DebitoTempo));
 
             var injecao = mapaSfi.ConfiguracoesInjecao;
-            ObservarTempoReal(injecao, g.cak, nameof(ConfiguracoesInjecao.DeadTimeInjetores));
-            ObservarTempoReal(injecao, g.cal, nameof(ConfiguracoesInjecao.ModoInjecao));
-            ObservarTempoReal(injecao, g.cam, nameof(ConfiguracoesInjecao.PressaoMaximaTurbo));
-            ObservarTempoReal(injecao, g.can, nameof(ConfiguracoesInjecao.RotacaoMaxima));
-            ObservarTempoReal(injecao, g.cao, nameof(ConfiguracoesInjecao.SaidaBanca5));
-            ObservarTempoReal(injecao, g.cax, nameof(ConfiguracoesInjecao.CargaCorrecaoSonda));
-            ObservarTempoReal(injecao, g.caq, nameof(ConfiguracoesInjecao.TipoInjecaoMotor));
-            ObservarTempoReal(injecao, g.car, nameof(ConfiguracoesInjecao.TipoMarchaLenta));
-            ObservarTempoReal(injecao, g.cav, nameof(ConfiguracoesInjecao.TipoInjecaoRapida));
-            ObservarTempoReal(injecao, g.cat, nameof(ConfiguracoesInjecao.TipoMapaInjecao));
-            ObservarTempoReal(injecao, g.caz, nameof(ConfiguracoesInjecao.SincronismoInjecao));
+            ObservarTempoReal(injecao, g.OnInjecaoDeadTimeInjetoresChanged, nameof(ConfiguracoesInjecao.DeadTimeInjetores));
+            ObservarTempoReal(injecao, g.OnInjecaoModoInjecaoChanged, nameof(ConfiguracoesInjecao.ModoInjecao));
+            ObservarTempoReal(injecao, g.OnInjecaoPressaoMaximaTurboChanged, nameof(ConfiguracoesInjecao.PressaoMaximaTurbo));
+            ObservarTempoReal(injecao, g.OnInjecaoRotacaoMaximaChanged, nameof(ConfiguracoesInjecao.RotacaoMaxima));
+            ObservarTempoReal(injecao, g.OnInjecaoSaidaBanca5Changed, nameof(ConfiguracoesInjecao.SaidaBanca5));
+            ObservarTempoReal(injecao, g.OnInjecaoCargaCorrecaoSondaChanged, nameof(ConfiguracoesInjecao.CargaCorrecaoSonda));
+            ObservarTempoReal(injecao, g.OnInjecaoTipoInjecaoMotorChanged, nameof(ConfiguracoesInjecao.TipoInjecaoMotor));
+            ObservarTempoReal(injecao, g.OnInjecaoTipoMarchaLentaChanged, nameof(ConfiguracoesInjecao.TipoMarchaLenta));
+            ObservarTempoReal(injecao, g.OnInjecaoTipoInjecaoRapidaChanged, nameof(ConfiguracoesInjecao.TipoInjecaoRapida));
+            ObservarTempoReal(injecao, g.OnInjecaoTipoMapaInjecaoChanged, nameof(ConfiguracoesInjecao.TipoMapaInjecao));
+            ObservarTempoReal(injecao, g.OnInjecaoSincronismoInjecaoChanged, nameof(ConfiguracoesInjecao.SincronismoInjecao));
             foreach (var selecao in injecao.SelecaoMapaInjecao)
             {
-                ObservarTempoReal(selecao, g.cbb, nameof(SelecaoMapaField.Value));
+                ObservarTempoReal(selecao, g.OnSelecaoMapaInjecaoChanged, nameof(SelecaoMapaField.Value));
             }
-            ObservarTempoReal(injecao.SelecaoMapaSuplementar, g.cbc, nameof(SelecaoMapaField.Value));
+            ObservarTempoReal(injecao.SelecaoMapaSuplementar, g.OnSelecaoMapaSuplementarChanged, nameof(SelecaoMapaField.Value));
 
             var ignicao = mapaSfi.ConfiguracoesIgnicao;
-            ObservarTempoReal(ignicao, g.cbd, nameof(ConfiguracoesIgnicao.AjusteDistribuidor));
-            ObservarTempoReal(ignicao, g.cbe, nameof(ConfiguracoesIgnicao.AlinhamentoPrimeiroDente));
-            ObservarTempoReal(ignicao, g.cbf, nameof(ConfiguracoesIgnicao.AlinhamentoRoda));
-            ObservarTempoReal(ignicao, g.cbg, nameof(ConfiguracoesIgnicao.SensorRodaFonica));
-            ObservarTempoReal(ignicao, g.cbp, nameof(ConfiguracoesIgnicao.BordaFaseComando));
-            ObservarTempoReal(ignicao, g.cbr, nameof(ConfiguracoesIgnicao.TipoSaidaIgnicao));
-            ObservarTempoReal(ignicao, g.cbi, nameof(ConfiguracoesIgnicao.DwellFinal));
-            ObservarTempoReal(ignicao, g.cbj, nameof(ConfiguracoesIgnicao.DwellInicial));
-            ObservarTempoReal(ignicao, g.cbk, nameof(ConfiguracoesIgnicao.FaseComando));
-            ObservarTempoReal(ignicao, g.cbl, nameof(ConfiguracoesIgnicao.JanelaDistribuidor));
-            ObservarTempoReal(ignicao, g.cbm, nameof(ConfiguracoesIgnicao.NumeroCilindros));
-            ObservarTempoReal(ignicao, g.cbn, nameof(ConfiguracoesIgnicao.NumeroDentesFonica));
-            ObservarTempoReal(ignicao, g.cbo, nameof(ConfiguracoesIgnicao.NumeroFalhasFonica));
-            ObservarTempoReal(ignicao, g.cbt, nameof(ConfiguracoesIgnicao.TipoIgnicao));
-            ObservarTempoReal(ignicao, g.cbu, nameof(ConfiguracoesIgnicao.TipoMapaIgnicao), nameof(ConfiguracoesIgnicao.SincronismoFase), nameof(ConfiguracoesIgnicao.TipoMotor));
-            ObservarTempoReal(ignicao, g.cbw, nameof(ConfiguracoesIgnicao.SinalIgnicao));
+            ObservarTempoReal(ignicao, g.OnIgnicaoAjusteDistribuidorChanged, nameof(ConfiguracoesIgnicao.AjusteDistribuidor));
+            ObservarTempoReal(ignicao, g.OnIgnicaoAlinhamentoPrimeiroDenteChanged, nameof(ConfiguracoesIgnicao.AlinhamentoPrimeiroDente));
+            ObservarTempoReal(ignicao, g.OnIgnicaoAlinhamentoRodaChanged, nameof(ConfiguracoesIgnicao.AlinhamentoRoda));
+            ObservarTempoReal(ignicao, g.OnIgnicaoSensorRodaFonicaChanged, nameof(ConfiguracoesIgnicao.SensorRodaFonica));
+            ObservarTempoReal(ignicao, g.OnIgnicaoBordaFaseComandoChanged, nameof(ConfiguracoesIgnicao.BordaFaseComando));
+            ObservarTempoReal(ignicao, g.OnIgnicaoTipoSaidaIgnicaoChanged, nameof(ConfiguracoesIgnicao.TipoSaidaIgnicao));
+            ObservarTempoReal(ignicao, g.OnIgnicaoDwellFinalChanged, nameof(ConfiguracoesIgnicao.DwellFinal));
+            ObservarTempoReal(ignicao, g.OnIgnicaoDwellInicialChanged, nameof(ConfiguracoesIgnicao.DwellInicial));
+            ObservarTempoReal(ignicao, g.OnIgnicaoFaseComandoChanged, nameof(ConfiguracoesIgnicao.FaseComando));
+            ObservarTempoReal(ignicao, g.OnIgnicaoJanelaDistribuidorChanged, nameof(ConfiguracoesIgnicao.JanelaDistribuidor));
+            ObservarTempoReal(ignicao, g.OnIgnicaoNumeroCilindrosChanged, nameof(ConfiguracoesIgnicao.NumeroCilindros));
+            ObservarTempoReal(ignicao, g.OnIgnicaoNumeroDentesFonicaChanged, nameof(ConfiguracoesIgnicao.NumeroDentesFonica));
+            ObservarTempoReal(ignicao, g.OnIgnicaoNumeroFalhasFonicaChanged, nameof(ConfiguracoesIgnicao.NumeroFalhasFonica));
+            ObservarTempoReal(ignicao, g.OnIgnicaoTipoIgnicaoChanged, nameof(ConfiguracoesIgnicao.TipoIgnicao));
+            ObservarTempoReal(ignicao, g.OnIgnicaoConfiguracoes4Changed, nameof(ConfiguracoesIgnicao.TipoMapaIgnicao), nameof(ConfiguracoesIgnicao.SincronismoFase), nameof(ConfiguracoesIgnicao.TipoMotor));
+            ObservarTempoReal(ignicao, g.OnIgnicaoSinalIgnicaoChanged, nameof(ConfiguracoesIgnicao.SinalIgnicao));
 
             var corteArrancada = mapaSfi.CorteArrancada;
             ObservarTempoReal(corteArrancada, g.CorteArrancadaRotacaoFieldPath, nameof(CorteArrancada.RotacaoPonto));
@@ -199,7 +199,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         private void LigarTempoRealBindings()
         {
-            var b = new TempoRealBindings { bvo = this, tempoRealRequest = tempoRealRequest, mapaSfi = mapaSfi };
+            var b = new TempoRealBindings { servico = this, tempoRealRequest = tempoRealRequest, mapaSfi = mapaSfi };
 
             ObservarTempoReal(mapaSfi.CorteAquecimento, b.OnCorteAquecimentoSondaAlvoChanged, nameof(CorteAquecimento.SondaAlvo));
             ObservarTempoReal(mapaSfi.CorteAquecimento, b.OnCorteAquecimentoBurnOutPorcentagemCorteChanged, nameof(CorteAquecimento.BurnOutPorcentagemCorte));
@@ -654,23 +654,23 @@ namespace InjecaoCompleta.Services.DeviceEFI
             }, null);
         }
 
-        private sealed partial class gs
+        private sealed partial class FieldPathSenders
         {
-            internal USBDeviceEFIService bvo;
+            internal USBDeviceEFIService servico;
             internal Func<string, object, TempoRealRequestResponse> tempoRealRequest;
             internal SFI mapaSfi;
-            private Func<ConfiguracoesInjecao, byte> bvw;
-            private Func<ConfiguracoesInjecao, byte> bvy;
-            private Func<ConfiguracoesInjecao, byte> bwa;
-            private Func<ConfiguracoesInjecao, byte> bwb;
-            private Func<ConfiguracoesIgnicao, byte> bwd;
-            private Func<ConfiguracoesIgnicao, byte> bwe;
-            private Func<ConfiguracoesIgnicao, byte> bwf;
-            private Func<ConfiguracoesIgnicao, byte> bwg;
-            private Func<ConfiguracoesIgnicao, byte> bwh;
-            private Func<ConfiguracoesIgnicao, byte> bwi;
+            private Func<ConfiguracoesInjecao, byte> configuracoes3SaidaBanca5;
+            private Func<ConfiguracoesInjecao, byte> configuracoes2TipoMapaInjecao;
+            private Func<ConfiguracoesInjecao, byte> configuracoes3CargaCorrecaoSonda;
+            private Func<ConfiguracoesInjecao, byte> configuracoes4SincronismoInjecao;
+            private Func<ConfiguracoesIgnicao, byte> configuracoes2SensorRodaFonica;
+            private Func<ConfiguracoesIgnicao, byte> configuracoes2BordaFaseComando;
+            private Func<ConfiguracoesIgnicao, byte> configuracoes2TipoSaidaIgnicao;
+            private Func<ConfiguracoesIgnicao, byte> configuracoes4Ignicao;
+            private Func<ConfiguracoesIgnicao, byte> configuracoesSinalIgnicao;
+            private Func<ConfiguracoesIgnicao, byte> configuracoes2SinalIgnicao;
 
-            private byte cby(ConfiguracoesIgnicao m)
+            private byte CoerceConfiguracoes2Back(ConfiguracoesIgnicao m)
             {
                 return SfiProtocol.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, m.SinalIgnicao);
             }
@@ -678,7 +678,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         private sealed partial class TempoRealBindings
         {
-            internal USBDeviceEFIService bvo;
+            internal USBDeviceEFIService servico;
             internal Func<string, object, TempoRealRequestResponse> tempoRealRequest;
             internal SFI mapaSfi;
         }

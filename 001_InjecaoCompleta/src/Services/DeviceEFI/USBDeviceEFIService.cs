@@ -7,256 +7,256 @@ namespace InjecaoCompleta.Services.DeviceEFI
 {
     internal partial class USBDeviceEFIService : NotificationObject, IDeviceEFIService, IDisposable
     {
-        private sealed partial class gs
+        private sealed partial class FieldPathSenders
         {
-            internal void bzt(MarchaLenta n)
+            internal void OnMarchaLentaMotorPassoAbrirACChanged(MarchaLenta n)
             {
-                this.bvo.OnPropertyChanged<MarchaLenta>(n, "MotorPassoAbrirACFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoAbrirAC, new int[0]);
+                this.servico.OnPropertyChanged<MarchaLenta>(n, "MotorPassoAbrirACFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoAbrirAC, new int[0]);
             }
 
-            internal void bzu(MarchaLenta n)
+            internal void OnMarchaLentaMotorPassoAbrirTpsAltoChanged(MarchaLenta n)
             {
-                this.bvo.OnPropertyChanged<MarchaLenta>(n, "MotorPassoAbrirTpsAltoFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoAbrirTpsAlto, new int[0]);
+                this.servico.OnPropertyChanged<MarchaLenta>(n, "MotorPassoAbrirTpsAltoFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoAbrirTpsAlto, new int[0]);
             }
 
-            internal void bzv(MarchaLenta n)
+            internal void OnMarchaLentaMotorPassoAbrirFrioChanged(MarchaLenta n)
             {
-                this.bvo.OnPropertyChanged<MarchaLenta>(n, "MotorPassoAbrirFrioFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoAbrirFrio, new int[0]);
+                this.servico.OnPropertyChanged<MarchaLenta>(n, "MotorPassoAbrirFrioFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoAbrirFrio, new int[0]);
             }
 
-            internal void bzw(MarchaLenta n)
+            internal void OnMarchaLentaMotorPassoEnriquecimentoChanged(MarchaLenta n)
             {
-                this.bvo.OnPropertyChanged<MarchaLenta>(n, "MotorPassoEnriquecimentoFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoEnriquecimento, new int[0]);
+                this.servico.OnPropertyChanged<MarchaLenta>(n, "MotorPassoEnriquecimentoFieldPath", this.tempoRealRequest, (MarchaLenta m) => m.MotorPassoEnriquecimento, new int[0]);
             }
 
-            internal void bzx(MarchaLenta n)
+            internal void OnMarchaLentaRpmArCondicionadoChanged(MarchaLenta n)
             {
-                this.bvo.OnPropertyChanged<MarchaLenta>(n, "MarchaLentaRpmArCondicionado", this.tempoRealRequest, (MarchaLenta m) => m.RpmArCondicionado, new int[0]);
+                this.servico.OnPropertyChanged<MarchaLenta>(n, "MarchaLentaRpmArCondicionado", this.tempoRealRequest, (MarchaLenta m) => m.RpmArCondicionado, new int[0]);
             }
 
-            internal void bzy(InjecaoRapida n)
+            internal void OnInjecaoRapidaMotorFrioChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaMotorFrio", this.tempoRealRequest, (InjecaoRapida m) => m.MotorFrio, new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaMotorFrio", this.tempoRealRequest, (InjecaoRapida m) => m.MotorFrio, new int[0]);
             }
 
-            internal void bzz(InjecaoRapida n)
+            internal void OnInjecaoRapidaPulsoMaximoChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaPulsoMaximo", this.tempoRealRequest, (InjecaoRapida m) => Util.CoerceInjecaoRapidaTempoInjecaoBack(m.PulsoMaximo), new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaPulsoMaximo", this.tempoRealRequest, (InjecaoRapida m) => Util.CoerceInjecaoRapidaTempoInjecaoBack(m.PulsoMaximo), new int[0]);
             }
 
-            internal void caa(InjecaoRapida n)
+            internal void OnInjecaoRapidaPulsoTotalChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaPulsoTotal", this.tempoRealRequest, (InjecaoRapida m) => m.PulsoTotal, new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaPulsoTotal", this.tempoRealRequest, (InjecaoRapida m) => m.PulsoTotal, new int[0]);
             }
 
-            internal void cab(InjecaoRapida n)
+            internal void OnInjecaoRapidaRpmChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaRPMMaximo", this.tempoRealRequest, (InjecaoRapida m) => m.RPM, new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaRPMMaximo", this.tempoRealRequest, (InjecaoRapida m) => m.RPM, new int[0]);
             }
 
-            internal void cac(InjecaoRapida n)
+            internal void OnInjecaoRapidaTempoInjecaoRapidaChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "TempoInjecaoRapidaFieldPath", this.tempoRealRequest, (InjecaoRapida m) => Util.CoerceTempoInjecaoRapidaBack(m.TempoInjecaoRapida), new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "TempoInjecaoRapidaFieldPath", this.tempoRealRequest, (InjecaoRapida m) => Util.CoerceTempoInjecaoRapidaBack(m.TempoInjecaoRapida), new int[0]);
             }
 
-            internal void cad(InjecaoRapida n)
+            internal void OnInjecaoRapidaVariacaoCargaRapidaChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "VariacaoCargaRapidaFieldPath", this.tempoRealRequest, (InjecaoRapida m) => m.VariacaoCargaRapida, new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "VariacaoCargaRapidaFieldPath", this.tempoRealRequest, (InjecaoRapida m) => m.VariacaoCargaRapida, new int[0]);
             }
 
-            internal void cae(InjecaoRapida n)
+            internal void OnInjecaoRapidaRotacaoIntermediariaChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaRotacaoIntermediariaPath", this.tempoRealRequest, (InjecaoRapida m) => m.RotacaoIntermediaria, new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaRotacaoIntermediariaPath", this.tempoRealRequest, (InjecaoRapida m) => m.RotacaoIntermediaria, new int[0]);
             }
 
-            internal void caf(InjecaoRapida n)
+            internal void OnInjecaoRapidaPulsoIntermediarioChanged(InjecaoRapida n)
             {
-                this.bvo.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaPulsoIntermediarioPath", this.tempoRealRequest, (InjecaoRapida m) => Util.CoerceInjecaoRapidaTempoInjecaoBack(m.PulsoIntermediario), new int[0]);
+                this.servico.OnPropertyChanged<InjecaoRapida>(n, "InjecaoRapidaPulsoIntermediarioPath", this.tempoRealRequest, (InjecaoRapida m) => Util.CoerceInjecaoRapidaTempoInjecaoBack(m.PulsoIntermediario), new int[0]);
             }
 
-            internal void cag(DebitoCombustivel n)
+            internal void OnDebitoRpmMaximoChanged(DebitoCombustivel n)
             {
-                this.bvo.OnPropertyChanged<DebitoCombustivel>(n, "DebitoRpmMaximoFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => m.DebitoRpmMaximo, new int[0]);
+                this.servico.OnPropertyChanged<DebitoCombustivel>(n, "DebitoRpmMaximoFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => m.DebitoRpmMaximo, new int[0]);
             }
 
-            internal void cah(DebitoCombustivel n)
+            internal void OnDebitoVariacaoCargaChanged(DebitoCombustivel n)
             {
-                this.bvo.OnPropertyChanged<DebitoCombustivel>(n, "DebitoVariacaoCargaFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => m.DebitoVariacaoCarga, new int[0]);
+                this.servico.OnPropertyChanged<DebitoCombustivel>(n, "DebitoVariacaoCargaFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => m.DebitoVariacaoCarga, new int[0]);
             }
 
-            internal void cai(DebitoCombustivel n)
+            internal void OnDebitoPorcentagemChanged(DebitoCombustivel n)
             {
-                this.bvo.OnPropertyChanged<DebitoCombustivel>(n, "DebitoPorcentagemFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => m.DebitoPorcentagem, new int[0]);
+                this.servico.OnPropertyChanged<DebitoCombustivel>(n, "DebitoPorcentagemFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => m.DebitoPorcentagem, new int[0]);
             }
 
-            internal void caj(DebitoCombustivel n)
+            internal void OnDebitoTempoChanged(DebitoCombustivel n)
             {
-                this.bvo.OnPropertyChanged<DebitoCombustivel>(n, "DebitoTempoFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => Util.CoerceTempoInjecaoRapidaBack(m.DebitoTempo), new int[0]);
+                this.servico.OnPropertyChanged<DebitoCombustivel>(n, "DebitoTempoFieldPath", this.tempoRealRequest, (DebitoCombustivel m) => Util.CoerceTempoInjecaoRapidaBack(m.DebitoTempo), new int[0]);
             }
 
-            internal void cak(ConfiguracoesInjecao n)
+            internal void OnInjecaoDeadTimeInjetoresChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "DeadtimeInjetores", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceTempoBack(m.DeadTimeInjetores), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "DeadtimeInjetores", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceTempoBack(m.DeadTimeInjetores), new int[0]);
             }
 
-            internal void cal(ConfiguracoesInjecao n)
+            internal void OnInjecaoModoInjecaoChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "InjecaoModoInjecao", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceModoInjecaoBack(m.ModoInjecao), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "InjecaoModoInjecao", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceModoInjecaoBack(m.ModoInjecao), new int[0]);
             }
 
-            internal void cam(ConfiguracoesInjecao n)
+            internal void OnInjecaoPressaoMaximaTurboChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "PressaoMaximoTurbo", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoercePressaoMaximaTurboBackToByte(m.PressaoMaximaTurbo), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "PressaoMaximoTurbo", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoercePressaoMaximaTurboBackToByte(m.PressaoMaximaTurbo), new int[0]);
             }
 
-            internal void can(ConfiguracoesInjecao n)
+            internal void OnInjecaoRotacaoMaximaChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "MaximaRotacao", this.tempoRealRequest, (ConfiguracoesInjecao m) => m.RotacaoMaxima, new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "MaximaRotacao", this.tempoRealRequest, (ConfiguracoesInjecao m) => m.RotacaoMaxima, new int[0]);
             }
 
-            internal void cao(ConfiguracoesInjecao n)
+            internal void OnInjecaoSaidaBanca5Changed(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes3", this.tempoRealRequest, bvw ?? (bvw = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes3Back(m.SaidaBanca5, m.CargaCorrecaoSonda, mapaSfi.NitroPwmConfig.AtivacaoNitro, mapaSfi.ConfiguracoesIgnicao.BordaSensorRotacao, mapaSfi.Ebc.ControlePressaoTracao.ModoAtivacao, mapaSfi.Eletroventilador.Estagios[0].AcionamentoArCondicionado, mapaSfi.Booster.Acionamento)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes3", this.tempoRealRequest, configuracoes3SaidaBanca5 ?? (configuracoes3SaidaBanca5 = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes3Back(m.SaidaBanca5, m.CargaCorrecaoSonda, mapaSfi.NitroPwmConfig.AtivacaoNitro, mapaSfi.ConfiguracoesIgnicao.BordaSensorRotacao, mapaSfi.Ebc.ControlePressaoTracao.ModoAtivacao, mapaSfi.Eletroventilador.Estagios[0].AcionamentoArCondicionado, mapaSfi.Booster.Acionamento)), new int[0]);
             }
 
-            internal void caq(ConfiguracoesInjecao n)
+            internal void OnInjecaoTipoInjecaoMotorChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "InjecaoTipoMotor", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceTipoInjecaoMotorBack(m.TipoInjecaoMotor), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "InjecaoTipoMotor", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceTipoInjecaoMotorBack(m.TipoInjecaoMotor), new int[0]);
             }
 
-            internal void car(ConfiguracoesInjecao n)
+            internal void OnInjecaoTipoMarchaLentaChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceConfiguracoesBack(this.bvo.VersaoModulo, m.TipoMarchaLenta, m.TipoInjecaoRapida, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceConfiguracoesBack(this.servico.VersaoModulo, m.TipoMarchaLenta, m.TipoInjecaoRapida, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout), new int[0]);
             }
 
-            internal void cat(ConfiguracoesInjecao n)
+            internal void OnInjecaoTipoMapaInjecaoChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes2", this.tempoRealRequest, bvy ?? (bvy = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes2Back(m.TipoMapaInjecao, mapaSfi.ConfiguracoesIgnicao.SensorRodaFonica, mapaSfi.ConfiguracoesIgnicao.BordaFaseComando, mapaSfi.ConfiguracoesIgnicao.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes2", this.tempoRealRequest, configuracoes2TipoMapaInjecao ?? (configuracoes2TipoMapaInjecao = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes2Back(m.TipoMapaInjecao, mapaSfi.ConfiguracoesIgnicao.SensorRodaFonica, mapaSfi.ConfiguracoesIgnicao.BordaFaseComando, mapaSfi.ConfiguracoesIgnicao.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
             }
 
-            internal void cav(ConfiguracoesInjecao n)
+            internal void OnInjecaoTipoInjecaoRapidaChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceConfiguracoesBack(this.bvo.VersaoModulo, m.TipoMarchaLenta, m.TipoInjecaoRapida, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes", this.tempoRealRequest, (ConfiguracoesInjecao m) => Util.CoerceConfiguracoesBack(this.servico.VersaoModulo, m.TipoMarchaLenta, m.TipoInjecaoRapida, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout), new int[0]);
             }
 
-            internal void cax(ConfiguracoesInjecao n)
+            internal void OnInjecaoCargaCorrecaoSondaChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes3", this.tempoRealRequest, bwa ?? (bwa = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes3Back(m.SaidaBanca5, m.CargaCorrecaoSonda, mapaSfi.NitroPwmConfig.AtivacaoNitro, mapaSfi.ConfiguracoesIgnicao.BordaSensorRotacao, mapaSfi.Ebc.ControlePressaoTracao.ModoAtivacao, mapaSfi.Eletroventilador.Estagios[0].AcionamentoArCondicionado, mapaSfi.Booster.Acionamento)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes3", this.tempoRealRequest, configuracoes3CargaCorrecaoSonda ?? (configuracoes3CargaCorrecaoSonda = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes3Back(m.SaidaBanca5, m.CargaCorrecaoSonda, mapaSfi.NitroPwmConfig.AtivacaoNitro, mapaSfi.ConfiguracoesIgnicao.BordaSensorRotacao, mapaSfi.Ebc.ControlePressaoTracao.ModoAtivacao, mapaSfi.Eletroventilador.Estagios[0].AcionamentoArCondicionado, mapaSfi.Booster.Acionamento)), new int[0]);
             }
 
-            internal void caz(ConfiguracoesInjecao n)
+            internal void OnInjecaoSincronismoInjecaoChanged(ConfiguracoesInjecao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes4", this.tempoRealRequest, bwb ?? (bwb = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes4Back(mapaSfi.ConfiguracoesIgnicao.TipoMapaIgnicao, mapaSfi.ConfiguracoesIgnicao.SincronismoFase, m.SincronismoInjecao, mapaSfi.ConfiguracoesIgnicao.TipoMotor, mapaSfi.NitroPwmConfig.CargaMapa, mapaSfi.ComandoVariavel.CargaMapa, mapaSfi.Eletroventilador.Estagios[1].AcionamentoArCondicionado, mapaSfi.ComandoVariavel.ModoAcionamento)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesInjecao>(n, "Configuracoes4", this.tempoRealRequest, configuracoes4SincronismoInjecao ?? (configuracoes4SincronismoInjecao = (ConfiguracoesInjecao m) => Util.CoerceConfiguracoes4Back(mapaSfi.ConfiguracoesIgnicao.TipoMapaIgnicao, mapaSfi.ConfiguracoesIgnicao.SincronismoFase, m.SincronismoInjecao, mapaSfi.ConfiguracoesIgnicao.TipoMotor, mapaSfi.NitroPwmConfig.CargaMapa, mapaSfi.ComandoVariavel.CargaMapa, mapaSfi.Eletroventilador.Estagios[1].AcionamentoArCondicionado, mapaSfi.ComandoVariavel.ModoAcionamento)), new int[0]);
             }
 
-            internal void cbb(SelecaoMapaField n)
+            internal void OnSelecaoMapaInjecaoChanged(SelecaoMapaField n)
             {
-                this.bvo.OnPropertyChanged<SelecaoMapaField>(n, "SelecaoMapaInjecao", this.tempoRealRequest, (SelecaoMapaField m) => m.Value, new int[]
+                this.servico.OnPropertyChanged<SelecaoMapaField>(n, "SelecaoMapaInjecao", this.tempoRealRequest, (SelecaoMapaField m) => m.Value, new int[]
                 {
-                    this.bvo.GetIndexOf<SelecaoMapaField>(mapaSfi.ConfiguracoesInjecao.SelecaoMapaInjecao, n)
+                    this.servico.GetIndexOf<SelecaoMapaField>(mapaSfi.ConfiguracoesInjecao.SelecaoMapaInjecao, n)
                 });
             }
 
-            internal void cbc(SelecaoMapaField n)
+            internal void OnSelecaoMapaSuplementarChanged(SelecaoMapaField n)
             {
-                this.bvo.OnPropertyChanged<SelecaoMapaField>(n, "SelecaoMapaSuplementarFieldPath", this.tempoRealRequest, (SelecaoMapaField m) => m.Value, new int[0]);
+                this.servico.OnPropertyChanged<SelecaoMapaField>(n, "SelecaoMapaSuplementarFieldPath", this.tempoRealRequest, (SelecaoMapaField m) => m.Value, new int[0]);
             }
 
-            internal void cbd(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoAjusteDistribuidorChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "OffsetDistribuidor", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceAjusteDistribuidorBack(m.AjusteDistribuidor), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "OffsetDistribuidor", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceAjusteDistribuidorBack(m.AjusteDistribuidor), new int[0]);
             }
 
-            internal void cbe(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoAlinhamentoPrimeiroDenteChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "AlinhamentoDente", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceAlinhamentoPrimeiroDenteBack(n.AlinhamentoPrimeiroDente), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "AlinhamentoDente", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceAlinhamentoPrimeiroDenteBack(n.AlinhamentoPrimeiroDente), new int[0]);
             }
 
-            internal void cbf(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoAlinhamentoRodaChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "AlinhamentoRoda", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.AlinhamentoRoda, new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "AlinhamentoRoda", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.AlinhamentoRoda, new int[0]);
             }
 
-            internal void cbg(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoSensorRodaFonicaChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes2", this.tempoRealRequest, bwd ?? (bwd = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes2", this.tempoRealRequest, configuracoes2SensorRodaFonica ?? (configuracoes2SensorRodaFonica = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
             }
 
-            internal void cbi(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoDwellFinalChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "DwellIgnicaoFinal", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceDwellFinalBack(m.DwellFinal), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "DwellIgnicaoFinal", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceDwellFinalBack(m.DwellFinal), new int[0]);
             }
 
-            internal void cbj(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoDwellInicialChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "DwellIgnicaoInicial", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceDwellInicialBack(m.DwellInicial), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "DwellIgnicaoInicial", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceDwellInicialBack(m.DwellInicial), new int[0]);
             }
 
-            internal void cbk(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoFaseComandoChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "FaseComando", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceFaseComandoBack(m.FaseComando), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "FaseComando", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceFaseComandoBack(m.FaseComando), new int[0]);
             }
 
-            internal void cbl(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoJanelaDistribuidorChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "GrauJanela", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceJanelaDistribuidorBack(m.JanelaDistribuidor), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "GrauJanela", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceJanelaDistribuidorBack(m.JanelaDistribuidor), new int[0]);
             }
 
-            internal void cbm(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoNumeroCilindrosChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "NumeroCilindros", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.NumeroCilindros, new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "NumeroCilindros", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.NumeroCilindros, new int[0]);
             }
 
-            internal void cbn(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoNumeroDentesFonicaChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "DentesFonica", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.NumeroDentesFonica, new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "DentesFonica", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.NumeroDentesFonica, new int[0]);
             }
 
-            internal void cbo(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoNumeroFalhasFonicaChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "FalhaFonicao", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.NumeroFalhasFonica, new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "FalhaFonicao", this.tempoRealRequest, (ConfiguracoesIgnicao m) => m.NumeroFalhasFonica, new int[0]);
             }
 
-            internal void cbp(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoBordaFaseComandoChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes2", this.tempoRealRequest, bwe ?? (bwe = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes2", this.tempoRealRequest, configuracoes2BordaFaseComando ?? (configuracoes2BordaFaseComando = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
             }
 
-            internal void cbr(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoTipoSaidaIgnicaoChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes2", this.tempoRealRequest, bwf ?? (bwf = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes2", this.tempoRealRequest, configuracoes2TipoSaidaIgnicao ?? (configuracoes2TipoSaidaIgnicao = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes2Back(mapaSfi.ConfiguracoesInjecao.TipoMapaInjecao, m.SensorRodaFonica, m.BordaFaseComando, m.TipoSaidaIgnicao, mapaSfi.AntiLag.Ativo, mapaSfi.MapaSondaMAP.SensorSonda.Choice, mapaSfi.DataloggerConfig.IniciarDataLogger, mapaSfi.ConfiguracoesIgnicao.SinalIgnicao)), new int[0]);
             }
 
-            internal void cbt(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoTipoIgnicaoChanged(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "SinalIgnicao", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceTipoIgnicaoBack(m.TipoIgnicao), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "SinalIgnicao", this.tempoRealRequest, (ConfiguracoesIgnicao m) => Util.CoerceTipoIgnicaoBack(m.TipoIgnicao), new int[0]);
             }
 
-            internal void cbu(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoConfiguracoes4Changed(ConfiguracoesIgnicao n)
             {
-                this.bvo.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes4", this.tempoRealRequest, bwg ?? (bwg = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes4Back(m.TipoMapaIgnicao, m.SincronismoFase, mapaSfi.ConfiguracoesInjecao.SincronismoInjecao, m.TipoMotor, mapaSfi.NitroPwmConfig.CargaMapa, mapaSfi.ComandoVariavel.CargaMapa, mapaSfi.Eletroventilador.Estagios[1].AcionamentoArCondicionado, mapaSfi.ComandoVariavel.ModoAcionamento)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes4", this.tempoRealRequest, configuracoes4Ignicao ?? (configuracoes4Ignicao = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoes4Back(m.TipoMapaIgnicao, m.SincronismoFase, mapaSfi.ConfiguracoesInjecao.SincronismoInjecao, m.TipoMotor, mapaSfi.NitroPwmConfig.CargaMapa, mapaSfi.ComandoVariavel.CargaMapa, mapaSfi.Eletroventilador.Estagios[1].AcionamentoArCondicionado, mapaSfi.ComandoVariavel.ModoAcionamento)), new int[0]);
             }
 
-            internal void cbw(ConfiguracoesIgnicao n)
+            internal void OnIgnicaoSinalIgnicaoChanged(ConfiguracoesIgnicao n)
             {
-                USBDeviceEFIService uSBDeviceEFIService = this.bvo;
+                USBDeviceEFIService uSBDeviceEFIService = this.servico;
                 ConfiguracoesIgnicao n2 = n;
                 string name = "Configuracoes";
                 Func<string, object, TempoRealRequestResponse> expectedResponse = this.tempoRealRequest;
                 Func<ConfiguracoesIgnicao, byte> func;
-                if ((func = bwh) == null)
+                if ((func = configuracoesSinalIgnicao) == null)
                 {
-                    func = (bwh = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoesBack(this.bvo.VersaoModulo, mapaSfi.ConfiguracoesInjecao.TipoMarchaLenta, mapaSfi.ConfiguracoesInjecao.TipoInjecaoRapida, m.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout));
+                    func = (configuracoesSinalIgnicao = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoesBack(this.servico.VersaoModulo, mapaSfi.ConfiguracoesInjecao.TipoMarchaLenta, mapaSfi.ConfiguracoesInjecao.TipoInjecaoRapida, m.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout));
                 }
                 uSBDeviceEFIService.OnPropertyChanged<ConfiguracoesIgnicao>(n2, name, expectedResponse, func, new int[0]);
-                USBDeviceEFIService uSBDeviceEFIService2 = this.bvo;
+                USBDeviceEFIService uSBDeviceEFIService2 = this.servico;
                 ConfiguracoesIgnicao n3 = n;
                 string name2 = "Configuracoes2";
                 Func<string, object, TempoRealRequestResponse> expectedResponse2 = this.tempoRealRequest;
                 Func<ConfiguracoesIgnicao, byte> func2;
-                if ((func2 = bwi) == null)
+                if ((func2 = configuracoes2SinalIgnicao) == null)
                 {
-                    func2 = (bwi = new Func<ConfiguracoesIgnicao, byte>(cby));
+                    func2 = (configuracoes2SinalIgnicao = new Func<ConfiguracoesIgnicao, byte>(CoerceConfiguracoes2Back));
                 }
                 uSBDeviceEFIService2.OnPropertyChanged<ConfiguracoesIgnicao>(n3, name2, expectedResponse2, func2, new int[0]);
             }
