@@ -239,26 +239,8 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             internal void OnIgnicaoSinalIgnicaoChanged(ConfiguracoesIgnicao n)
             {
-                USBDeviceEFIService uSBDeviceEFIService = this.servico;
-                ConfiguracoesIgnicao n2 = n;
-                string name = "Configuracoes";
-                Func<string, object, TempoRealRequestResponse> expectedResponse = this.tempoRealRequest;
-                Func<ConfiguracoesIgnicao, byte> func;
-                if ((func = configuracoesSinalIgnicao) == null)
-                {
-                    func = (configuracoesSinalIgnicao = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoesBack(this.servico.VersaoModulo, mapaSfi.ConfiguracoesInjecao.TipoMarchaLenta, mapaSfi.ConfiguracoesInjecao.TipoInjecaoRapida, m.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout));
-                }
-                uSBDeviceEFIService.OnPropertyChanged<ConfiguracoesIgnicao>(n2, name, expectedResponse, func, new int[0]);
-                USBDeviceEFIService uSBDeviceEFIService2 = this.servico;
-                ConfiguracoesIgnicao n3 = n;
-                string name2 = "Configuracoes2";
-                Func<string, object, TempoRealRequestResponse> expectedResponse2 = this.tempoRealRequest;
-                Func<ConfiguracoesIgnicao, byte> func2;
-                if ((func2 = configuracoes2SinalIgnicao) == null)
-                {
-                    func2 = (configuracoes2SinalIgnicao = new Func<ConfiguracoesIgnicao, byte>(CoerceConfiguracoes2Back));
-                }
-                uSBDeviceEFIService2.OnPropertyChanged<ConfiguracoesIgnicao>(n3, name2, expectedResponse2, func2, new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes", this.tempoRealRequest, configuracoesSinalIgnicao ?? (configuracoesSinalIgnicao = (ConfiguracoesIgnicao m) => Util.CoerceConfiguracoesBack(this.servico.VersaoModulo, mapaSfi.ConfiguracoesInjecao.TipoMarchaLenta, mapaSfi.ConfiguracoesInjecao.TipoInjecaoRapida, m.SinalIgnicao, mapaSfi.MapaSondaMAP.SensorSonda.AtivarCorrecao, mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempMotor), mapaSfi.FuncoesEntrada.IsConectado(FuncaoEntradaOption.TempAr), mapaSfi.ComandoVariavel.TipoControle, mapaSfi.ConfiguracoesCan.EnviarMedidores, mapaSfi.DataloggerConfig.IniciarDataLoggerBurnout)), new int[0]);
+                this.servico.OnPropertyChanged<ConfiguracoesIgnicao>(n, "Configuracoes2", this.tempoRealRequest, configuracoes2SinalIgnicao ?? (configuracoes2SinalIgnicao = new Func<ConfiguracoesIgnicao, byte>(CoerceConfiguracoes2Back)), new int[0]);
             }
         }
     }
