@@ -17,9 +17,9 @@ namespace InjecaoCompleta.Services.DeviceEFI
     {
         #region Field Path Sending
 
-        protected virtual void field_path_sending(object model, string propertyName, SFI mapaSfi, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
+        protected virtual void SendFieldPath(object model, string fieldPath, SFI mapaSfi, Func<string, object, TempoRealRequestResponse> tempoRealRequest)
         {
-            switch (propertyName)
+            switch (fieldPath)
             {
                 case "Configuracoes2":
                     OnPropertyChanged((SensorSonda)model,

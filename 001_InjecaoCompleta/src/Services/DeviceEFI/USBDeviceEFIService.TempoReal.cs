@@ -16,7 +16,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 {
     /// <summary>
     /// Ativar e desativar o tempo real: a imagem do mapa vai à RAM do módulo e cada ligação que as peças guardam
-    /// (SetTempoReal, FieldPathSenders, TempoRealBindings, os Get*Path, field_path_sending, os EnviarAlteracoes*, UpdateSfiData) passa
+    /// (SetTempoReal, FieldPathSenders, TempoRealBindings, os Get*Path, SendFieldPath, os EnviarAlteracoes*, UpdateSfiData) passa
     /// a observar a parte do mapa que envia, uma vez cada.
     /// </summary>
     internal partial class USBDeviceEFIService
@@ -400,14 +400,14 @@ namespace InjecaoCompleta.Services.DeviceEFI
         }
 
         /// <summary>
-        /// Para cada par (propriedade, campo): quando a propriedade do model muda, field_path_sending envia o campo.
+        /// Para cada par (propriedade, campo): quando a propriedade do model muda, SendFieldPath envia o campo.
         /// </summary>
         private void ObservarFieldPaths(INotifyPropertyChanged model, params string[] propriedadesCampos)
         {
             for (var i = 0; i < propriedadesCampos.Length; i += 2)
             {
                 var fieldPath = propriedadesCampos[i + 1];
-                ObservarTempoReal(model, n => field_path_sending(n, fieldPath, mapaSfi, tempoRealRequest), propriedadesCampos[i]);
+                ObservarTempoReal(model, n => SendFieldPath(n, fieldPath, mapaSfi, tempoRealRequest), propriedadesCampos[i]);
             }
         }
 
@@ -547,8 +547,8 @@ namespace InjecaoCompleta.Services.DeviceEFI
             ObservarTempoReal(ventoinha.Estagios[0].TemperaturaDesativacao, n => OnPropertyChanged(n, SfiProtocol.VentiladorDesligarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
             ObservarTempoReal(ventoinha.Estagios[1].TemperaturaAtivacao, n => OnPropertyChanged(n, SfiProtocol.Ventilador2LigarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
             ObservarTempoReal(ventoinha.Estagios[1].TemperaturaDesativacao, n => OnPropertyChanged(n, SfiProtocol.Ventilador2DesligarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
-            ObservarTempoReal(ventoinha.Estagios[0], n => field_path_sending(mapaSfi.Booster, "Configuracoes3", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
-            ObservarTempoReal(ventoinha.Estagios[1], n => field_path_sending(mapaSfi.ComandoVariavel, "Configuracoes4", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
+            ObservarTempoReal(ventoinha.Estagios[0], n => SendFieldPath(mapaSfi.Booster, "Configuracoes3", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
+            ObservarTempoReal(ventoinha.Estagios[1], n => SendFieldPath(mapaSfi.ComandoVariavel, "Configuracoes4", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
             ObservarTempoReal(mapaSfi.SaidaTemporizada, n => GetConfiguracoes6OpcoesPath(mapaSfi.NitroPwmConfig), nameof(SaidaTemporizada.AcionamentoInvertido));
 
             var marchaLenta = mapaSfi.ControleMarchaLenta;
