@@ -21,7 +21,7 @@ namespace InjecaoCompleta.Services.Helpers
          */
         public static DataloggerInjecaoCompleta DeserializeDatalogger(uint? tamanhoArquivo, String name, ExtendedBinaryReader reader)
         {
-            return DeserializeDatalogger<int>(tamanhoArquivo, name, reader, (IProgress<int>)null, (Func<int, int>)null);
+            return DeserializeDatalogger<int>(tamanhoArquivo, name, reader, null, null);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace InjecaoCompleta.Services.Helpers
     {
         public static InjecaoCompleta.Model.SFI DeserializeSFI(TrackAddressBinaryReader reader, SemVersion versao, AlmetoDevice modulo)
         {
-            return DeserializeSFI<int>(reader, versao, modulo, (IProgress<int>)null, (Func<int, int>)null);
+            return DeserializeSFI<int>(reader, versao, modulo, null, null);
         }
 
     }

@@ -406,7 +406,7 @@ namespace InjecaoCompleta.Services.Helpers
 
         public static InjecaoCompleta.Model.SFI DeserializeSFI(StreamExtensions.TrackAddressBinaryReader reader, string versao)
         {
-            return DeserializeSFI<int>(reader, versao, (IProgress<int>)null, (Func<int, int>)null);
+            return DeserializeSFI<int>(reader, versao, null, null);
         }
     }
 
