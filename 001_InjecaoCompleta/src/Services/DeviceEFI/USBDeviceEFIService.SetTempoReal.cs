@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using TempoRealRequestResponse = System.Tuple<System.Collections.Generic.IEnumerable<byte>, System.Collections.Generic.IEnumerable<byte>>;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
