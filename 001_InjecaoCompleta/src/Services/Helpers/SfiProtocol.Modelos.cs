@@ -232,7 +232,7 @@ namespace InjecaoCompleta.Services.Helpers
             return porcentagem * TensaoReferencia / 100m;
         }
 
-        private const decimal TensaoReferencia = 3.3m;
+        internal const decimal TensaoReferencia = 3.3m;
 
         public static CorteDesaceleracao ConvertToCorteDesaceleracao(ushort rotacaoCorte, byte atrasoCorte)
         {

@@ -812,8 +812,8 @@ namespace InjecaoCompleta.Services.Helpers
             writer.Write(sfi.CorteArrancada.PorcentagemCorte);
             writer.Write(sfi.LimitadorRotacao.PorcentagemCorte);
             writer.Write(sfi.CorteAquecimento.PorcentagemCorte);
-            writer.Write(CoerceTensaoPorcentagemBack(sfi.ConfiguracoesIgnicao.TensaoRefRpm, 3.3m));
-            writer.Write(CoerceTensaoPorcentagemBack(sfi.ConfiguracoesIgnicao.TensaoRefFase, 3.3m));
+            writer.Write(CoerceTensaoPorcentagemBack(sfi.ConfiguracoesIgnicao.TensaoRefRpm, TensaoReferencia));
+            writer.Write(CoerceTensaoPorcentagemBack(sfi.ConfiguracoesIgnicao.TensaoRefFase, TensaoReferencia));
 
             writer.Write((byte)sfi.Egs.Geral.TipoAtuacao);
             writer.Write(CoerceEgsSensibilidadeBack(sfi.Egs.Geral.SensibilidadeStrainGage));
@@ -1077,7 +1077,7 @@ namespace InjecaoCompleta.Services.Helpers
             writer.Write(medidores);
             writer.Write(frequencias);
 
-            writer.Write(CoerceTensaoPorcentagemBack(sfi.ConfiguracoesIgnicao.TensaoRefRpmAlta, 3.3m));
+            writer.Write(CoerceTensaoPorcentagemBack(sfi.ConfiguracoesIgnicao.TensaoRefRpmAlta, TensaoReferencia));
 
             if (versao < VersaoInjecaoRapidaV2)
             {
