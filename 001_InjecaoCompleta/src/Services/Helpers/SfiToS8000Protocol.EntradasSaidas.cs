@@ -153,7 +153,7 @@ namespace InjecaoCompleta.Services.Helpers
 
         public static BorboletaConfiguracoesGerais ConvertToBorboletaConfiguracoesGerais(byte modoFuncionamentoBe, byte tempoMaximaRotacaoBe, byte proporcional, ushort rotacaoMaximaBe, byte limiteAbertura, ushort[] relacaoPedalTps, ushort configuracoesBe)
         {
-            var BorboletaConfiguracoesGerais = new BorboletaConfiguracoesGerais()
+            var borboletaConfiguracoesGerais = new BorboletaConfiguracoesGerais()
             {
                 ModoFuncionamento = (BorboletaModoFuncionamento) modoFuncionamentoBe,
                 TempoMaximaRotacao = tempoMaximaRotacaoBe,
@@ -170,15 +170,15 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 mapaTPS[rpmMap, tpsMap[i]] = new ALMETO.Infrastructure.Models.OperableTPS(CoerceBorboletaTps(relacaoPedalTps[i]));
             }
-            BorboletaConfiguracoesGerais.MapaTPS = mapaTPS;
+            borboletaConfiguracoesGerais.MapaTPS = mapaTPS;
 
             bool bloqueioRpm = ConvertToBool(configuracoesBe, 2);
             if (bloqueioRpm == false)
             {
-                BorboletaConfiguracoesGerais.RPMLimitadorRotacao = 900;
+                borboletaConfiguracoesGerais.RPMLimitadorRotacao = 900;
             }
 
-            return BorboletaConfiguracoesGerais;
+            return borboletaConfiguracoesGerais;
         }
     }
 }
