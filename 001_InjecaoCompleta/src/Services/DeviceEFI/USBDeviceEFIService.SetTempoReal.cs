@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using TempoRealRequestResponse = System.Tuple<System.Collections.Generic.IEnumerable<byte>, System.Collections.Generic.IEnumerable<byte>>;
 
 namespace InjecaoCompleta.Services.DeviceEFI
 {
@@ -28,9 +27,9 @@ namespace InjecaoCompleta.Services.DeviceEFI
       ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao,
         n => OnPropertyChanged(n, "Configuracoes4", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes4Back(m.TipoMapaIgnicao, m.SincronismoFase, mapaSfi.ConfiguracoesInjecao.SincronismoInjecao, m.TipoMotor, mapaSfi.NitroPwmConfig.CargaMapa, mapaSfi.ComandoVariavel.CargaMapa, mapaSfi.Eletroventilador.Estagios[1].AcionamentoArCondicionado, mapaSfi.ComandoVariavel.ModoAcionamento)),
         nameof(ConfiguracoesIgnicao.TipoMapaIgnicao), nameof(ConfiguracoesIgnicao.SincronismoFase), nameof(ConfiguracoesIgnicao.TipoMotor));
-      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "TensaoRefRpmFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTensaoPorcentagemBack(m.TensaoRefRpm, 3.3M)), nameof(ConfiguracoesIgnicao.TensaoRefRpm));
-      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "TensaoRefRpmAltaFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTensaoPorcentagemBack(m.TensaoRefRpmAlta, 3.3M)), nameof(ConfiguracoesIgnicao.TensaoRefRpmAlta));
-      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "TensaoRefFaseFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTensaoPorcentagemBack(m.TensaoRefFase, 3.3M)), nameof(ConfiguracoesIgnicao.TensaoRefFase));
+      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "TensaoRefRpmFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTensaoPorcentagemBack(m.TensaoRefRpm, SfiProtocol.TensaoReferencia)), nameof(ConfiguracoesIgnicao.TensaoRefRpm));
+      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "TensaoRefRpmAltaFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTensaoPorcentagemBack(m.TensaoRefRpmAlta, SfiProtocol.TensaoReferencia)), nameof(ConfiguracoesIgnicao.TensaoRefRpmAlta));
+      ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao, n => OnPropertyChanged(n, "TensaoRefFaseFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTensaoPorcentagemBack(m.TensaoRefFase, SfiProtocol.TensaoReferencia)), nameof(ConfiguracoesIgnicao.TensaoRefFase));
       ObservarTempoReal(mapaSfi.ConfiguracoesIgnicao,
         n => OnPropertyChanged(n, "Configuracoes3", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes3Back(mapaSfi.ConfiguracoesInjecao.SaidaBanca5, mapaSfi.ConfiguracoesInjecao.CargaCorrecaoSonda, mapaSfi.NitroPwmConfig.AtivacaoNitro, m.BordaSensorRotacao, mapaSfi.Ebc.ControlePressaoTracao.ModoAtivacao, mapaSfi.Eletroventilador.Estagios[0].AcionamentoArCondicionado, mapaSfi.Booster.Acionamento)),
         nameof(ConfiguracoesIgnicao.BordaSensorRotacao));
