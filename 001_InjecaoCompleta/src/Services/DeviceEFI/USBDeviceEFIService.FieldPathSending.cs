@@ -473,7 +473,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                     OnPropertyChanged((CorteAquecimento)model,
                             "CorteAquecimentoRPMCorrecao",
                             tempoRealRequest,
-                        m => ((CorteAquecimento)model).AtivacaoCorrecoes
+                        m => m.AtivacaoCorrecoes
                         );
                     break;
 
