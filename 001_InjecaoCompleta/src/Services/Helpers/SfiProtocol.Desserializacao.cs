@@ -17,36 +17,36 @@ namespace InjecaoCompleta.Services.Helpers
         {
             string nome = string.Empty;
             ushort[] rpmLinhas = new ushort[NumLinhasMapas];
-            ushort[] tpsColunas = new ushort[11];
-            short[] mapColunas = new short[26];
-            short[] temperaturaColunas = new short[11];
-            short[,] pontoTps = new short[NumLinhasMapas, 11];
-            short[,] pontoMap = new short[NumLinhasMapas, 26];
-            short[] correcaoTps = new short[11];
-            short[] correcaoMap = new short[26];
-            short[] pontoMotorPartida = new short[11];
-            short[] pontoArPartida = new short[11];
-            short[] pontoLenta = new short[10];
-            ushort[,] injecaoTps1 = new ushort[NumLinhasMapas, 11];
-            ushort[,] injecaoTps2 = new ushort[NumLinhasMapas, 11];
-            ushort[,] injecaoTps3 = new ushort[NumLinhasMapas, 11];
-            ushort[,] injecaoTps4 = new ushort[NumLinhasMapas, 11];
-            ushort[,] injecaoMap1 = new ushort[NumLinhasMapas, 26];
-            ushort[,] injecaoMap2 = new ushort[NumLinhasMapas, 26];
-            ushort[,] injecaoMap3 = new ushort[NumLinhasMapas, 26];
-            ushort[,] injecaoMap4 = new ushort[NumLinhasMapas, 26];
-            sbyte[] injecaoTemperaturaMotor = new sbyte[11];
-            sbyte[] injecaoTemperaturaAr = new sbyte[11];
+            ushort[] tpsColunas = new ushort[NumColunasTps];
+            short[] mapColunas = new short[NumColunasMap];
+            short[] temperaturaColunas = new short[NumColunasTemperatura];
+            short[,] pontoTps = new short[NumLinhasMapas, NumColunasTps];
+            short[,] pontoMap = new short[NumLinhasMapas, NumColunasMap];
+            short[] correcaoTps = new short[NumColunasTps];
+            short[] correcaoMap = new short[NumColunasMap];
+            short[] pontoMotorPartida = new short[NumColunasTemperatura];
+            short[] pontoArPartida = new short[NumColunasTemperatura];
+            short[] pontoLenta = new short[NumColunasLenta];
+            ushort[,] injecaoTps1 = new ushort[NumLinhasMapas, NumColunasTps];
+            ushort[,] injecaoTps2 = new ushort[NumLinhasMapas, NumColunasTps];
+            ushort[,] injecaoTps3 = new ushort[NumLinhasMapas, NumColunasTps];
+            ushort[,] injecaoTps4 = new ushort[NumLinhasMapas, NumColunasTps];
+            ushort[,] injecaoMap1 = new ushort[NumLinhasMapas, NumColunasMap];
+            ushort[,] injecaoMap2 = new ushort[NumLinhasMapas, NumColunasMap];
+            ushort[,] injecaoMap3 = new ushort[NumLinhasMapas, NumColunasMap];
+            ushort[,] injecaoMap4 = new ushort[NumLinhasMapas, NumColunasMap];
+            sbyte[] injecaoTemperaturaMotor = new sbyte[NumColunasTemperatura];
+            sbyte[] injecaoTemperaturaAr = new sbyte[NumColunasTemperatura];
             sbyte[] injecaoRpm = new sbyte[NumLinhasMapas];
             short[] injecaoAnguloRpm = new short[NumLinhasMapas];
             ushort injecaoSondaMax = 5;
             ushort injecaoSondaMaxRetira = 5;
-            ushort[,] injecaoSonda = new ushort[NumLinhasMapas, 26];
-            byte[] injecaoBateria = new byte[8];
-            sbyte[] injecaoCorrecaoTps = new sbyte[11];
-            sbyte[] injecaoCorrecaoMap = new sbyte[26];
-            ushort[] injecaoPartidaTemperatura = new ushort[11];
-            short[] ignicaoPartidaTemperatura = new short[11];
+            ushort[,] injecaoSonda = new ushort[NumLinhasMapas, NumColunasSonda];
+            byte[] injecaoBateria = new byte[NumColunasBateria];
+            sbyte[] injecaoCorrecaoTps = new sbyte[NumColunasTps];
+            sbyte[] injecaoCorrecaoMap = new sbyte[NumColunasMap];
+            ushort[] injecaoPartidaTemperatura = new ushort[NumColunasTemperatura];
+            short[] ignicaoPartidaTemperatura = new short[NumColunasTemperatura];
             byte injecaoRapidaTemperaturaQuente = CoerceInjecaoRapidaTemperaturaBackToByte(60m);
             byte ventilador = 0;
             byte ventinhaDesligar = 0;
@@ -68,7 +68,7 @@ namespace InjecaoCompleta.Services.Helpers
             ushort[] sequenciaInjecaoPrincipal = null;
             ushort[] sequenciaInjecaoSuplementar = null;
             byte[,] sequenciaInjecaoPrincipalLegado = null;
-            byte[] selecaoMapaInjecao = new byte[8];
+            byte[] selecaoMapaInjecao = new byte[NumColunasSelecaoMapaInjecao];
             byte deadTimeInjetores = 0;
             ushort corteDesaceleracaoRpm = 0;
             byte corteDesaceleracaoAtraso = 0;
@@ -110,7 +110,7 @@ namespace InjecaoCompleta.Services.Helpers
             ushort lentaAberturaMaximaBe = CoerceBorboletaTpsBack(new decimal(15));
             ushort lentaFechamentoMaximoBe = CoerceBorboletaTpsBack(new decimal(5));
             ushort[] relacaoPedalTpsBe = new ushort[11];
-            ushort[] mapaLenta = new ushort[10];
+            ushort[] mapaLenta = new ushort[NumColunasMapaLentaBe];
             ushort mapaLentaCorrecaoFrio = 0;
             byte limiteAbertura = 0;
             byte proporcional = 0;
@@ -123,9 +123,9 @@ namespace InjecaoCompleta.Services.Helpers
             short corteArrancadaPonto = 0;
             ushort corteArrancadaRpmCorrecao = 0;
             sbyte corteArrancadaEnriquecimento = 0;
-            short[,] ajusteRapidoInjecao = new short[8, NumLinhasMapas];
+            short[,] ajusteRapidoInjecao = new short[NumColunasAjusteRapidoInjecao, NumLinhasMapas];
             short ajusteRapidoInjecaoTotal = 0;
-            short[,] ajusteRapidoIgnicao = new short[8, NumLinhasMapas];
+            short[,] ajusteRapidoIgnicao = new short[NumColunasAjusteRapidoIgnicao, NumLinhasMapas];
             short ajusteRapidoIgnicaoTotal = 0;
             byte configuracoes2 = 0;
             sbyte lag2Pressao = 0;
@@ -165,8 +165,8 @@ namespace InjecaoCompleta.Services.Helpers
             byte enriquecimentoAposPartida = 0;
             byte dentesFonica = 0;
             byte falhaFonica = 0;
-            short[] controleTracaoPonto = new short[5];
-            byte[] controleTracaoTempo = new byte[5];
+            short[] controleTracaoPonto = new short[NumEstagiosControleTracaoPonto];
+            byte[] controleTracaoTempo = new byte[NumEstagiosControleTracaoPonto];
             ushort dataloggerRpm = 0;
             sbyte correcaoInjecaoControlePonto = 0;
             byte atrasoControlePonto = 0;
@@ -190,54 +190,54 @@ namespace InjecaoCompleta.Services.Helpers
             byte tpsDesativaArCondicionado = 0;
             byte pulsosRodaLivre = 30;
             ushort diametroRodaLivre = 600;
-            ushort[] relacoesMarchas = new ushort[7];
-            ushort[] velocidadesMarchas = new ushort[6];
+            ushort[] relacoesMarchas = new ushort[RelacoesMarchasLength];
+            ushort[] velocidadesMarchas = new ushort[NumMarchas];
             byte tpsInjecaoPartida = NumConfigCanaisDatalogger;
             byte tpsMotorPasso = NumConfigCanaisDatalogger;
             byte selecaoMapaSuplementar = 0;
-            byte[] injetorSuplementar = new byte[8];
-            ushort[] corteIgnicaoRpm = new ushort[3];
-            ushort[] corteIgnicaoPonto = new ushort[3];
-            byte[] corteIgnicaoPorcentagem = new byte[3];
+            byte[] injetorSuplementar = new byte[NumInjetoresSumplementares];
+            ushort[] corteIgnicaoRpm = new ushort[NumEstagiosCorteIgnicao];
+            ushort[] corteIgnicaoPonto = new ushort[NumEstagiosCorteIgnicao];
+            byte[] corteIgnicaoPorcentagem = new byte[NumEstagiosCorteIgnicao];
             byte tensaoRefRpm = 0;
             byte tensaoRefFase = 0;
             byte egsModo = 0;
             byte egsSensibilidade = 0;
             ushort egsAtuarAcima = 0;
             ushort egsAtuarAbaixo = 0;
-            ushort[] egsTempoCorte = new ushort[5];
-            ushort[] egsTempoRearme = new ushort[5];
-            ushort[] egsRotacaoRearme = new ushort[5];
+            ushort[] egsTempoCorte = new ushort[NumEstagiosEgs];
+            ushort[] egsTempoRearme = new ushort[NumEstagiosEgs];
+            ushort[] egsRotacaoRearme = new ushort[NumEstagiosEgs];
             byte ebcModo = 0;
             ushort ebcConfiguracoes = 0;
             byte ebcTempoParaquedas = 0;
             ushort ebcVelocidadeParaquedas = 0;
             byte ebcTpsMinimo = 0;
             sbyte ebcPressaoBurnOut = 0;
-            short[] ebcPressaoInicial = new short[8];
+            short[] ebcPressaoInicial = new short[NumEstagiosEbc];
             short ebcPressaoTwoStep = 0;
             short ebcPressaoIni = 0;
-            short[] ebcPressao = new short[8];
+            short[] ebcPressao = new short[NumEstagiosEbc];
             short ebcPressaoBoostAumenta = 0;
             sbyte ebcCorrecaoInjecao = 0;
-            byte[] ebcTempo = new byte[8];
-            ushort[] ebcRpm = new ushort[8];
-            ushort[] ebcVelocidade = new ushort[8];
+            byte[] ebcTempo = new byte[NumEstagiosEbc];
+            ushort[] ebcRpm = new ushort[NumEstagiosEbc];
+            ushort[] ebcVelocidade = new ushort[NumEstagiosEbc];
             byte ebcTempoDesarme = 0;
             ushort ebcTracaoVelocidadeMinima = 0;
             ushort ebcTracaoDiferencaMinima = 0;
             ushort ebcTracaoDiferencaMaxima = 0;
             ushort ebcTracaoQuedaPressao = 0;
             ushort ebcTracaoAumentoPressao = 0;
-            short[,] defasagemIgnicao = new short[10, 10];
-            ushort[] escalaRpmDefasagem = new ushort[10];
-            ushort[] escalaTpsDefasagem = new ushort[10];
-            short[] escalaMapDefasagem = new short[10];
+            short[,] defasagemIgnicao = new short[NumLinhasDefasagemIgnicao, NumColunasDefasagemIgnicao];
+            ushort[] escalaRpmDefasagem = new ushort[NumLinhasDefasagemIgnicao];
+            ushort[] escalaTpsDefasagem = new ushort[NumColunasDefasagemIgnicao];
+            short[] escalaMapDefasagem = new short[NumColunasDefasagemIgnicao];
             byte nitroTemperaturaMinima = 0;
             byte nitroPressaoMinima = 0;
-            byte[,] correcaoNitroInjecao = new byte[10, 10];
-            ushort[] escalaCorrecaoNitroRpm = new ushort[10];
-            ushort[] escalaCorrecaoNitroCarga = new ushort[10];
+            byte[,] correcaoNitroInjecao = new byte[NumLinhasCorrecaoNitroInjecao, NumColunasCorrecaoNitroInjecao];
+            ushort[] escalaCorrecaoNitroRpm = new ushort[NumLinhasCorrecaoNitroInjecao];
+            ushort[] escalaCorrecaoNitroCarga = new ushort[NumColunasCorrecaoNitroInjecao];
             byte delayNitro = 0;
             ushort diametroRodaTracao = 600;
             byte painelConectado = 0;
@@ -255,9 +255,9 @@ namespace InjecaoCompleta.Services.Helpers
             byte acaoAlarmePressaoOleo = 0;
             byte acaoAlarmeFaltaFase = 0;
             byte acaoAlarmeRotacao = 0;
-            ushort[] rotacoesEstagiosShift = new ushort[6];
+            ushort[] rotacoesEstagiosShift = new ushort[NumEstagiosShift];
             byte pulsosRodaTracao = 0;
-            short[,,] tabelasSensores = new short[5, 2, 11];
+            short[,,] tabelasSensores = new short[NumTabelasSensoresTemperatura, NumLinhasTabelaSensorTemperatura, NumColunasTabelaSensorTemperatura];
             ushort pullUp = 0;
             byte[] correcoesIndividuaisSonda = new byte[8];
             byte tempoInjecaoRapida = CoerceTempoInjecaoRapidaBack(0.25m);
@@ -273,7 +273,7 @@ namespace InjecaoCompleta.Services.Helpers
             byte tensaoRefRpmAlta = 0;
             ushort injecaoRapidaRotacaoIntermediaria = 4000;
             byte injecaoRapidaPulsoIntermediario = CoerceInjecaoRapidaTempoInjecaoBack(2.2m);
-            byte[] porcentagemNitroMarchas = new byte[6];
+            byte[] porcentagemNitroMarchas = new byte[NumMarchas];
             byte configuracoes5 = 0;
             byte acionamentoMAP = 0;
             byte saidaTemporizadaOption = 0;
@@ -295,13 +295,13 @@ namespace InjecaoCompleta.Services.Helpers
             byte corteArrancadaTps = 0;
             byte desligaMotorAposTwoStep = 0;
             ushort corteArrancadaRpmInicial = 0;
-            byte[] corteArrancadaTempoEstagioLegado = new byte[5];
-            ushort[] corteArrancadaTempoEstagio = new ushort[5];
-            ushort[] corteArrancadaRpmEstagio = new ushort[5];
-            ushort[] corteArrancadaRpmAntesEstagio = new ushort[5];
-            short[] corteArrancadaPontoEstagio = new short[5];
-            sbyte[] corteArrancadaEnriquecimentoEstagio = new sbyte[5];
-            sbyte[] corteArrancadaPorcentagemCorteEstagio = new sbyte[5];
+            byte[] corteArrancadaTempoEstagioLegado = new byte[NumEstagiosCorteArrancadaRpm];
+            ushort[] corteArrancadaTempoEstagio = new ushort[NumEstagiosCorteArrancadaRpm];
+            ushort[] corteArrancadaRpmEstagio = new ushort[NumEstagiosCorteArrancadaRpm];
+            ushort[] corteArrancadaRpmAntesEstagio = new ushort[NumEstagiosCorteArrancadaRpm];
+            short[] corteArrancadaPontoEstagio = new short[NumEstagiosCorteArrancadaRpm];
+            sbyte[] corteArrancadaEnriquecimentoEstagio = new sbyte[NumEstagiosCorteArrancadaRpm];
+            sbyte[] corteArrancadaPorcentagemCorteEstagio = new sbyte[NumEstagiosCorteArrancadaRpm];
             ushort debitoRpmMaximo = 0;
             byte debitoVariacaoCarga = 0;
             byte debitoPorcentagem = 0;
@@ -315,12 +315,12 @@ namespace InjecaoCompleta.Services.Helpers
             byte motorPassoPosicaoInicial = 0;
             byte antiLagTpsAtivacao = 0;
             byte enriquecimentoMotorPasso = 0;
-            ushort[] controleVelocidadeVelocidade = new ushort[5];
-            ushort[] controleVelocidadeTempo = new ushort[5];
-            short[] controleVelocidadePonto = new short[5];
-            ushort[] controleVelocidadeVelocidadeAntes = new ushort[5];
-            sbyte[] controleVelocidadePorcentagemCorte = new sbyte[5];
-            sbyte[] controleVelocidadeCorrecao = new sbyte[5];
+            ushort[] controleVelocidadeVelocidade = new ushort[NumEstagiosControleVelocidade];
+            ushort[] controleVelocidadeTempo = new ushort[NumEstagiosControleVelocidade];
+            short[] controleVelocidadePonto = new short[NumEstagiosControleVelocidade];
+            ushort[] controleVelocidadeVelocidadeAntes = new ushort[NumEstagiosControleVelocidade];
+            sbyte[] controleVelocidadePorcentagemCorte = new sbyte[NumEstagiosControleVelocidade];
+            sbyte[] controleVelocidadeCorrecao = new sbyte[NumEstagiosControleVelocidade];
             ushort borboletaKp = CoerceGanhosBorboletaBack(15m);
             ushort borboletaKi = CoerceGanhosBorboletaBack(0.05m);
             ushort borboletaKd = CoerceGanhosBorboletaBack(12m);
@@ -354,7 +354,7 @@ namespace InjecaoCompleta.Services.Helpers
             byte delayAlarmePressaoTurbo = CoerceTempo100MsBack(0m);
             byte atuadorFordTps = CoerceAntiLagTpsBack(new decimal(NumConfigCanaisDatalogger));
             ushort atuadorFordRpm = 1000;
-            byte[] estagioEgsEbc = new byte[8];
+            byte[] estagioEgsEbc = new byte[NumEstagiosEbc];
             byte controleVelocidadeModo = 0;
             ushort parAquedasAlvoTps = CoerceTpsBack(0m);
             short parAquedasAlvoMap = CoerceEscalaPressaoBackToShort(InjecaoCompleta.Model.EBC.AcionamentoParaquedas.DefaultAlvoMap);
@@ -363,13 +363,13 @@ namespace InjecaoCompleta.Services.Helpers
             ushort corteSegurancaAlvoTps = CoerceTpsBack(0m);
             short corteSegurancaAlvoMap = CoerceEscalaPressaoBackToShort(InjecaoCompleta.Model.CorteSegurancaAposTwoStep.DefaultAlvoMap);
             byte corteSegurancaAlvoTempo = CoerceTempo100MsBack(3m);
-            ushort[] mapaPonto2StepEscalaRpm = new ushort[5];
-            short[] mapaPonto2StepEscalaMap = new short[5];
-            short[,] mapaPonto2Step = new short[5, 5];
+            ushort[] mapaPonto2StepEscalaRpm = new ushort[NumLinhasMapaPonto2Step];
+            short[] mapaPonto2StepEscalaMap = new short[NumColunasMapaPonto2Step];
+            short[,] mapaPonto2Step = new short[NumLinhasMapaPonto2Step, NumColunasMapaPonto2Step];
             ushort aberturaBE2Step = CoerceTpsBack(100m);
-            ushort[] aberturaBECtrlRotacao = Enumerable.Range(1, 5).Select(n => CoerceTpsBack(100m)).ToArray();
-            ushort[] fechamentoBECtrlVel = Enumerable.Range(1, 5).Select(n => CoerceTpsBack(0m)).ToArray();
-            ushort[] posicaoBEEgs = Enumerable.Range(1, 5).Select(n => CoerceTpsBack(9.9m)).ToArray();
+            ushort[] aberturaBECtrlRotacao = Enumerable.Range(1, NumEstagiosCorteArrancadaRpm).Select(n => CoerceTpsBack(100m)).ToArray();
+            ushort[] fechamentoBECtrlVel = Enumerable.Range(1, NumEstagiosControleVelocidade).Select(n => CoerceTpsBack(0m)).ToArray();
+            ushort[] posicaoBEEgs = Enumerable.Range(1, NumEstagiosEgs).Select(n => CoerceTpsBack(9.9m)).ToArray();
             byte tempoStartStop = 5;
             byte motorPassoAbrirAC = 0;
             byte motorPassoAbrirTpsAlto = 0;
@@ -389,9 +389,9 @@ namespace InjecaoCompleta.Services.Helpers
             ushort[] filtroEntradas = new ushort[NumEntradas];
             ushort bordaEntrada = 0;
             byte[] entradaTensaoDisparo = new byte[NumEntradas];
-            short[] correcaoInjecaoEgs = Enumerable.Range(0, 5).Select(n => CoerceCorrecaoDecimalBack(0m, 0.1m)).ToArray();
-            short[] correcaoAlvoSondaEgs = Enumerable.Range(0, 5).Select(n => CoerceCorrecaoAlvoSondaBack(0m)).ToArray();
-            byte[] tempoCorrecaoEgs = Enumerable.Range(0, 5).Select(n => CoerceTempo100MsBack(0m)).ToArray();
+            short[] correcaoInjecaoEgs = Enumerable.Range(0, NumEstagiosEgs).Select(n => CoerceCorrecaoDecimalBack(0m, 0.1m)).ToArray();
+            short[] correcaoAlvoSondaEgs = Enumerable.Range(0, NumEstagiosEgs).Select(n => CoerceCorrecaoAlvoSondaBack(0m)).ToArray();
+            byte[] tempoCorrecaoEgs = Enumerable.Range(0, NumEstagiosEgs).Select(n => CoerceTempo100MsBack(0m)).ToArray();
             ushort puntaTacoTps = CoerceTpsBack(0m);
             byte puntaTacoDuracao = CoerceTempo10MsBack(0.1m);
             ushort puntaTacoRpmMinimo = 2000;
@@ -411,9 +411,9 @@ namespace InjecaoCompleta.Services.Helpers
             byte fase2DenteInicial = 1;
             byte fase2DenteFinal = 1;
             ushort[] relacaoMarchasExtras = null;
-            ushort[,] contraPressaoAlvos = new ushort[5, 5];
-            ushort[] contraPressaoEscalaRpm = Enumerable.Range(0, 5).Select(n => (ushort)(4000 + n * 1000)).ToArray();
-            ushort[] contraPressaoEscalaMap = Enumerable.Range(0, 5).Select(n => (ushort)(100 + n * 100)).ToArray();
+            ushort[,] contraPressaoAlvos = new ushort[NumLinhasMapaContraPressao, NumColunasMapaContraPressao];
+            ushort[] contraPressaoEscalaRpm = Enumerable.Range(0, NumLinhasMapaContraPressao).Select(n => (ushort)(4000 + n * 1000)).ToArray();
+            ushort[] contraPressaoEscalaMap = Enumerable.Range(0, NumColunasMapaContraPressao).Select(n => (ushort)(100 + n * 100)).ToArray();
             ushort contraPressaoMaximoCorrecao = CoerceEbcPressaoBackToUShort(InjecaoCompleta.Model.ControleContraPressao.DefMaximoCorrecao);
             byte contraPressaoTempoCorrecao = CoerceTempo10MsBack(0.10m);
             byte sondaModelo = 0;
@@ -439,37 +439,37 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 nome = reader.ReadString(NomeAjusteSize, NomeFieldPath);
                 rpmLinhas = reader.ReadUshorts(NumLinhasMapas, EscalaRotacaoFieldPath);
-                tpsColunas = reader.ReadUshorts(11, EscalaTpsFieldPath);
-                mapColunas = reader.ReadShorts(26, EscalaMapFieldPath);
-                temperaturaColunas = reader.ReadShorts(11, EscalaTemperaturaFieldPath);
-                pontoTps = reader.ReadShorts(NumLinhasMapas, 11, PontoTpsFieldPath);
-                pontoMap = reader.ReadShorts(NumLinhasMapas, 26, PontoMapFieldPath);
-                correcaoTps = reader.ReadShorts(11, PontoCorrecaoTpsFieldPath);
-                correcaoMap = reader.ReadShorts(26, PontoCorrecaoMapFieldPath);
-                pontoMotorPartida = reader.ReadShorts(11, PontoTemperaturaMotorFieldPath);
-                pontoArPartida = reader.ReadShorts(11, PontoTemperaturaArFieldPath);
-                pontoLenta = reader.ReadShorts(10, PontoLentaFieldPath);
-                injecaoTps1 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps1FieldPath);
-                injecaoTps2 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps2FieldPath);
-                injecaoTps3 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps3FieldPath);
-                injecaoTps4 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps4FieldPath);
+                tpsColunas = reader.ReadUshorts(NumColunasTps, EscalaTpsFieldPath);
+                mapColunas = reader.ReadShorts(NumColunasMap, EscalaMapFieldPath);
+                temperaturaColunas = reader.ReadShorts(NumColunasTemperatura, EscalaTemperaturaFieldPath);
+                pontoTps = reader.ReadShorts(NumLinhasMapas, NumColunasTps, PontoTpsFieldPath);
+                pontoMap = reader.ReadShorts(NumLinhasMapas, NumColunasMap, PontoMapFieldPath);
+                correcaoTps = reader.ReadShorts(NumColunasTps, PontoCorrecaoTpsFieldPath);
+                correcaoMap = reader.ReadShorts(NumColunasMap, PontoCorrecaoMapFieldPath);
+                pontoMotorPartida = reader.ReadShorts(NumColunasTemperatura, PontoTemperaturaMotorFieldPath);
+                pontoArPartida = reader.ReadShorts(NumColunasTemperatura, PontoTemperaturaArFieldPath);
+                pontoLenta = reader.ReadShorts(NumColunasLenta, PontoLentaFieldPath);
+                injecaoTps1 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps1FieldPath);
+                injecaoTps2 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps2FieldPath);
+                injecaoTps3 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps3FieldPath);
+                injecaoTps4 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps4FieldPath);
                 NotifyProgress(progress, progressFactory, 5);
-                injecaoMap1 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap1FieldPath);
-                injecaoMap2 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap2FieldPath);
-                injecaoMap3 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap3FieldPath);
-                injecaoMap4 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap4FieldPath);
-                injecaoTemperaturaMotor = reader.ReadSBytes(11, InjecaoTemperaturaMotorFieldPath);
-                injecaoTemperaturaAr = reader.ReadSBytes(11, InjecaoTemperaturaArFieldPath);
+                injecaoMap1 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap1FieldPath);
+                injecaoMap2 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap2FieldPath);
+                injecaoMap3 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap3FieldPath);
+                injecaoMap4 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap4FieldPath);
+                injecaoTemperaturaMotor = reader.ReadSBytes(NumColunasTemperatura, InjecaoTemperaturaMotorFieldPath);
+                injecaoTemperaturaAr = reader.ReadSBytes(NumColunasTemperatura, InjecaoTemperaturaArFieldPath);
                 injecaoRpm = reader.ReadSBytes(NumLinhasMapas, InjecaoRpmFieldPath);
                 injecaoAnguloRpm = reader.ReadShorts(NumLinhasMapas, AnguloInjecaoRpmFieldPath);
                 injecaoSondaMax = reader.ReadUInt16(InjecaoSondaMaxFieldPath);
-                injecaoSonda = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoSondaFieldPath);
-                injecaoBateria = reader.ReadBytes(8, InjecaoBateriaFieldPath);
-                injecaoCorrecaoTps = reader.ReadSBytes(11, InjecaoCorrecaoTpsFieldPath);
-                injecaoCorrecaoMap = reader.ReadSBytes(26, InjecaoCorrecaoMapFieldPath);
+                injecaoSonda = reader.ReadUshorts(NumLinhasMapas, NumColunasSonda, InjecaoSondaFieldPath);
+                injecaoBateria = reader.ReadBytes(NumColunasBateria, InjecaoBateriaFieldPath);
+                injecaoCorrecaoTps = reader.ReadSBytes(NumColunasTps, InjecaoCorrecaoTpsFieldPath);
+                injecaoCorrecaoMap = reader.ReadSBytes(NumColunasMap, InjecaoCorrecaoMapFieldPath);
                 reader.SkipBytes(1);
-                injecaoPartidaTemperatura = reader.ReadUshorts(11, InjecaoPartidaTemperaturaFieldPath);
-                ignicaoPartidaTemperatura = reader.ReadShorts(11, IgnicaoPartidaTemperaturaFieldPath);
+                injecaoPartidaTemperatura = reader.ReadUshorts(NumColunasTemperatura, InjecaoPartidaTemperaturaFieldPath);
+                ignicaoPartidaTemperatura = reader.ReadShorts(NumColunasTemperatura, IgnicaoPartidaTemperaturaFieldPath);
                 if (versao < VersaoInjecaoRapidaV2)
                 {
                     injecaoRapidaTemperaturaQuente = reader.ReadByte(TemperaturaQuenteFieldPath);
@@ -502,15 +502,15 @@ namespace InjecaoCompleta.Services.Helpers
                 if (versao >= VersaoNovaSequenciaInjecao)
                 {
                     reader.SkipBytes(1);
-                    sequenciaInjecaoPrincipal = reader.ReadUshorts(12, SequenciaInjecaoPrincipalFieldPath);
-                    sequenciaInjecaoSuplementar = reader.ReadUshorts(12, SequenciaInjecaoSuplementarFieldPath);
+                    sequenciaInjecaoPrincipal = reader.ReadUshorts(NumLinhasInjecao, SequenciaInjecaoPrincipalFieldPath);
+                    sequenciaInjecaoSuplementar = reader.ReadUshorts(NumLinhasInjecao, SequenciaInjecaoSuplementarFieldPath);
                     reader.SkipBytes(95);
                 }
                 else
                 {
-                    sequenciaInjecaoPrincipalLegado = reader.ReadBytes(12, 12, SequenciaInjecaoPrincipalFieldPath);
+                    sequenciaInjecaoPrincipalLegado = reader.ReadBytes(NumLinhasInjecao, NumColunasInjecao, SequenciaInjecaoPrincipalFieldPath);
                 }
-                selecaoMapaInjecao = reader.ReadBytes(8, SelecaoMapaInjecaoFieldPath);
+                selecaoMapaInjecao = reader.ReadBytes(NumColunasSelecaoMapaInjecao, SelecaoMapaInjecaoFieldPath);
                 deadTimeInjetores = reader.ReadByte(DeadtimeInjetoresFieldPath);
                 corteDesaceleracaoRpm = reader.ReadUInt16(CorteDesaceleracaoRpmFieldPath);
                 corteDesaceleracaoAtraso = reader.ReadByte(CorteDesaceleracaoAtrasoFieldPath);
@@ -557,7 +557,7 @@ namespace InjecaoCompleta.Services.Helpers
                     lentaFechamentoMaximoBe = reader.ReadUInt16(LentaFechamentoMaximoBeFieldPath);
                 }
                 relacaoPedalTpsBe = reader.ReadUshorts(11, RelacaoPedalTpsBeFieldPath);
-                mapaLenta = reader.ReadUshorts(10, MapaLentaFieldPath);
+                mapaLenta = reader.ReadUshorts(NumColunasMapaLentaBe, MapaLentaFieldPath);
                 mapaLentaCorrecaoFrio = reader.ReadUInt16(MapaLentaCorrecaoFrioFieldPath);
                 limiteAbertura = reader.ReadByte(LimiteAberturaFieldPath);
                 proporcional = reader.ReadByte(ProporcionalFieldPath);
@@ -577,13 +577,13 @@ namespace InjecaoCompleta.Services.Helpers
                     corteArrancadaRpmCorrecao = reader.ReadUInt16(CorteArrancadaRpmCorrecaoFieldPath);
                     corteArrancadaEnriquecimento = reader.ReadSByte(CorteArrancadaEnriquecimentoFieldPath);
                     reader.SkipBytes(1);
-                    corteArrancadaRpmEstagio = reader.ReadUshorts(5, CorteArrancadaRpmEstagioFieldPath);
-                    corteArrancadaTempoEstagioLegado = reader.ReadBytes(5, CorteArrancadaTempoEstagioFieldPath);
+                    corteArrancadaRpmEstagio = reader.ReadUshorts(NumEstagiosCorteArrancadaRpm, CorteArrancadaRpmEstagioFieldPath);
+                    corteArrancadaTempoEstagioLegado = reader.ReadBytes(NumEstagiosCorteArrancadaRpm, CorteArrancadaTempoEstagioFieldPath);
                     reader.SkipBytes(1);
                 }
-                ajusteRapidoInjecao = reader.ReadShorts(8, NumLinhasMapas, AjusteRapidoInjecaoFieldPath);
+                ajusteRapidoInjecao = reader.ReadShorts(NumColunasAjusteRapidoInjecao, NumLinhasMapas, AjusteRapidoInjecaoFieldPath);
                 ajusteRapidoInjecaoTotal = reader.ReadInt16(AjusteRapidoInjecaoTotalFieldPath);
-                ajusteRapidoIgnicao = reader.ReadShorts(8, NumLinhasMapas, AjusteRapidoIgnicaoFieldPath);
+                ajusteRapidoIgnicao = reader.ReadShorts(NumColunasAjusteRapidoIgnicao, NumLinhasMapas, AjusteRapidoIgnicaoFieldPath);
                 ajusteRapidoIgnicaoTotal = reader.ReadInt16(AjusteRapidoIgnicaoTotalFieldPath);
                 configuracoes2 = reader.ReadByte(Configuracoes2FieldPath);
                 NotifyProgress(progress, progressFactory, 35);
@@ -630,8 +630,8 @@ namespace InjecaoCompleta.Services.Helpers
                 dentesFonica = reader.ReadByte(DentesFonicaFieldPath);
                 falhaFonica = reader.ReadByte(FalhaFonicaFieldPath);
                 reader.SkipBytes(1);
-                controleTracaoPonto = reader.ReadShorts(5, ControleTracaoPontoFieldPath);
-                controleTracaoTempo = reader.ReadBytes(5, ControleTracaoTempoFieldPath);
+                controleTracaoPonto = reader.ReadShorts(NumEstagiosControleTracaoPonto, ControleTracaoPontoFieldPath);
+                controleTracaoTempo = reader.ReadBytes(NumEstagiosControleTracaoPonto, ControleTracaoTempoFieldPath);
                 reader.SkipBytes(1);
                 dataloggerRpm = reader.ReadUInt16(DataloggerRpmFieldPath);
                 correcaoInjecaoControlePonto = reader.ReadSByte(CorrecaoInjecaoControlePontoFieldPath);
@@ -663,24 +663,24 @@ namespace InjecaoCompleta.Services.Helpers
                 pulsosRodaLivre = reader.ReadByte(PulsosRodaLivreFieldPath);
                 reader.SkipBytes(1);
                 diametroRodaLivre = reader.ReadUInt16(DiametroRodaLivreFieldPath);
-                relacoesMarchas = reader.ReadUshorts(7, RelacoesMarchasFieldPath);
-                velocidadesMarchas = reader.ReadUshorts(6, VelocidadesMarchasFieldPath);
+                relacoesMarchas = reader.ReadUshorts(RelacoesMarchasLength, RelacoesMarchasFieldPath);
+                velocidadesMarchas = reader.ReadUshorts(NumMarchas, VelocidadesMarchasFieldPath);
                 tpsInjecaoPartida = reader.ReadByte(TpsInjecaoPartidaFieldPath);
                 tpsMotorPasso = reader.ReadByte(TpsMotorPassoFieldPath);
                 selecaoMapaSuplementar = reader.ReadByte(SelecaoMapaSuplementarFieldPath);
-                injetorSuplementar = reader.ReadBytes(8, InjetorSuplementarFieldPath);
-                corteIgnicaoRpm = reader.ReadUshorts(3, CorteIgnicaoRpmFieldPath);
-                corteIgnicaoPonto = reader.ReadUshorts(3, CorteIgnicaoPontoFieldPath);
-                corteIgnicaoPorcentagem = reader.ReadBytes(3, CorteIgnicaoPorcentagemFieldPath);
+                injetorSuplementar = reader.ReadBytes(NumInjetoresSumplementares, InjetorSuplementarFieldPath);
+                corteIgnicaoRpm = reader.ReadUshorts(NumEstagiosCorteIgnicao, CorteIgnicaoRpmFieldPath);
+                corteIgnicaoPonto = reader.ReadUshorts(NumEstagiosCorteIgnicao, CorteIgnicaoPontoFieldPath);
+                corteIgnicaoPorcentagem = reader.ReadBytes(NumEstagiosCorteIgnicao, CorteIgnicaoPorcentagemFieldPath);
                 tensaoRefRpm = reader.ReadByte(TensaoRefRpmFieldPath);
                 tensaoRefFase = reader.ReadByte(TensaoRefFaseFieldPath);
                 egsModo = reader.ReadByte(EgsModoFieldPath);
                 egsSensibilidade = reader.ReadByte(EgsSensibilidadeFieldPath);
                 egsAtuarAcima = reader.ReadUInt16(EgsAtuarAcimaFieldPath);
                 egsAtuarAbaixo = reader.ReadUInt16(EgsAtuarAbaixoFieldPath);
-                egsTempoCorte = reader.ReadUshorts(5, EgsTempoCorteFieldPath);
-                egsTempoRearme = reader.ReadUshorts(5, EgsTempoRearmeFieldPath);
-                egsRotacaoRearme = reader.ReadUshorts(5, EgsRotacaoRearmeFieldPath);
+                egsTempoCorte = reader.ReadUshorts(NumEstagiosEgs, EgsTempoCorteFieldPath);
+                egsTempoRearme = reader.ReadUshorts(NumEstagiosEgs, EgsTempoRearmeFieldPath);
+                egsRotacaoRearme = reader.ReadUshorts(NumEstagiosEgs, EgsRotacaoRearmeFieldPath);
                 ebcModo = reader.ReadByte(EbcModoFieldPath);
                 reader.SkipBytes(1);
                 ebcConfiguracoes = reader.ReadUInt16(EbcConfiguracoesFieldPath);
@@ -689,16 +689,16 @@ namespace InjecaoCompleta.Services.Helpers
                 ebcVelocidadeParaquedas = reader.ReadUInt16(EbcVelocidadeParaquedasFieldPath);
                 ebcTpsMinimo = reader.ReadByte(EbcTpsMinimoFieldPath);
                 ebcPressaoBurnOut = reader.ReadSByte(EbcPressaoBurnOutFieldPath);
-                ebcPressaoInicial = reader.ReadShorts(8, EbcPressaoInicialFieldPath);
+                ebcPressaoInicial = reader.ReadShorts(NumEstagiosEbc, EbcPressaoInicialFieldPath);
                 ebcPressaoTwoStep = reader.ReadInt16(EbcPressaoTwoStepFieldPath);
                 ebcPressaoIni = reader.ReadInt16(EbcPressaoIniFieldPath);
-                ebcPressao = reader.ReadShorts(8, EbcPressaoFieldPath);
+                ebcPressao = reader.ReadShorts(NumEstagiosEbc, EbcPressaoFieldPath);
                 ebcPressaoBoostAumenta = reader.ReadInt16(EbcBoostAumentaPressaoFieldPath);
                 ebcCorrecaoInjecao = reader.ReadSByte(EbcCorrecaoInjecaoFieldPath);
                 reader.SkipBytes(1);
-                ebcTempo = reader.ReadBytes(8, EbcTempoFieldPath);
-                ebcRpm = reader.ReadUshorts(8, EbcRpmFieldPath);
-                ebcVelocidade = reader.ReadUshorts(8, EbcVelocidadeFieldPath);
+                ebcTempo = reader.ReadBytes(NumEstagiosEbc, EbcTempoFieldPath);
+                ebcRpm = reader.ReadUshorts(NumEstagiosEbc, EbcRpmFieldPath);
+                ebcVelocidade = reader.ReadUshorts(NumEstagiosEbc, EbcVelocidadeFieldPath);
                 ebcTempoDesarme = reader.ReadByte(EbcTempoDesarmeFieldPath);
                 reader.SkipBytes(1);
                 ebcTracaoVelocidadeMinima = reader.ReadUInt16(EbcTracaoVelocidadeMinimaFieldPath);
@@ -706,23 +706,23 @@ namespace InjecaoCompleta.Services.Helpers
                 ebcTracaoDiferencaMaxima = reader.ReadUInt16(EbcTracaoDiferencaMaximaFieldPath);
                 ebcTracaoQuedaPressao = reader.ReadUInt16(EbcTracaoQuedaPressaoFieldPath);
                 ebcTracaoAumentoPressao = reader.ReadUInt16(EbcTracaoAumentoPressaoFieldPath);
-                defasagemIgnicao = reader.ReadShorts(10, 10, DefasagemIgnicaoFieldPath);
-                escalaRpmDefasagem = reader.ReadUshorts(10, EscalaRpmDefasagemFieldPath);
-                escalaTpsDefasagem = reader.ReadUshorts(10, EscalaTpsDefasagemFieldPath);
-                escalaMapDefasagem = reader.ReadShorts(10, EscalaMapDefasagemFieldPath);
+                defasagemIgnicao = reader.ReadShorts(NumLinhasDefasagemIgnicao, NumColunasDefasagemIgnicao, DefasagemIgnicaoFieldPath);
+                escalaRpmDefasagem = reader.ReadUshorts(NumLinhasDefasagemIgnicao, EscalaRpmDefasagemFieldPath);
+                escalaTpsDefasagem = reader.ReadUshorts(NumColunasDefasagemIgnicao, EscalaTpsDefasagemFieldPath);
+                escalaMapDefasagem = reader.ReadShorts(NumColunasDefasagemIgnicao, EscalaMapDefasagemFieldPath);
                 nitroTemperaturaMinima = reader.ReadByte(NitroTemperaturaMinimaFieldPath);
                 nitroPressaoMinima = reader.ReadByte(NitroPressaoMinimaFieldPath);
                 if (versao < "6.0.0-alfa")
                 {
                     porcentagemNitroTwoStep = reader.ReadByte(PorcentagemNitroTwoStepFieldPath);
                 }
-                correcaoNitroInjecao = reader.ReadBytes(10, 10, CorrecaoNitroInjecaoFieldPath);
+                correcaoNitroInjecao = reader.ReadBytes(NumLinhasCorrecaoNitroInjecao, NumColunasCorrecaoNitroInjecao, CorrecaoNitroInjecaoFieldPath);
                 if (versao < "6.0.0-alfa")
                 {
                     reader.SkipBytes(1);
                 }
-                escalaCorrecaoNitroRpm = reader.ReadUshorts(10, EscalaCorrecaoNitroRpmFieldPath);
-                escalaCorrecaoNitroCarga = reader.ReadUshorts(10, EscalaCorrecaoNitroCargaFieldPath);
+                escalaCorrecaoNitroRpm = reader.ReadUshorts(NumLinhasCorrecaoNitroInjecao, EscalaCorrecaoNitroRpmFieldPath);
+                escalaCorrecaoNitroCarga = reader.ReadUshorts(NumColunasCorrecaoNitroInjecao, EscalaCorrecaoNitroCargaFieldPath);
                 delayNitro = reader.ReadByte(DelayNitroFieldPath);
                 reader.SkipBytes(1);
                 diametroRodaTracao = reader.ReadUInt16(DiametroRodaTracaoFieldPath);
@@ -742,7 +742,7 @@ namespace InjecaoCompleta.Services.Helpers
                 acaoAlarmePressaoOleo = reader.ReadByte(AcaoAlarmePressaoOleoFieldPath);
                 acaoAlarmeFaltaFase = reader.ReadByte(AcaoAlarmeFaltaFaseFieldPath);
                 acaoAlarmeRotacao = reader.ReadByte(AcaoAlarmeRotacaoFieldPath);
-                rotacoesEstagiosShift = reader.ReadUshorts(6, RotacoesEstagiosShiftFieldPath);
+                rotacoesEstagiosShift = reader.ReadUshorts(NumEstagiosShift, RotacoesEstagiosShiftFieldPath);
                 pulsosRodaTracao = reader.ReadByte(PulsosRodaTracaoFieldPath);
                 reader.SkipBytes(1);
                 if (versao < "6.0.0-alfa")
@@ -755,7 +755,7 @@ namespace InjecaoCompleta.Services.Helpers
                     posTwoStepCorrecaoInjecaoLegado = reader.ReadSByte(PosTwoStepCorrecaoInjecaoFieldPath);
                     posTwoStepTempo = reader.ReadByte(PosTwoStepTempoFieldPath);
                 }
-                tabelasSensores = reader.ReadShorts(5, 2, 11, TabelasSensoresTemperaturaFieldPath);
+                tabelasSensores = reader.ReadShorts(NumTabelasSensoresTemperatura, NumLinhasTabelaSensorTemperatura, NumColunasTabelaSensorTemperatura, TabelasSensoresTemperaturaFieldPath);
                 pullUp = reader.ReadUInt16(PullUpFieldPath);
                 correcoesIndividuaisSonda = reader.ReadBytes(8, CorrecoesIndividuaisSondaFieldPath);
                 if (versao < VersaoInjecaoRapidaV2)
@@ -785,7 +785,7 @@ namespace InjecaoCompleta.Services.Helpers
                     injecaoRapidaRotacaoIntermediaria = reader.ReadUInt16(InjecaoRapidaRotacaoIntermediariaPath);
                     injecaoRapidaPulsoIntermediario = reader.ReadByte(InjecaoRapidaPulsoIntermediarioPath);
                 }
-                porcentagemNitroMarchas = reader.ReadBytes(6, PorcentagemNitroMarchasFieldPath);
+                porcentagemNitroMarchas = reader.ReadBytes(NumMarchas, PorcentagemNitroMarchasFieldPath);
                 configuracoes5 = reader.ReadByte(Configuracoes5FieldPath);
                 acionamentoMAP = reader.ReadByte(AcionamentoMAPFieldPath);
                 saidaTemporizadaOption = reader.ReadByte(SaidaTemporizadaOptionFieldPath);
@@ -816,7 +816,7 @@ namespace InjecaoCompleta.Services.Helpers
                     corteArrancadaEnriquecimento = reader.ReadSByte(CorteArrancadaEnriquecimentoFieldPath);
                     reader.SkipBytes(1);
                     corteArrancadaRpmCorrecao = reader.ReadUInt16(CorteArrancadaRpmCorrecaoFieldPath);
-                    for (int i = 0; i < 5; i++)
+                    for (int i = 0; i < NumEstagiosCorteArrancadaRpm; i++)
                     {
                         int j = i + 1;
                         corteArrancadaTempoEstagio[i] = reader.ReadUInt16($"CorteArrancadaTempoEstagio{j}FieldPath");
@@ -853,7 +853,7 @@ namespace InjecaoCompleta.Services.Helpers
                 antiLagTpsAtivacao = reader.ReadByte(AntiLagTpsAtivacaoFieldPath);
                 if (versao >= "6.0.0-beta.28")
                 {
-                    for( int i = 0; i < 5; i++ )
+                    for( int i = 0; i < NumEstagiosControleVelocidade; i++ )
                     {
                         int j = i + 1;
                         controleVelocidadeVelocidade[i] = reader.ReadUInt16($"ControleVelocidadeVelocidade{j}FieldPath");
@@ -866,7 +866,7 @@ namespace InjecaoCompleta.Services.Helpers
                 }
                 else
                 {
-                    for (int i = 0; i < 5; i++ )
+                    for (int i = 0; i < NumEstagiosControleVelocidade; i++ )
                     {
                         controleVelocidadeVelocidade[i] = 0;
                         controleVelocidadeTempo[i] = 0;
@@ -924,7 +924,7 @@ namespace InjecaoCompleta.Services.Helpers
                 }
                 if (versao >= VersaoEstagioEgsEbc)
                 {
-                    estagioEgsEbc = reader.ReadBytes(8, EstagioEgsEbcFieldPath);
+                    estagioEgsEbc = reader.ReadBytes(NumEstagiosEbc, EstagioEgsEbcFieldPath);
                 }
                 if (versao >= VersaoControleVelocidadeModo)
                 {
@@ -950,16 +950,16 @@ namespace InjecaoCompleta.Services.Helpers
                 if (versao >= VersaoMapaPonto2Step)
                 {
                     reader.SkipBytes(1);
-                    mapaPonto2StepEscalaRpm = reader.ReadUshorts(5, MapaPonto2StepEscalaRpmFieldPath);
-                    mapaPonto2StepEscalaMap = reader.ReadShorts(5, MapaPonto2StepEscalaMapFieldPath);
-                    mapaPonto2Step = reader.ReadShorts(5, 5, MapaPonto2StepFieldPath);
+                    mapaPonto2StepEscalaRpm = reader.ReadUshorts(NumLinhasMapaPonto2Step, MapaPonto2StepEscalaRpmFieldPath);
+                    mapaPonto2StepEscalaMap = reader.ReadShorts(NumColunasMapaPonto2Step, MapaPonto2StepEscalaMapFieldPath);
+                    mapaPonto2Step = reader.ReadShorts(NumLinhasMapaPonto2Step, NumColunasMapaPonto2Step, MapaPonto2StepFieldPath);
                 }
                 if(versao >= VersaoControleTracaoBE)
                 {
                     aberturaBE2Step = reader.ReadUInt16(AberturaBE2StepFieldPath);
-                    aberturaBECtrlRotacao = reader.ReadUshorts(5, AberturaBECtrlRotacaoFieldPath);
-                    fechamentoBECtrlVel = reader.ReadUshorts(5, FechamentoBECtrlVelFieldPath);
-                    posicaoBEEgs = reader.ReadUshorts(5, PosicaoBEEgsFieldPath);
+                    aberturaBECtrlRotacao = reader.ReadUshorts(NumEstagiosCorteArrancadaRpm, AberturaBECtrlRotacaoFieldPath);
+                    fechamentoBECtrlVel = reader.ReadUshorts(NumEstagiosControleVelocidade, FechamentoBECtrlVelFieldPath);
+                    posicaoBEEgs = reader.ReadUshorts(NumEstagiosEgs, PosicaoBEEgsFieldPath);
                 }
                 if(versao >= VersaoStartStop)
                 {
@@ -996,7 +996,7 @@ namespace InjecaoCompleta.Services.Helpers
                 }
                 if( versao > "7.2.0-beta.5.alpha" )
                 {
-                    for( int i = 0; i < 5; ++i )
+                    for( int i = 0; i < NumEstagiosEgs; ++i )
                     {
                         correcaoInjecaoEgs[i] = reader.ReadInt16(reader.CreatePath(CorrecaoInjecaoEgsFieldPath, i));
                         correcaoAlvoSondaEgs[i] = reader.ReadInt16(reader.CreatePath(CorrecaoAlvoSondaEgsFieldPath, i));
@@ -1022,20 +1022,20 @@ namespace InjecaoCompleta.Services.Helpers
                 }
                 if( versao > VersaoEstagiosExtrasEgs )
                 {
-                    egsTempoCorteExtra = reader.ReadUshorts(2, EgsTempoCorteExtraFieldPath);
-                    egsTempoRearmeExtra = reader.ReadUshorts(2, EgsTempoRearmeExtraFieldPath);
-                    egsRotacaoRearmeExtra = reader.ReadUshorts(2, EgsRotacaoRearmeExtraFieldPath);
+                    egsTempoCorteExtra = reader.ReadUshorts(NumEstagiosExtrasEgs, EgsTempoCorteExtraFieldPath);
+                    egsTempoRearmeExtra = reader.ReadUshorts(NumEstagiosExtrasEgs, EgsTempoRearmeExtraFieldPath);
+                    egsRotacaoRearmeExtra = reader.ReadUshorts(NumEstagiosExtrasEgs, EgsRotacaoRearmeExtraFieldPath);
                     controleTracaoPontoExtra = reader.ReadShorts(2, ControleTracaoPontoExtraFieldPath);
                     controleTracaoTempoExtra = reader.ReadBytes(2, ControleTracaoTempoExtraFieldPath);
-                    egsFechamentoExtra = reader.ReadUshorts(2, FechamentoEgsExtraFieldPath);
-                    correcaoInjecaoEgsExtra = new short[2];
-                    correcaoAlvoSondaEgsExtra = new short[2];
-                    tempoCorrecaoEgsExtra = new byte[2];
-                    for (int i = 0; i < 2; ++i)
+                    egsFechamentoExtra = reader.ReadUshorts(NumEstagiosExtrasEgs, FechamentoEgsExtraFieldPath);
+                    correcaoInjecaoEgsExtra = new short[NumEstagiosExtrasEgs];
+                    correcaoAlvoSondaEgsExtra = new short[NumEstagiosExtrasEgs];
+                    tempoCorrecaoEgsExtra = new byte[NumEstagiosExtrasEgs];
+                    for (int i = 0; i < NumEstagiosExtrasEgs; ++i)
                     {
-                        correcaoInjecaoEgsExtra[i] = reader.ReadInt16(reader.CreatePath(CorrecaoInjecaoEgsFieldPath, 5 + i));
-                        correcaoAlvoSondaEgsExtra[i] = reader.ReadInt16(reader.CreatePath(CorrecaoAlvoSondaEgsFieldPath, 5 + i));
-                        tempoCorrecaoEgsExtra[i] = reader.ReadByte(reader.CreatePath(TempoCorrecaoEgsFieldPath, 5 + i));
+                        correcaoInjecaoEgsExtra[i] = reader.ReadInt16(reader.CreatePath(CorrecaoInjecaoEgsFieldPath, NumEstagiosEgs + i));
+                        correcaoAlvoSondaEgsExtra[i] = reader.ReadInt16(reader.CreatePath(CorrecaoAlvoSondaEgsFieldPath, NumEstagiosEgs + i));
+                        tempoCorrecaoEgsExtra[i] = reader.ReadByte(reader.CreatePath(TempoCorrecaoEgsFieldPath, NumEstagiosEgs + i));
                         reader.SkipBytes(1);
                     }
                 }
@@ -1048,13 +1048,13 @@ namespace InjecaoCompleta.Services.Helpers
                 }
                 if( versao > "7.4.0-alpha" )
                 {
-                    relacaoMarchasExtras = reader.ReadUshorts(2, RelacoesMarchasExtrasFieldPath);
+                    relacaoMarchasExtras = reader.ReadUshorts(RelacoesMarchasExtrasLength, RelacoesMarchasExtrasFieldPath);
                 }
                 if( versao > "7.4.0-alpha" )
                 {
-                    contraPressaoAlvos = reader.ReadUshorts(5, 5, ContraPressaoAlvosFieldPath);
-                    contraPressaoEscalaRpm = reader.ReadUshorts(5, ContraPressaoEscalaRpmFieldPath);
-                    contraPressaoEscalaMap = reader.ReadUshorts(5, ContraPressaoEscalaMapFieldPath);
+                    contraPressaoAlvos = reader.ReadUshorts(NumLinhasMapaContraPressao, NumColunasMapaContraPressao, ContraPressaoAlvosFieldPath);
+                    contraPressaoEscalaRpm = reader.ReadUshorts(NumLinhasMapaContraPressao, ContraPressaoEscalaRpmFieldPath);
+                    contraPressaoEscalaMap = reader.ReadUshorts(NumColunasMapaContraPressao, ContraPressaoEscalaMapFieldPath);
                     contraPressaoMaximoCorrecao = reader.ReadUInt16(ContraPressaoMaximoCorrecaoFieldPath);
                     contraPressaoTempoCorrecao = reader.ReadByte(ContraPressaoTempoCorrecaoFieldPath);
                 }
@@ -1119,7 +1119,7 @@ namespace InjecaoCompleta.Services.Helpers
             var colunasMapa = ConvertColunasMap(mapColunas);
             var colunasTemperatura = ConvertColunasTemperatura(temperaturaColunas);
             var colunasBateria = ConvertColunasBateria(null);
-            var linhasLenta = Enumerable.Range(0, 10).Select(n => new RPM((ushort)(n * 200 + 400))).ToList();
+            var linhasLenta = Enumerable.Range(0, NumColunasLenta).Select(n => new RPM((ushort)(n * 200 + 400))).ToList();
             nome = NomesReplaceRegex.Replace(nome, "").Trim();
             var mod = new Model.SFI(nome);
             mod.VersaoModulo = versao;
@@ -1268,12 +1268,12 @@ namespace InjecaoCompleta.Services.Helpers
                 corteAquecimentoEnriquecimento, corteAquecimentoTps, corteIgnicaoRpm[2], corteIgnicaoPonto[2],
                 corteIgnicaoPorcentagem[2], limitadorRotacaoBurnout, burnOutTwoStepTempo, corteAquecimentoSondaAlvo, burnOutPorcentagemCorte);
             mod.CorrecaoInjecaoAposPartida = ConvertToCorrecaoInjecaoAposPartida(tempoAposPartida, enriquecimentoAposPartida);
-            for (byte i = 0; i < 8; i++)
+            for (byte i = 0; i < NumColunasAjusteRapidoInjecao; i++)
             {
                 mod.AjusteRapidoInjecaoCilindro.Add(ConvertToAjusteRapidoInjecaoCilindro(linhasRotacao, i, ajusteRapidoInjecao));
             }
             mod.AjusteRapidoInjecaoTotal = new CorrecaoDecimal(CoerceAjusteRapido(ajusteRapidoInjecaoTotal));
-            for (byte i = 0; i < 8; i++)
+            for (byte i = 0; i < NumColunasAjusteRapidoIgnicao; i++)
             {
                 mod.AjusteRapidoIgnicaoCilindro.Add(ConvertToAjusteRapidoIgnicaoCilindro(linhasRotacao, i, ajusteRapidoIgnicao));
             }
@@ -1343,7 +1343,7 @@ namespace InjecaoCompleta.Services.Helpers
                 EixoLeituraVelocidade = CoerceEixoLeituraVelocidade(configuracoes6, versao),
             };
             int contMarcha = 0; int contRelMarcha = 1;
-            while (contMarcha < 6)
+            while (contMarcha < NumMarchas)
             {
                 var destracaoAtual = new DestracaoMarcha()
                 {
@@ -1355,7 +1355,7 @@ namespace InjecaoCompleta.Services.Helpers
             }
             if (relacaoMarchasExtras != null)
             {
-                for (var i = 0; i < 2; ++i)
+                for (var i = 0; i < RelacoesMarchasExtrasLength; ++i)
                 {
                     var destracaoAtual = new DestracaoMarcha()
                     {
@@ -1390,10 +1390,10 @@ namespace InjecaoCompleta.Services.Helpers
             mod.CorrecaoInjecaoNitro = ConvertToMapaCorrecao<CargaCorrecaoNitro, RPM>(linhasRotacaoCorrecaoNitro, colunasCargaCorrecaoNitro, convertedCorrecaoNitro);
             mod.ConfiguracoesCan = ConvertToConfiguracoesCan(painelConectado, configuracoes);
             mod.ShiftLightControl = ConvertToShiftLightControl(shiftModo, shiftExtra, rotacoesEstagiosShift);
-            for (int t = 0; t < 5; t++)
+            for (int t = 0; t < NumTabelasSensoresTemperatura; t++)
             {
                 var table = new ConvertionTable();
-                for (int n = 0; n < 11; n++)
+                for (int n = 0; n < NumColunasTabelaSensorTemperatura; n++)
                 {
                     var item = new ConvertionTableItem()
                     {

@@ -691,8 +691,8 @@ namespace InjecaoCompleta.Services.Helpers
             
             writer.Write((byte)0); //NumRodaFonica sfi.EstagioBoosterEbc.AcaoShutdown
 
-            writer.Write(sfi.ControleTracaoPonto.Estagios.Take(5).Select(n => CoercePontoIgnicaoBack(n.Correcao)).ToArray());
-            writer.Write(sfi.ControleTracaoPonto.Estagios.Take(5).Select(n => CoerceTempoControleTracaoPontoBack(n.Tempo)).ToArray());
+            writer.Write(sfi.ControleTracaoPonto.Estagios.Take(NumEstagiosControleTracaoPonto).Select(n => CoercePontoIgnicaoBack(n.Correcao)).ToArray());
+            writer.Write(sfi.ControleTracaoPonto.Estagios.Take(NumEstagiosControleTracaoPonto).Select(n => CoerceTempoControleTracaoPontoBack(n.Tempo)).ToArray());
 
             writer.Write((byte)0); //TipoTwoStep2 sfi.SaidaTemporizada.Ativacao
 
@@ -783,18 +783,18 @@ namespace InjecaoCompleta.Services.Helpers
 
             writer.Write(CoerceComprimentoBack(sfi.ConfiguracoesSensorVelocidade.DiametroRodaLivre));
             writer.Write(CoerceRelacaoBack(sfi.ConfiguracoesSensorVelocidade.RelacaoDiferencial));
-            writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Take(6).Select(n => CoerceRelacaoBack(n.Relacao)).ToArray());
-            writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Take(6).Select(n => CoerceVelocidadeDestracaoMarchaBackToUshort(n.Destracao)).ToArray());
+            writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Take(NumMarchas).Select(n => CoerceRelacaoBack(n.Relacao)).ToArray());
+            writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Take(NumMarchas).Select(n => CoerceVelocidadeDestracaoMarchaBackToUshort(n.Destracao)).ToArray());
             writer.Write(sfi.TpsInjecaoPartida.Value);
             writer.Write(sfi.ControleMarchaLenta.TpsMotorPasso);
             writer.Write(sfi.ConfiguracoesInjecao.SelecaoMapaSuplementar.Value);
 
             //BicoSequentialSupplementar
-            byte[] ps = new byte[8];
+            byte[] ps = new byte[NumInjetoresSumplementares];
             foreach (var tr in sfi.ConfiguracoesInjecao.SequenciaInjecaoSuplementar.AsGenericEnumerable())
             {
                 var bico = tr.AsGenericEnumerable().FirstOrDefault(n => n.Data.Value);
-                if (bico != null && tr.Linha.Numero <= 8)
+                if (bico != null && tr.Linha.Numero <= NumInjetoresSumplementares)
                 {
                     ps[tr.Linha.Numero - 1] = (byte)(bico.Carga.Numero - 1);
                 }
@@ -821,9 +821,9 @@ namespace InjecaoCompleta.Services.Helpers
             writer.Write(CoerceEgsForcaAtuacaoBack(sfi.Egs.Geral.ForcaAtuacaoAbaixo));
 
             
-            writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(5).Select(n => CoerceTempoEgsBack(n.TempoCorte)).ToArray());
-            writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(5).Select(n => CoerceTempoEgsBack(n.TempoRearme)).ToArray());
-            writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(5).Select(n => n.RotacaoMinima).ToArray());
+            writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(NumEstagiosEgs).Select(n => CoerceTempoEgsBack(n.TempoCorte)).ToArray());
+            writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(NumEstagiosEgs).Select(n => CoerceTempoEgsBack(n.TempoRearme)).ToArray());
+            writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(NumEstagiosEgs).Select(n => n.RotacaoMinima).ToArray());
 
             writer.Write((byte)sfi.Ebc.ControleBooster.Configuracao);
             writer.Write((byte)0);
@@ -991,10 +991,10 @@ namespace InjecaoCompleta.Services.Helpers
             }
             
 
-            var tabelaSensorTemperatura = new short[5, 2, 11];
-            for (int k = 0; k < 5; k++)
+            var tabelaSensorTemperatura = new short[NumTabelasSensoresTemperatura, NumLinhasTabelaSensorTemperatura, NumColunasTabelaSensorTemperatura];
+            for (int k = 0; k < NumTabelasSensoresTemperatura; k++)
             {
-                for (int l = 0; l < 11; l++)
+                for (int l = 0; l < NumColunasTabelaSensorTemperatura; l++)
                 {
                     tabelaSensorTemperatura[k, 0, l] = CoerceVoltagemTabelasSensoresBack(sfi.TabelasSensoresTemperatura[k][l].Valor1);
                     tabelaSensorTemperatura[k, 1, l] = CoerceTemperaturaTabelasSensoresBackToShort(sfi.TabelasSensoresTemperatura[k][l].Valor2);
@@ -1149,7 +1149,7 @@ namespace InjecaoCompleta.Services.Helpers
                 
                 writer.Write(sfi.CorteArrancada.AtivacaoCorrecoes);
                 
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < NumEstagiosCorteArrancadaRpm; i++)
                 {
                     writer.Write(CoerceTempoCorteArracandaBackV2(sfi.ControleRotacao.Estagios[i].Tempo));
                     writer.Write(sfi.ControleRotacao.Estagios[i].Rpm);
@@ -1196,7 +1196,7 @@ namespace InjecaoCompleta.Services.Helpers
 
             if (versao >= "6.0.0-beta.28")
             {
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < NumEstagiosControleVelocidade; i++)
                 {
                     writer.Write(CoerceVelocidadeCtrlVelBackToUshort((decimal)sfi.ControleVelocidade.Estagios[i].Velocidade));
                     writer.Write(CoerceTempoControleVelocBack(sfi.ControleVelocidade.Estagios[i].Tempo));
@@ -1319,7 +1319,7 @@ namespace InjecaoCompleta.Services.Helpers
                 writer.Write(CoerceTpsBack(sfi.CorteArrancada.AberturaBE));
                 writer.Write(sfi.ControleRotacao.Estagios.Select(n => CoerceTpsBack(n.AberturaBE)).ToArray());
                 writer.Write(sfi.ControleVelocidade.Estagios.Select(n => CoerceTpsBack(n.FechamentoBE)).ToArray());
-                writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(5).Select(n => CoerceTpsBack(n.TpsBE)).ToArray());
+                writer.Write(sfi.Egs.Geral.ConfiguracoesMarchas.Take(NumEstagiosEgs).Select(n => CoerceTpsBack(n.TpsBE)).ToArray());
             }
             if (versao >= VersaoStartStop) 
             {
@@ -1426,7 +1426,7 @@ namespace InjecaoCompleta.Services.Helpers
 
             if (versao > "7.2.0-beta.5.alpha")
             {
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < NumEstagiosEgs; i++)
                 {
                     writer.Write(CoerceCorrecaoDecimalBack(sfi.Egs.Geral.ConfiguracoesMarchas[i].CorrecaoInjecao, 0.1m));
                     writer.Write(CoerceCorrecaoAlvoSondaBack(sfi.Egs.Geral.ConfiguracoesMarchas[i].CorrecaoAlvoSonda));
@@ -1455,24 +1455,24 @@ namespace InjecaoCompleta.Services.Helpers
 
             if (versao > VersaoEstagiosExtrasEgs)
             {
-                var tempoCorte = new ushort[2];
-                var tempoRearme = new ushort[2];
-                var rpmMinima = new ushort[2];
-                var tpsBE = new ushort[2];
-                for (int i = 0; i < Math.Min(sfi.Egs.Geral.ConfiguracoesMarchas.Count - 5, 2); i++)
+                var tempoCorte = new ushort[NumEstagiosExtrasEgs];
+                var tempoRearme = new ushort[NumEstagiosExtrasEgs];
+                var rpmMinima = new ushort[NumEstagiosExtrasEgs];
+                var tpsBE = new ushort[NumEstagiosExtrasEgs];
+                for (int i = 0; i < Math.Min(sfi.Egs.Geral.ConfiguracoesMarchas.Count - NumEstagiosEgs, NumEstagiosExtrasEgs); i++)
                 {
-                    tempoCorte[i] = CoerceTempoEgsBack(sfi.Egs.Geral.ConfiguracoesMarchas[i + 5].TempoCorte);
-                    tempoRearme[i] = CoerceTempoEgsBack(sfi.Egs.Geral.ConfiguracoesMarchas[i + 5].TempoRearme);
-                    rpmMinima[i] = sfi.Egs.Geral.ConfiguracoesMarchas[i + 5].RotacaoMinima;
-                    tpsBE[i] = CoerceTpsBack(sfi.Egs.Geral.ConfiguracoesMarchas[i + 5].TpsBE);
+                    tempoCorte[i] = CoerceTempoEgsBack(sfi.Egs.Geral.ConfiguracoesMarchas[i + NumEstagiosEgs].TempoCorte);
+                    tempoRearme[i] = CoerceTempoEgsBack(sfi.Egs.Geral.ConfiguracoesMarchas[i + NumEstagiosEgs].TempoRearme);
+                    rpmMinima[i] = sfi.Egs.Geral.ConfiguracoesMarchas[i + NumEstagiosEgs].RotacaoMinima;
+                    tpsBE[i] = CoerceTpsBack(sfi.Egs.Geral.ConfiguracoesMarchas[i + NumEstagiosEgs].TpsBE);
                 }
 
                 var tempo = new short[2];
                 var tempoRetornoCorte = new byte[2];
-                for (int i = 0; i < Math.Min(sfi.ControleTracaoPonto.Estagios.Count - 5, 2); i++)
+                for (int i = 0; i < Math.Min(sfi.ControleTracaoPonto.Estagios.Count - NumEstagiosControleTracaoPonto, 2); i++)
                 {
-                    tempo[i] = CoercePontoIgnicaoBack(sfi.ControleTracaoPonto.Estagios[i + 5].Correcao);
-                    tempoRetornoCorte[i] = CoerceTempoControleTracaoPontoBack(sfi.ControleTracaoPonto.Estagios[i + 5].Tempo);
+                    tempo[i] = CoercePontoIgnicaoBack(sfi.ControleTracaoPonto.Estagios[i + NumEstagiosControleTracaoPonto].Correcao);
+                    tempoRetornoCorte[i] = CoerceTempoControleTracaoPontoBack(sfi.ControleTracaoPonto.Estagios[i + NumEstagiosControleTracaoPonto].Tempo);
                 }
 
                 writer.Write(tempoCorte);
@@ -1482,16 +1482,16 @@ namespace InjecaoCompleta.Services.Helpers
                 writer.Write(tempoRetornoCorte);
                 writer.Write(tpsBE);
 
-                var cInjecao = new short[2];
-                var cAlvoSonda = new short[2];
-                var tempoCorrecao = new byte[2];
-                for (int i = 0; i < Math.Min(sfi.Egs.Geral.ConfiguracoesMarchas.Count - 5, 2); i++)
+                var cInjecao = new short[NumEstagiosExtrasEgs];
+                var cAlvoSonda = new short[NumEstagiosExtrasEgs];
+                var tempoCorrecao = new byte[NumEstagiosExtrasEgs];
+                for (int i = 0; i < Math.Min(sfi.Egs.Geral.ConfiguracoesMarchas.Count - NumEstagiosEgs, NumEstagiosExtrasEgs); i++)
                 {
-                    cInjecao[i] = CoerceCorrecaoDecimalBack(sfi.Egs.Geral.ConfiguracoesMarchas[5 + i].CorrecaoInjecao, 0.1m);
-                    cAlvoSonda[i] = CoerceCorrecaoAlvoSondaBack(sfi.Egs.Geral.ConfiguracoesMarchas[5 + i].CorrecaoAlvoSonda);
-                    tempoCorrecao[i] = CoerceTempo100MsBack(sfi.Egs.Geral.ConfiguracoesMarchas[5 + i].TempoCorrecao);
+                    cInjecao[i] = CoerceCorrecaoDecimalBack(sfi.Egs.Geral.ConfiguracoesMarchas[NumEstagiosEgs + i].CorrecaoInjecao, 0.1m);
+                    cAlvoSonda[i] = CoerceCorrecaoAlvoSondaBack(sfi.Egs.Geral.ConfiguracoesMarchas[NumEstagiosEgs + i].CorrecaoAlvoSonda);
+                    tempoCorrecao[i] = CoerceTempo100MsBack(sfi.Egs.Geral.ConfiguracoesMarchas[NumEstagiosEgs + i].TempoCorrecao);
                 }
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < NumEstagiosExtrasEgs; i++)
                 {
                     writer.Write(cInjecao[i]);
                     writer.Write(cAlvoSonda[i]);
@@ -1510,25 +1510,25 @@ namespace InjecaoCompleta.Services.Helpers
 
             if (versao > "7.4.0-alpha")
             {
-                writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Skip(6).Take(2).Select(n => CoerceRelacaoBack(n.Relacao)).Concat(new ushort[RelacoesMarchasExtrasLength]).Take(RelacoesMarchasExtrasLength).ToArray());
+                writer.Write(sfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.Skip(NumMarchas).Take(RelacoesMarchasExtrasLength).Select(n => CoerceRelacaoBack(n.Relacao)).Concat(new ushort[RelacoesMarchasExtrasLength]).Take(RelacoesMarchasExtrasLength).ToArray());
             }
 
             if (versao > "7.4.0-alpha")
             {
-                var mapa = new ushort[5, 5];
-                var rpms = new ushort[5];
-                var pressoes = new ushort[5];
+                var mapa = new ushort[NumLinhasMapaContraPressao, NumColunasMapaContraPressao];
+                var rpms = new ushort[NumLinhasMapaContraPressao];
+                var pressoes = new ushort[NumColunasMapaContraPressao];
                 var x = 0;
 
                 foreach (var tabelaRpmPressao in sfi.ControleContraPressao.Mapa.AsGenericEnumerable())
                 {
-                    if (x >= 5)
+                    if (x >= NumLinhasMapaContraPressao)
                         break;
                     rpms[x] = tabelaRpmPressao.Linha.Rotacoes;
                     var y = 0;
                     foreach (var tabelaPressaoCorrecao in tabelaRpmPressao.AsGenericEnumerable())
                     {
-                        if (y >= 5)
+                        if (y >= NumColunasMapaContraPressao)
                             break;
                         if (x == 0)
                             pressoes[y] = CoerceEbcPressaoBackToUShort(tabelaPressaoCorrecao.Carga.Pressao);
