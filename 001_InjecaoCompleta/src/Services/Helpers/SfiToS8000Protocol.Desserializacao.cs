@@ -22,35 +22,35 @@ namespace InjecaoCompleta.Services.Helpers
         {
             var fileName = string.Empty;
             var rpmEscalaMapaIgnicao = new ushort[NumLinhasMapas];
-            var tpsEscalaMapaIgnicao = new ushort[11];
-            var mapEscalaMapaIgnicao = new ushort[26];
-            var temperaturaEscalaMapaIgnicao = new ushort[11];
-            var tpsPontoIgnicao = new ushort[NumLinhasMapas, 11];
-            var mapPontoIgnicao = new ushort[NumLinhasMapas, 26];
-            var tpsCorrecao = new ushort[11];
-            var mapCorrecao = new ushort[26];
-            var temperaturaMotorCorrecao = new ushort[11];
-            var temperaturaArCorrecao = new ushort[11];
-            var marchaLentaCorrecao = new ushort[10];
-            var pontoInjecaoTps1 = new ushort[NumLinhasMapas, 11];
-            var pontoInjecaoTps2 = new ushort[NumLinhasMapas, 11];
-            var pwmInjecaoTps1 = new ushort[NumLinhasMapas, 11];
-            var pwmInjecaoTps2 = new ushort[NumLinhasMapas, 11];
-            var pontoInjecaoMap1 = new ushort[NumLinhasMapas, 26];
-            var pontoInjecaoMap2 = new ushort[NumLinhasMapas, 26];
-            var pwmInjecaoMap1 = new ushort[NumLinhasMapas, 26];
-            var pwmInjecaoMap2 = new ushort[NumLinhasMapas, 26];
-            var temperaturaMotorInjecao = new byte[11];
-            var temperaturaArInjecao = new byte[11];
+            var tpsEscalaMapaIgnicao = new ushort[NumColunasTps];
+            var mapEscalaMapaIgnicao = new ushort[NumColunasMap];
+            var temperaturaEscalaMapaIgnicao = new ushort[NumColunasTemperatura];
+            var tpsPontoIgnicao = new ushort[NumLinhasMapas, NumColunasTps];
+            var mapPontoIgnicao = new ushort[NumLinhasMapas, NumColunasMap];
+            var tpsCorrecao = new ushort[NumColunasTps];
+            var mapCorrecao = new ushort[NumColunasMap];
+            var temperaturaMotorCorrecao = new ushort[NumColunasTemperatura];
+            var temperaturaArCorrecao = new ushort[NumColunasTemperatura];
+            var marchaLentaCorrecao = new ushort[NumColunasLenta];
+            var pontoInjecaoTps1 = new ushort[NumLinhasMapas, NumColunasTps];
+            var pontoInjecaoTps2 = new ushort[NumLinhasMapas, NumColunasTps];
+            var pwmInjecaoTps1 = new ushort[NumLinhasMapas, NumColunasTps];
+            var pwmInjecaoTps2 = new ushort[NumLinhasMapas, NumColunasTps];
+            var pontoInjecaoMap1 = new ushort[NumLinhasMapas, NumColunasMap];
+            var pontoInjecaoMap2 = new ushort[NumLinhasMapas, NumColunasMap];
+            var pwmInjecaoMap1 = new ushort[NumLinhasMapas, NumColunasMap];
+            var pwmInjecaoMap2 = new ushort[NumLinhasMapas, NumColunasMap];
+            var temperaturaMotorInjecao = new byte[NumColunasTemperatura];
+            var temperaturaArInjecao = new byte[NumColunasTemperatura];
             var rpmInjecao = new byte[NumLinhasMapas];
             var grausInjecao = new ushort[NumLinhasMapas];
             ushort maxCorrecaoInjecao = 0;
-            var despertarInjecao = new ushort[NumLinhasMapas, 26];
-            var tensaoCorrecaoInjecao = new byte[8];
-            var tpsCorrecaoInjecao = new byte[11];
-            var mapCorrecaoInjecao = new byte[26];
-            var temperaturaPartida = new ushort[11];
-            var temperaturaPartidaIgnicao = new ushort[11];
+            var despertarInjecao = new ushort[NumLinhasMapas, NumColunasSonda];
+            var tensaoCorrecaoInjecao = new byte[NumColunasBateria];
+            var tpsCorrecaoInjecao = new byte[NumColunasTps];
+            var mapCorrecaoInjecao = new byte[NumColunasMap];
+            var temperaturaPartida = new ushort[NumColunasTemperatura];
+            var temperaturaPartidaIgnicao = new ushort[NumColunasTemperatura];
             byte comandoQuente = 0;
             byte ventoinhaLigar = 0;
             byte ventoinhaDesligar = 0;
@@ -69,8 +69,8 @@ namespace InjecaoCompleta.Services.Helpers
             byte pressaoMaximoTurbo = 0;
             byte numeroCilindros = 0;
             var filaIgnicao = new byte[12];
-            var filaInjecao = new byte[12, 12];
-            var mapInjecaoSelecao = new byte[6];
+            var filaInjecao = new byte[NumLinhasInjecao, NumColunasInjecao];
+            var mapInjecaoSelecao = new byte[NumColunasSelecaoMapaInjecao];
             byte injecaoDeadTime = 0;
             ushort desaceleracaoRpm = 0;
             byte desaceleracaoAtraso = 0;
@@ -112,7 +112,7 @@ namespace InjecaoCompleta.Services.Helpers
             ushort leAberturaMaxima = 0;
             ushort leFechamentoMaximo = 0;
             var posicaoPedal = new ushort[11];
-            var posicaoLenta = new ushort[10];
+            var posicaoLenta = new ushort[NumColunasMapaLentaBe];
             ushort posicaoLentaCorrecao = 0;
             byte limiteAbertura = 0;
             byte proporcional = 0;
@@ -123,12 +123,12 @@ namespace InjecaoCompleta.Services.Helpers
             ushort corteArrancadaPonto = 0;
             ushort corteArrancadaRpmCorrecao = 0;
             byte corteArrancadaEnriquecimento = 0;
-            var corteArrancadaRpmEstagio = new ushort[5];
-            var corteArrancadaTempoEstagio = new byte[5];
+            var corteArrancadaRpmEstagio = new ushort[NumEstagiosCorteArrancadaRpm];
+            var corteArrancadaTempoEstagio = new byte[NumEstagiosCorteArrancadaRpm];
             ushort ajusteRapidoInjecaoTotal = 0;
-            var ajusteRapidoInjecaoCilindro = new ushort[6, NumLinhasMapas];
+            var ajusteRapidoInjecaoCilindro = new ushort[NumColunasAjusteRapidoInjecao, NumLinhasMapas];
             ushort ajusteRapidoIgnicaoTotal = 0;
-            var ajusteRapidoIgnicaoCilindro = new ushort[8, NumLinhasMapas];
+            var ajusteRapidoIgnicaoCilindro = new ushort[NumColunasAjusteRapidoIgnicao, NumLinhasMapas];
             byte configuracoes2 = 0;
             byte lag2Pressao = 0;
             ushort lag2Rotacao = 0;
@@ -165,8 +165,8 @@ namespace InjecaoCompleta.Services.Helpers
             byte enriquecimentoAposPartida = 0;
             byte dentesFonica = 0;
             byte falhaFonica = 0;
-            var controleTracaoPonto = new ushort[5];
-            var controleTracaoTempo = new byte[5];
+            var controleTracaoPonto = new ushort[NumEstagiosControleTracaoPonto];
+            var controleTracaoTempo = new byte[NumEstagiosControleTracaoPonto];
             ushort dataloggerRpm = 0;
             byte velocidadeControlePonto = 0;
             byte atrasoControlePonto = 0;
@@ -176,8 +176,8 @@ namespace InjecaoCompleta.Services.Helpers
             byte corteAquecimentoEnriquecimento = 0;
             byte configuracoes4 = 0;
             var funcoesSaida = new byte[NumSaidas];
-            var funcoesEntrada = new byte[7];
-            var calibracaoEntrada = new byte[7];
+            var funcoesEntrada = new byte[SfiNumEntradas];
+            var calibracaoEntrada = new byte[SfiNumEntradas];
             ushort rotacaoSemiSequencial = 0;
             ushort tracaoPontoRpm = 0;
             byte tracaoPontoModo = 0;
@@ -190,25 +190,25 @@ namespace InjecaoCompleta.Services.Helpers
             byte tpsDesativaArCondicionado = 0;
             byte pulsosRodaLivre = 30;
             ushort diametroRodaLivre = 600;
-            var relacoesMarcha = new ushort[7];
-            var velocidadesMarcha = new ushort[6];
+            var relacoesMarcha = new ushort[RelacoesMarchasLength];
+            var velocidadesMarcha = new ushort[VelocidadesMarchasLength];
             byte tpsInjecaoPartida = 80;
             byte tpsMotorPasso = 80;
             byte selecaoMapaSuplementar = 0;
-            var injetorSuplementar = new byte[6];
-            var corteIgnicaoRpm = new ushort[3];
-            var corteIgnicaoPonto = new ushort[3];
-            var corteIgnicaoPorcentagem = new byte[3];
-            var defasagemIgnicao = new ushort[10, 10];
-            var defasagemScaleRpm = new ushort[10];
-            var defasagemScaleTps = new ushort[10];
-            var defasagemScaleMap = new ushort[10];
+            var injetorSuplementar = new byte[NumInjetoresSumplementares];
+            var corteIgnicaoRpm = new ushort[NumEstagiosCorteIgnicao];
+            var corteIgnicaoPonto = new ushort[NumEstagiosCorteIgnicao];
+            var corteIgnicaoPorcentagem = new byte[NumEstagiosCorteIgnicao];
+            var defasagemIgnicao = new ushort[NumLinhasDefasagemIgnicao, NumColunasDefasagemIgnicao];
+            var defasagemScaleRpm = new ushort[NumLinhasDefasagemIgnicao];
+            var defasagemScaleTps = new ushort[NumColunasDefasagemIgnicao];
+            var defasagemScaleMap = new ushort[NumColunasDefasagemIgnicao];
             byte nitroTemperaturaMinima = 0;
             byte nitroPressaoMinima = 0;
             byte nitroPorcentagemTwoStep = 0;
-            var correcaoNitroInjecao = new byte[10, 10];
-            var correcaoNitroRpmScale = new ushort[10];
-            var correcaoNitroCargaScale = new ushort[10];
+            var correcaoNitroInjecao = new byte[NumLinhasCorrecaoNitroInjecao, NumColunasCorrecaoNitroInjecao];
+            var correcaoNitroRpmScale = new ushort[NumLinhasCorrecaoNitroInjecao];
+            var correcaoNitroCargaScale = new ushort[NumColunasCorrecaoNitroInjecao];
             byte delayNitro = 0;
             ushort diametroRodaTracao = 600;
             byte sensibilidadeSensorRotacao = 0;
@@ -225,15 +225,15 @@ namespace InjecaoCompleta.Services.Helpers
             byte tracaoTempoTroca = 0;
             ushort limitacaoRotacaoBurnout = 0;
             byte painelConectado = 0;
-            var pressaoMaxima = new byte[7];
-            var shiftRpmCan = new ushort[6];
+            var pressaoMaxima = new byte[SfiNumEntradas];
+            var shiftRpmCan = new ushort[NumEstagiosShift];
             ushort threeStepRpm = 0;
             ushort threeStepPonto = 0;
             byte threeStepCorrecaoInjecao = 0;
             ushort threeStepPressaoAlvo = 0;
             byte posTwoStepCorrecaoInjecao = 0;
             byte posTwoStepTempo = 0;
-            var tabelasSensoresTemperatura = new ushort[5, 2, 11];
+            var tabelasSensoresTemperatura = new ushort[NumTabelasSensoresTemperatura, NumLinhasTabelaSensorTemperatura, NumColunasTabelaSensorTemperatura];
             ushort pullUp = 0;
             byte[] extra = new byte[0];
             bool converterShift = false;
@@ -243,46 +243,46 @@ namespace InjecaoCompleta.Services.Helpers
                 fileName = reader.ReadString(NomeAjusteSize, NomeFieldPath).Replace('\n', ' ');
 
                 rpmEscalaMapaIgnicao = reader.ReadUshorts(NumLinhasMapas, EscalaRotacaoFieldPath);
-                tpsEscalaMapaIgnicao = reader.ReadUshorts(11, EscalaTpsFieldPath);
-                mapEscalaMapaIgnicao = reader.ReadUshorts(26, EscalaMapFieldPath);
-                temperaturaEscalaMapaIgnicao = reader.ReadUshorts(11, EscalaTemperaturaFieldPath);
+                tpsEscalaMapaIgnicao = reader.ReadUshorts(NumColunasTps, EscalaTpsFieldPath);
+                mapEscalaMapaIgnicao = reader.ReadUshorts(NumColunasMap, EscalaMapFieldPath);
+                temperaturaEscalaMapaIgnicao = reader.ReadUshorts(NumColunasTemperatura, EscalaTemperaturaFieldPath);
 
-                tpsPontoIgnicao = reader.ReadUshorts(NumLinhasMapas, 11, PontoTpsFieldPath);
-                mapPontoIgnicao = reader.ReadUshorts(NumLinhasMapas, 26, PontoMapFieldPath);
+                tpsPontoIgnicao = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, PontoTpsFieldPath);
+                mapPontoIgnicao = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, PontoMapFieldPath);
 
-                tpsCorrecao = reader.ReadUshorts(11, PontoCorrecaoTpsFieldPath);
-                mapCorrecao = reader.ReadUshorts(26, PontoCorrecaoMapFieldPath);
-                temperaturaMotorCorrecao = reader.ReadUshorts(11, PontoTemperaturaMotorFieldPath);
-                temperaturaArCorrecao = reader.ReadUshorts(11, PontoTemperaturaArFieldPath);
+                tpsCorrecao = reader.ReadUshorts(NumColunasTps, PontoCorrecaoTpsFieldPath);
+                mapCorrecao = reader.ReadUshorts(NumColunasMap, PontoCorrecaoMapFieldPath);
+                temperaturaMotorCorrecao = reader.ReadUshorts(NumColunasTemperatura, PontoTemperaturaMotorFieldPath);
+                temperaturaArCorrecao = reader.ReadUshorts(NumColunasTemperatura, PontoTemperaturaArFieldPath);
 
-                marchaLentaCorrecao = reader.ReadUshorts(10, PontoLentaFieldPath);
+                marchaLentaCorrecao = reader.ReadUshorts(NumColunasLenta, PontoLentaFieldPath);
 
-                pontoInjecaoTps1 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps1FieldPath);
-                pontoInjecaoTps2 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps2FieldPath);
-                pwmInjecaoTps1 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps3FieldPath);
-                pwmInjecaoTps2 = reader.ReadUshorts(NumLinhasMapas, 11, InjecaoTps4FieldPath);
+                pontoInjecaoTps1 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps1FieldPath);
+                pontoInjecaoTps2 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps2FieldPath);
+                pwmInjecaoTps1 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps3FieldPath);
+                pwmInjecaoTps2 = reader.ReadUshorts(NumLinhasMapas, NumColunasTps, InjecaoTps4FieldPath);
                 NotifyProgress(progress, progressFactory, 5);
-                pontoInjecaoMap1 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap1FieldPath);
-                pontoInjecaoMap2 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap2FieldPath);
-                pwmInjecaoMap1 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap3FieldPath);
-                pwmInjecaoMap2 = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoMap4FieldPath);
-                temperaturaMotorInjecao = reader.ReadBytes(11, InjecaoTemperaturaMotorFieldPath);
-                temperaturaArInjecao = reader.ReadBytes(11, InjecaoTemperaturaArFieldPath);
+                pontoInjecaoMap1 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap1FieldPath);
+                pontoInjecaoMap2 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap2FieldPath);
+                pwmInjecaoMap1 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap3FieldPath);
+                pwmInjecaoMap2 = reader.ReadUshorts(NumLinhasMapas, NumColunasMap, InjecaoMap4FieldPath);
+                temperaturaMotorInjecao = reader.ReadBytes(NumColunasTemperatura, InjecaoTemperaturaMotorFieldPath);
+                temperaturaArInjecao = reader.ReadBytes(NumColunasTemperatura, InjecaoTemperaturaArFieldPath);
 
                 rpmInjecao = reader.ReadBytes(NumLinhasMapas, InjecaoRpmFieldPath);
                 grausInjecao = reader.ReadUshorts(NumLinhasMapas, AnguloInjecaoRpmFieldPath);
 
                 maxCorrecaoInjecao = reader.ReadUInt16(InjecaoSondaMaxFieldPath);
-                despertarInjecao = reader.ReadUshorts(NumLinhasMapas, 26, InjecaoSondaFieldPath);
+                despertarInjecao = reader.ReadUshorts(NumLinhasMapas, NumColunasSonda, InjecaoSondaFieldPath);
 
-                tensaoCorrecaoInjecao = reader.ReadBytes(8, InjecaoBateriaFieldPath);
-                tpsCorrecaoInjecao = reader.ReadBytes(11, InjecaoCorrecaoTpsFieldPath);
-                mapCorrecaoInjecao = reader.ReadBytes(26, InjecaoCorrecaoMapFieldPath);
+                tensaoCorrecaoInjecao = reader.ReadBytes(NumColunasBateria, InjecaoBateriaFieldPath);
+                tpsCorrecaoInjecao = reader.ReadBytes(NumColunasTps, InjecaoCorrecaoTpsFieldPath);
+                mapCorrecaoInjecao = reader.ReadBytes(NumColunasMap, InjecaoCorrecaoMapFieldPath);
 
                 reader.SkipBytes(1);
 
-                temperaturaPartida = reader.ReadUshorts(11, InjecaoPartidaTemperaturaFieldPath);
-                temperaturaPartidaIgnicao = reader.ReadUshorts(11, IgnicaoPartidaTemperaturaFieldPath);
+                temperaturaPartida = reader.ReadUshorts(NumColunasTemperatura, InjecaoPartidaTemperaturaFieldPath);
+                temperaturaPartidaIgnicao = reader.ReadUshorts(NumColunasTemperatura, IgnicaoPartidaTemperaturaFieldPath);
 
                 comandoQuente = reader.ReadByte(TemperaturaQuenteFieldPath);
                 NotifyProgress(progress, progressFactory, 10);
@@ -304,8 +304,8 @@ namespace InjecaoCompleta.Services.Helpers
                 numeroCilindros = reader.ReadByte(NumeroCilindrosFieldPath);
                 NotifyProgress(progress, progressFactory, 15);
                 filaIgnicao = reader.ReadBytes(12, SequenciaIgnicaoFieldPath);
-                filaInjecao = reader.ReadBytes(12, 12, SequenciaInjecaoFieldPath);
-                mapInjecaoSelecao = reader.ReadBytes(6, SelecaoMapaInjecaoFieldPath);
+                filaInjecao = reader.ReadBytes(NumLinhasInjecao, NumColunasInjecao, SequenciaInjecaoFieldPath);
+                mapInjecaoSelecao = reader.ReadBytes(NumColunasSelecaoMapaInjecao, SelecaoMapaInjecaoFieldPath);
 
                 injecaoDeadTime = reader.ReadByte(DeadtimeInjetoresFieldPath);
 
@@ -383,7 +383,7 @@ namespace InjecaoCompleta.Services.Helpers
                 leAberturaMaxima = reader.ReadUInt16(LentaAberturaMaximaBeFieldPath);
                 leFechamentoMaximo = reader.ReadUInt16(LentaFechamentoMaximoBeFieldPath);
                 posicaoPedal = reader.ReadUshorts(11, RelacaoPedalTpsBeFieldPath);
-                posicaoLenta = reader.ReadUshorts(10, MapaLentaFieldPath);
+                posicaoLenta = reader.ReadUshorts(NumColunasMapaLentaBe, MapaLentaFieldPath);
                 posicaoLentaCorrecao = reader.ReadUInt16(MapaLentaCorrecaoFrioFieldPath);
                 limiteAbertura = reader.ReadByte(LimiteAberturaFieldPath);
                 proporcional = reader.ReadByte(ProporcionalFieldPath);
@@ -407,14 +407,14 @@ namespace InjecaoCompleta.Services.Helpers
 
                 reader.SkipBytes(1);
 
-                corteArrancadaRpmEstagio = reader.ReadUshorts(5, CorteArrancadaRpmEstagioFieldPath);
-                corteArrancadaTempoEstagio = reader.ReadBytes(5, CorteArrancadaTempoEstagioFieldPath);
+                corteArrancadaRpmEstagio = reader.ReadUshorts(NumEstagiosCorteArrancadaRpm, CorteArrancadaRpmEstagioFieldPath);
+                corteArrancadaTempoEstagio = reader.ReadBytes(NumEstagiosCorteArrancadaRpm, CorteArrancadaTempoEstagioFieldPath);
 
                 reader.SkipBytes(1);
 
-                ajusteRapidoInjecaoCilindro = reader.ReadUshorts(6, NumLinhasMapas, AjusteRapidoInjecaoFieldPath);
+                ajusteRapidoInjecaoCilindro = reader.ReadUshorts(NumColunasAjusteRapidoInjecao, NumLinhasMapas, AjusteRapidoInjecaoFieldPath);
                 ajusteRapidoInjecaoTotal = reader.ReadUInt16(AjusteRapidoInjecaoTotalFieldPath);
-                ajusteRapidoIgnicaoCilindro = reader.ReadUshorts(8, NumLinhasMapas, AjusteRapidoIgnicaoFieldPath);
+                ajusteRapidoIgnicaoCilindro = reader.ReadUshorts(NumColunasAjusteRapidoIgnicao, NumLinhasMapas, AjusteRapidoIgnicaoFieldPath);
                 ajusteRapidoIgnicaoTotal = reader.ReadUInt16(AjusteRapidoIgnicaoTotalFieldPath);
                 configuracoes2 = reader.ReadByte(Configuracoes2FieldPath);
                 NotifyProgress(progress, progressFactory, 35);
@@ -469,8 +469,8 @@ namespace InjecaoCompleta.Services.Helpers
                 falhaFonica = reader.ReadByte(FalhaFonicaFieldPath);
 
                 reader.SkipBytes(1);
-                controleTracaoPonto = reader.ReadUshorts(5, ControleTracaoPontoFieldPath);
-                controleTracaoTempo = reader.ReadBytes(5, ControleTracaoTempoFieldPath);
+                controleTracaoPonto = reader.ReadUshorts(NumEstagiosControleTracaoPonto, ControleTracaoPontoFieldPath);
+                controleTracaoTempo = reader.ReadBytes(NumEstagiosControleTracaoPonto, ControleTracaoTempoFieldPath);
 
                 reader.SkipBytes(1);
                 dataloggerRpm = reader.ReadUInt16(DataloggerRpmFieldPath);
@@ -485,8 +485,8 @@ namespace InjecaoCompleta.Services.Helpers
                 corteAquecimentoEnriquecimento = reader.ReadByte(CorteAquecimentoEnriquecimentoFieldPath);
                 configuracoes4 = reader.ReadByte(Configuracoes4FieldPath);
                 funcoesSaida = reader.ReadBytes(NumSaidas, FuncoesSaidaFieldPath);
-                funcoesEntrada = reader.ReadBytes(7, FuncoesEntradaFieldPath);
-                calibracaoEntrada = reader.ReadBytes(7, CalibracaoEntradaFieldPath);
+                funcoesEntrada = reader.ReadBytes(SfiNumEntradas, FuncoesEntradaFieldPath);
+                calibracaoEntrada = reader.ReadBytes(SfiNumEntradas, CalibracaoEntradaFieldPath);
 
                 reader.SkipBytes(1);
 
@@ -509,31 +509,31 @@ namespace InjecaoCompleta.Services.Helpers
                 reader.SkipBytes(1);
 
                 diametroRodaLivre = reader.ReadUInt16(DiametroRodaLivreFieldPath);
-                relacoesMarcha = reader.ReadUshorts(7, RelacoesMarchasFieldPath);
-                velocidadesMarcha = reader.ReadUshorts(6, VelocidadesMarchasFieldPath);
+                relacoesMarcha = reader.ReadUshorts(RelacoesMarchasLength, RelacoesMarchasFieldPath);
+                velocidadesMarcha = reader.ReadUshorts(VelocidadesMarchasLength, VelocidadesMarchasFieldPath);
                 tpsInjecaoPartida = reader.ReadByte(TpsInjecaoPartidaFieldPath);
                 tpsMotorPasso = reader.ReadByte(TpsMotorPassoFieldPath);
                 selecaoMapaSuplementar = reader.ReadByte(SelecaoMapaSuplementarFieldPath);
-                injetorSuplementar = reader.ReadBytes(6, InjetorSuplementarFieldPath);
+                injetorSuplementar = reader.ReadBytes(NumInjetoresSumplementares, InjetorSuplementarFieldPath);
 
                 reader.SkipBytes(1);
-                corteIgnicaoRpm = reader.ReadUshorts(3, CorteIgnicaoRpmFieldPath);
-                corteIgnicaoPonto = reader.ReadUshorts(3, CorteIgnicaoPontoFieldPath);
-                corteIgnicaoPorcentagem = reader.ReadBytes(3, CorteIgnicaoPorcentagemFieldPath);
+                corteIgnicaoRpm = reader.ReadUshorts(NumEstagiosCorteIgnicao, CorteIgnicaoRpmFieldPath);
+                corteIgnicaoPonto = reader.ReadUshorts(NumEstagiosCorteIgnicao, CorteIgnicaoPontoFieldPath);
+                corteIgnicaoPorcentagem = reader.ReadBytes(NumEstagiosCorteIgnicao, CorteIgnicaoPorcentagemFieldPath);
 
                 reader.SkipBytes(1);
-                defasagemIgnicao = reader.ReadUshorts(10, 10, DefasagemIgnicaoFieldPath);
-                defasagemScaleRpm = reader.ReadUshorts(10, EscalaRpmDefasagemFieldPath);
-                defasagemScaleTps = reader.ReadUshorts(10, EscalaTpsDefasagemFieldPath);
-                defasagemScaleMap = reader.ReadUshorts(10, EscalaMapDefasagemFieldPath);
+                defasagemIgnicao = reader.ReadUshorts(NumLinhasDefasagemIgnicao, NumColunasDefasagemIgnicao, DefasagemIgnicaoFieldPath);
+                defasagemScaleRpm = reader.ReadUshorts(NumLinhasDefasagemIgnicao, EscalaRpmDefasagemFieldPath);
+                defasagemScaleTps = reader.ReadUshorts(NumColunasDefasagemIgnicao, EscalaTpsDefasagemFieldPath);
+                defasagemScaleMap = reader.ReadUshorts(NumColunasDefasagemIgnicao, EscalaMapDefasagemFieldPath);
                 nitroTemperaturaMinima = reader.ReadByte(NitroTemperaturaMinimaFieldPath);
                 nitroPressaoMinima = reader.ReadByte(NitroPressaoMinimaFieldPath);
                 nitroPorcentagemTwoStep = reader.ReadByte(PorcentagemNitroTwoStepFieldPath);
-                correcaoNitroInjecao = reader.ReadBytes(10, 10, CorrecaoNitroInjecaoFieldPath);
+                correcaoNitroInjecao = reader.ReadBytes(NumLinhasCorrecaoNitroInjecao, NumColunasCorrecaoNitroInjecao, CorrecaoNitroInjecaoFieldPath);
 
                 reader.SkipBytes(1);
-                correcaoNitroRpmScale = reader.ReadUshorts(10, EscalaCorrecaoNitroRpmFieldPath);
-                correcaoNitroCargaScale = reader.ReadUshorts(10, EscalaCorrecaoNitroCargaFieldPath);
+                correcaoNitroRpmScale = reader.ReadUshorts(NumLinhasCorrecaoNitroInjecao, EscalaCorrecaoNitroRpmFieldPath);
+                correcaoNitroCargaScale = reader.ReadUshorts(NumColunasCorrecaoNitroInjecao, EscalaCorrecaoNitroCargaFieldPath);
                 delayNitro = reader.ReadByte(DelayNitroFieldPath);
 
                 reader.SkipBytes(1);
@@ -558,11 +558,11 @@ namespace InjecaoCompleta.Services.Helpers
                 limitacaoRotacaoBurnout = reader.ReadUInt16(LimitacaoRotacaoBurnoutFieldPath);
                 painelConectado = reader.ReadByte(PainelConectadoFieldPath);
 
-                pressaoMaxima = reader.ReadBytes(7, PressaoMaximaEntradasFieldPath);
+                pressaoMaxima = reader.ReadBytes(SfiNumEntradas, PressaoMaximaEntradasFieldPath);
 
                 if (converterShift)
                 {
-                    shiftRpmCan = reader.ReadUshorts(6, RotacoesShiftFieldPath);
+                    shiftRpmCan = reader.ReadUshorts(NumEstagiosShift, RotacoesShiftFieldPath);
                 }
 
                 threeStepRpm = reader.ReadUInt16(ThreeStepRpmFieldPath);
@@ -575,7 +575,7 @@ namespace InjecaoCompleta.Services.Helpers
                 posTwoStepCorrecaoInjecao = reader.ReadByte(PosTwoStepCorrecaoInjecaoFieldPath);
                 posTwoStepTempo = reader.ReadByte(PosTwoStepTempoFieldPath);
 
-                tabelasSensoresTemperatura = reader.ReadUshorts(5, 2, 11, TabelasSensoresTemperaturaFieldPath);
+                tabelasSensoresTemperatura = reader.ReadUshorts(NumTabelasSensoresTemperatura, NumLinhasTabelaSensorTemperatura, NumColunasTabelaSensorTemperatura, TabelasSensoresTemperaturaFieldPath);
                 pullUp = reader.ReadUInt16(PullUpFieldPath);
                 extra = reader.ReadToEnd();
             }
@@ -591,7 +591,7 @@ namespace InjecaoCompleta.Services.Helpers
             IList<MAP> maps = ConvertColunasMap(mapEscalaMapaIgnicao);
             IList<Temperatura> temperaturas = ConvertColunasTemperatura(temperaturaEscalaMapaIgnicao);
             IList<Bateria> baterias = ConvertColunasBateria(null);
-            IList<RPM> rpms = Enumerable.Range(0, 10).Select(n => new RPM((ushort) ((n*200) + 400))).ToList();
+            IList<RPM> rpms = Enumerable.Range(0, NumColunasLenta).Select(n => new RPM((ushort) ((n*200) + 400))).ToList();
 
             var defaultDefFile = AjusteContentViewModel.GetBaseFile("def.ms8");
             var defaultSFI = System.IO.File.Exists(defaultDefFile) ? FileServiceFactory.Instance.FileService.Get(defaultDefFile) : AjusteContentViewModel.CreateDefaultMap();
@@ -667,13 +667,13 @@ namespace InjecaoCompleta.Services.Helpers
             defaultSFI.ConfiguracoesCan = new ConfiguracoesCan { TipoPainelCan = (TipoPainelCan)painelConectado };
             defaultSFI.CorrecaoInjecaoAposPartida = ConvertToCorrecaoInjecaoAposPartida(tempoAposPartida, enriquecimentoAposPartida);
 
-            for (byte i = 0; i < 6; i++)
+            for (byte i = 0; i < NumColunasAjusteRapidoInjecao; i++)
             {
                 defaultSFI.AjusteRapidoInjecaoCilindro[i] = ConvertToAjusteRapidoInjecaoCilindro(rpmsIgn, i, ajusteRapidoInjecaoCilindro);
             }
             defaultSFI.AjusteRapidoInjecaoTotal = new CorrecaoDecimal(CoerceAjusteRapido(ajusteRapidoInjecaoTotal));
 
-            for (byte i = 0; i < 8; i++)
+            for (byte i = 0; i < NumColunasAjusteRapidoIgnicao; i++)
             {
                 defaultSFI.AjusteRapidoIgnicaoCilindro[i] = ConvertToAjusteRapidoIgnicaoCilindro(rpmsIgn, i, ajusteRapidoIgnicaoCilindro);
             }
@@ -735,9 +735,9 @@ namespace InjecaoCompleta.Services.Helpers
             var funcaoEntradaOptionsAll = (SfiFuncaoEntradaOption[])Enum.GetValues(typeof(SfiFuncaoEntradaOption));
             var funcaoEntradaOptions = funcaoEntradaOptionsAll.Where(n => n != SfiFuncaoEntradaOption.SondaBandaEstreita && n != SfiFuncaoEntradaOption.TempAr && n != SfiFuncaoEntradaOption.TempMotor).ToArray();
             var funcoesEntradaOptions = EnumField<FuncaoEntradaOption>.AllOptions.ToArray();
-            for (int i = 0; i < 14; i++)
+            for (int i = 0; i < SfiProtocol.NumEntradas; i++)
             {
-                if (i < 7)
+                if (i < SfiNumEntradas)
                 {
                     var pressao15Index = (byte)(pressaoMaxima[i] / 10);
                     var pressao = PressaoOption.Outros;
@@ -766,7 +766,7 @@ namespace InjecaoCompleta.Services.Helpers
                 RelacaoDiferencial = CoerceRelacao(relacoesMarcha[0]),
                 DiametroRodaTracao = CoerceComprimento(diametroRodaTracao)
             };
-            for (int i = 0, j = 1; i < 6; i++, j++)
+            for (int i = 0, j = 1; i < VelocidadesMarchasLength; i++, j++)
             {
                 var destracao = new DestracaoMarcha
                                     {
@@ -791,10 +791,10 @@ namespace InjecaoCompleta.Services.Helpers
             var cargaEscala = ConvertToColunasCargaCorrecaoNitro(correcaoNitroCargaScale);
             defaultSFI.CorrecaoInjecaoNitro = ConvertToMapaCorrecao(rpmEscala, cargaEscala, correcaoNitroOperable);
 
-            for (int k = 0; k < 5; k++)
+            for (int k = 0; k < NumTabelasSensoresTemperatura; k++)
             {
                 var convTable = new ConvertionTable();
-                for (int i = 0; i < 11; i++)
+                for (int i = 0; i < NumColunasTabelaSensorTemperatura; i++)
                 {
                     var item = new ConvertionTableItem
                         {

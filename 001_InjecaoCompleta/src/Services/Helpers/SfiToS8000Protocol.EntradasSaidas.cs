@@ -84,7 +84,7 @@ namespace InjecaoCompleta.Services.Helpers
         {
             FuncaoEntradaOption option = valor < optionsSfi.Length ? CorrectFuncaoEntradaOption(optionsSfi[valor]) : CorrectFuncaoEntradaOption(optionsSfi[0]);
             FuncaoEntrada function = new FuncaoEntrada(option, calibracao, options) { Index = index, PressaoMaxima = pressaoMaxima, PressaoMaximaOption = pressaoOption };
-            if (index <= 7 && CollectionExtensions.IEnumerableExtensions.Contains(EntradasCompartilhadas, function.Choice))
+            if (index <= SfiNumEntradas && CollectionExtensions.IEnumerableExtensions.Contains(EntradasCompartilhadas, function.Choice))
             {
                 function.Compartilhado = ((pullUp >> (index - 1)) & 1) == 1;
             }
