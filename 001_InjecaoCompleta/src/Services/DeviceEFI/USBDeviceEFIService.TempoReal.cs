@@ -574,8 +574,8 @@ namespace InjecaoCompleta.Services.DeviceEFI
             ObservarTempoReal(mapaSfi.TpsInjecaoPartida, n => OnPropertyChanged(n, SfiProtocol.TpsInjecaoPartidaFieldPath, tempoRealRequest, m => m.Value), nameof(ByteField.Value));
 
             var tracao = mapaSfi.ControleTracaoPonto.Estagios;
-            ObservarElementos(tracao, nameof(EstagioControleTracaoPonto.Correcao), (n, i) => OnPropertyChanged(n, i < 5 ? SfiProtocol.ControleTracaoPontoFieldPath : SfiProtocol.ControleTracaoPontoExtraFieldPath, tempoRealRequest, s.EstagioTracaoPontoCorrecao, i < 5 ? i : i - 5));
-            ObservarElementos(tracao, nameof(EstagioControleTracaoPonto.Tempo), (n, i) => OnPropertyChanged(n, i < 5 ? SfiProtocol.ControleTracaoTempoFieldPath : SfiProtocol.ControleTracaoTempoExtraFieldPath, tempoRealRequest, s.EstagioTracaoPontoTempo, i < 5 ? i : i - 5));
+            ObservarElementos(tracao, nameof(EstagioControleTracaoPonto.Correcao), (n, i) => OnPropertyChanged(n, i < SfiProtocol.NumEstagiosControleTracaoPonto ? SfiProtocol.ControleTracaoPontoFieldPath : SfiProtocol.ControleTracaoPontoExtraFieldPath, tempoRealRequest, s.EstagioTracaoPontoCorrecao, i < SfiProtocol.NumEstagiosControleTracaoPonto ? i : i - SfiProtocol.NumEstagiosControleTracaoPonto));
+            ObservarElementos(tracao, nameof(EstagioControleTracaoPonto.Tempo), (n, i) => OnPropertyChanged(n, i < SfiProtocol.NumEstagiosControleTracaoPonto ? SfiProtocol.ControleTracaoTempoFieldPath : SfiProtocol.ControleTracaoTempoExtraFieldPath, tempoRealRequest, s.EstagioTracaoPontoTempo, i < SfiProtocol.NumEstagiosControleTracaoPonto ? i : i - SfiProtocol.NumEstagiosControleTracaoPonto));
 
             var calibracoes = mapaSfi.CalibracoesBorboleta;
             ObservarTudo(() =>
@@ -624,7 +624,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
             var marchas = mapaSfi.Egs.Geral.ConfiguracoesMarchas;
             ObservarTudo(() => WriteModelEGS(mapaSfi), marchas);
-            ObservarElementos(marchas.Take(5), nameof(Model.EGS.ConfiguracaoMarcha.TempoCorte), (n, i) => OnPropertyChanged(n, SfiProtocol.EgsTempoCorteFieldPath, tempoRealRequest, s.EgsMarchaTempoCorte, i));
+            ObservarElementos(marchas.Take(SfiProtocol.NumEstagiosEgs), nameof(Model.EGS.ConfiguracaoMarcha.TempoCorte), (n, i) => OnPropertyChanged(n, SfiProtocol.EgsTempoCorteFieldPath, tempoRealRequest, s.EgsMarchaTempoCorte, i));
         }
 
         /// <summary>

@@ -236,8 +236,8 @@ namespace InjecaoCompleta.Services.DeviceEFI
             internal void OnDestracaoMarchaRelacaoChanged(DestracaoMarcha n)
             {
                 int indice = mapaSfi.ConfiguracoesSensorVelocidade.DestracaoMarchas.IndexOf(n);
-                string fieldPath = indice >= 6 ? "RelacoesMarchasExtrasFieldPath" : "RelacoesMarchasFieldPath";
-                servico.OnPropertyChanged(n, fieldPath, tempoRealRequest, new Func<DestracaoMarcha, ushort>(m => SfiProtocol.CoerceRelacaoBack(m.Relacao)), new int[] { indice >= 6 ? indice - 7 + 1 : indice + 1 });
+                string fieldPath = indice >= SfiProtocol.NumMarchas ? "RelacoesMarchasExtrasFieldPath" : "RelacoesMarchasFieldPath";
+                servico.OnPropertyChanged(n, fieldPath, tempoRealRequest, new Func<DestracaoMarcha, ushort>(m => SfiProtocol.CoerceRelacaoBack(m.Relacao)), new int[] { indice >= SfiProtocol.NumMarchas ? indice - 7 + 1 : indice + 1 });
             }
 
             internal void OnEgsTipoAtuacaoChanged(InjecaoCompleta.Model.EGS.Geral n)

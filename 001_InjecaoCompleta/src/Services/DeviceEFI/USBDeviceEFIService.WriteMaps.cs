@@ -20,18 +20,18 @@ namespace InjecaoCompleta.Services.DeviceEFI
             void WriteExecute(ConfiguracaoMarcha n)
             {
                 var indice = GetIndexOf(mapaSfi.Egs.Geral.ConfiguracoesMarchas, n);
-                var indiceMarcha = indice < 5 ? indice : indice - 5;
+                var indiceMarcha = indice < SfiProtocol.NumEstagiosEgs ? indice : indice - SfiProtocol.NumEstagiosEgs;
 
-                OnPropertyChanged(n, indice < 5 ? "EgsTempoCorteFieldPath" : "EgsTempoCorteExtraFieldPath", tempoRealRequest,
+                OnPropertyChanged(n, indice < SfiProtocol.NumEstagiosEgs ? "EgsTempoCorteFieldPath" : "EgsTempoCorteExtraFieldPath", tempoRealRequest,
                     m => SfiProtocol.CoerceTempoEgsBack(m.TempoCorte), indiceMarcha);
 
-                OnPropertyChanged(n, indice < 5 ? "EgsTempoRearmeFieldPath" : "EgsTempoRearmeExtraFieldPath", tempoRealRequest,
+                OnPropertyChanged(n, indice < SfiProtocol.NumEstagiosEgs ? "EgsTempoRearmeFieldPath" : "EgsTempoRearmeExtraFieldPath", tempoRealRequest,
                     m => SfiProtocol.CoerceTempoEgsBack(m.TempoRearme), indiceMarcha);
 
-                OnPropertyChanged(n, indice < 5 ? "EgsRotacaoRearmeFieldPath" : "EgsRotacaoRearmeExtraFieldPath", tempoRealRequest,
+                OnPropertyChanged(n, indice < SfiProtocol.NumEstagiosEgs ? "EgsRotacaoRearmeFieldPath" : "EgsRotacaoRearmeExtraFieldPath", tempoRealRequest,
                     m => m.RotacaoMinima, indiceMarcha);
 
-                OnPropertyChanged(n, indice < 5 ? "PosicaoBEEgsFieldPath" : "FechamentoEgsExtraFieldPath", tempoRealRequest,
+                OnPropertyChanged(n, indice < SfiProtocol.NumEstagiosEgs ? "PosicaoBEEgsFieldPath" : "FechamentoEgsExtraFieldPath", tempoRealRequest,
                     m => SfiProtocol.CoerceTpsBack(m.TpsBE), indiceMarcha);
 
                 OnPropertyChanged(n, "CorrecaoInjecaoEgsFieldPath", tempoRealRequest,
