@@ -192,8 +192,8 @@ namespace InjecaoCompleta.Services.Helpers
             ushort diametroRodaLivre = 600;
             ushort[] relacoesMarchas = new ushort[RelacoesMarchasLength];
             ushort[] velocidadesMarchas = new ushort[NumMarchas];
-            byte tpsInjecaoPartida = NumConfigCanaisDatalogger;
-            byte tpsMotorPasso = NumConfigCanaisDatalogger;
+            byte tpsInjecaoPartida = 80;
+            byte tpsMotorPasso = 80;
             byte selecaoMapaSuplementar = 0;
             byte[] injetorSuplementar = new byte[NumInjetoresSumplementares];
             ushort[] corteIgnicaoRpm = new ushort[NumEstagiosCorteIgnicao];
@@ -352,7 +352,7 @@ namespace InjecaoCompleta.Services.Helpers
             byte delayAlarmeComb = CoerceTempo100MsBack(0m);
             byte delayAlarmeTempMotor = CoerceTempo100MsBack(0m);
             byte delayAlarmePressaoTurbo = CoerceTempo100MsBack(0m);
-            byte atuadorFordTps = CoerceAntiLagTpsBack(new decimal(NumConfigCanaisDatalogger));
+            byte atuadorFordTps = CoerceAntiLagTpsBack(80m);
             ushort atuadorFordRpm = 1000;
             byte[] estagioEgsEbc = new byte[NumEstagiosEbc];
             byte controleVelocidadeModo = 0;
@@ -427,7 +427,7 @@ namespace InjecaoCompleta.Services.Helpers
             byte sondaAlvoLimiteTemperatura = 20;
             ushort sondaAlvoLimite = CoerceSondaAlvoLimiteBackToUshort(InjecaoCompleta.Model.SensorSonda.DefSondaAlvoLimite);
             byte auxPartidaTemperaturaFrio = CoerceTemperaturaBackToByte(new decimal(20), 0, 1, 0);
-            byte auxPartidaTemperaturaQuente = CoerceTemperaturaBackToByte(new decimal(NumConfigCanaisDatalogger), 0, 1, 0);
+            byte auxPartidaTemperaturaQuente = CoerceTemperaturaBackToByte(80m, 0, 1, 0);
             byte auxPartidaTempoFrio = CoerceTempo100MsBack(2m);
             byte auxPartidaTempoQuente = CoerceTempo100MsBack(2m);
             byte primeiroPulsoPartidaQuente = 0;
@@ -1113,7 +1113,7 @@ namespace InjecaoCompleta.Services.Helpers
             }
             catch (Exception) {
             }
-            NotifyProgress(progress, progressFactory, NumLinhasMapas);
+            NotifyProgress(progress, progressFactory, 50);
             var linhasRotacao = ConvertLinhasRotacao(rpmLinhas);
             var colunasTps = ConvertColunasTps(tpsColunas);
             var colunasMapa = ConvertColunasMap(mapColunas);
@@ -1155,7 +1155,7 @@ namespace InjecaoCompleta.Services.Helpers
             mod.MapaInjecaoPartidaTemperatura = ConvertToMapaInjecao<Temperatura, RPM>(colunasTemperatura, injecaoPartidaTemperatura);
             mod.MapaPontoPartidaTemperatura = ConvertToMapaIgnicao<Temperatura, RPM>(colunasTemperatura, ignicaoPartidaTemperatura);
             mod.MapaPontoLenta = ConvertToMapaIgnicao<RPM, RPM>(linhasLenta, pontoLenta);
-            NotifyProgress(progress, progressFactory, NumConfigCanaisDatalogger);
+            NotifyProgress(progress, progressFactory, 80);
             //Sonda
             var convertedInjecaoSonda = ConvertToSondaMatrix(injecaoSonda);
             mod.MapaSondaTPS = ConvertToMapaSonda<TPS>(linhasRotacao, colunasTps, convertedInjecaoSonda);

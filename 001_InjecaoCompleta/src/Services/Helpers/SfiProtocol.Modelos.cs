@@ -940,7 +940,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 case 10:
                     return PressaoOption.Spi10;
-                case NumEntradas:
+                case 14:
                     return PressaoOption.Spi14;
                 case 17:
                     return PressaoOption.Spi17;

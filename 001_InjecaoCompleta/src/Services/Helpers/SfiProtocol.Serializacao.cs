@@ -488,7 +488,7 @@ namespace InjecaoCompleta.Services.Helpers
             writer.Write(sfi.BorboletaMarchaLenta.RPMFrio);
             writer.Write(ConvertBackToUshort(sfi.BorboletaMarchaLenta.PosicaoMinimaFrio, 0, 10));
 
-            NotifyProgress(progress, progressFactory, NumLinhasMapas);
+            NotifyProgress(progress, progressFactory, 50);
 
             writer.Write(ConvertBackToUshort(sfi.BorboletaMarchaLenta.PosicaoMinimaQuente, 0, 10));
             writer.Write(sfi.BorboletaMarchaLenta.RPMQuente);
@@ -650,7 +650,7 @@ namespace InjecaoCompleta.Services.Helpers
             writer.Write(sfi.Nitro.Enriquecimento);
 
             writer.Write((byte)sfi.Booster.Modo);
-            NotifyProgress(progress, progressFactory, NumConfigCanaisDatalogger);
+            NotifyProgress(progress, progressFactory, 80);
             
             writer.Write(CoercePressaoBoosterControlBackToSByte(sfi.Booster.Estagios[0].Pressao));
             writer.Write(CoerceTempoBoosterBack(sfi.Booster.Estagios[0].Tempo));
@@ -941,7 +941,7 @@ namespace InjecaoCompleta.Services.Helpers
                         pr[i] = 10;
                                     continue;
                     case PressaoOption.Spi14:
-                        pr[i] = NumEntradas;
+                        pr[i] = 14;
                         break;
                     case PressaoOption.Spi17:
                         pr[i] = 17;
@@ -1368,19 +1368,19 @@ namespace InjecaoCompleta.Services.Helpers
                         switch (entrada.PressaoMaximaOption)
                         {
                             case PressaoOption.Spi10:
-                                tensao1 = NumLinhasMapas;
+                                tensao1 = 50;
                                 tensao2 = 450;
                                 pressao1 = 0;
                                 pressao2 = 1000;
                                 break;
                             case PressaoOption.Spi14:
-                                tensao1 = NumLinhasMapas;
+                                tensao1 = 50;
                                 tensao2 = 450;
                                 pressao1 = 0;
                                 pressao2 = 1300;
                                 break;
                             case PressaoOption.Spi17:
-                                tensao1 = NumLinhasMapas;
+                                tensao1 = 50;
                                 tensao2 = 450;
                                 pressao1 = 0;
                                 pressao2 = 1700;

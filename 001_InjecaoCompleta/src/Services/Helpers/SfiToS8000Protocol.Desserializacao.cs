@@ -584,7 +584,7 @@ namespace InjecaoCompleta.Services.Helpers
                 //ignore
             }
 
-            NotifyProgress(progress, progressFactory, NumLinhasMapas);
+            NotifyProgress(progress, progressFactory, 50);
 
             IList<RPM> rpmsIgn = ConvertLinhasRotacao(rpmEscalaMapaIgnicao);
             IList<TPS> tpssIgn = ConvertColunasTps(tpsEscalaMapaIgnicao);
