@@ -77,7 +77,7 @@ namespace InjecaoCompleta
 
 
                 sfi.CorteArrancada.SondaAlvo = Model.CorteArrancada.DefaultSondaAlvo;
-                sfi.CorteAquecimento.SondaAlvo = Model.CorteArrancada.DefaultSondaAlvo;
+                sfi.CorteAquecimento.SondaAlvo = Model.CorteAquecimento.DefaultSondaAlvo;
 
 
                 foreach (var rpmOrBateria in sfi.CorrecaoInjecaoBateria.AsGenericEnumerable())
