@@ -389,7 +389,7 @@ namespace InjecaoCompleta.Services.Helpers
             ushort[] filtroEntradas = new ushort[NumEntradas];
             ushort bordaEntrada = 0;
             byte[] entradaTensaoDisparo = new byte[NumEntradas];
-            short[] correcaoInjecaoEgs = Enumerable.Range(0, NumEstagiosEgs).Select(n => CoerceCorrecaoDecimalBack(0m, 0.1m)).ToArray();
+            short[] correcaoInjecaoEgs = Enumerable.Range(0, NumEstagiosEgs).Select(n => CoerceCorrecaoDecimalBack(0m, PassoCorrecaoInjecaoEgs)).ToArray();
             short[] correcaoAlvoSondaEgs = Enumerable.Range(0, NumEstagiosEgs).Select(n => CoerceCorrecaoAlvoSondaBack(0m)).ToArray();
             byte[] tempoCorrecaoEgs = Enumerable.Range(0, NumEstagiosEgs).Select(n => CoerceTempo100MsBack(0m)).ToArray();
             ushort puntaTacoTps = CoerceTpsBack(0m);

@@ -1428,7 +1428,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 for (int i = 0; i < NumEstagiosEgs; i++)
                 {
-                    writer.Write(CoerceCorrecaoDecimalBack(sfi.Egs.Geral.ConfiguracoesMarchas[i].CorrecaoInjecao, 0.1m));
+                    writer.Write(CoerceCorrecaoDecimalBack(sfi.Egs.Geral.ConfiguracoesMarchas[i].CorrecaoInjecao, PassoCorrecaoInjecaoEgs));
                     writer.Write(CoerceCorrecaoAlvoSondaBack(sfi.Egs.Geral.ConfiguracoesMarchas[i].CorrecaoAlvoSonda));
                     writer.Write(CoerceTempo100MsBack(sfi.Egs.Geral.ConfiguracoesMarchas[i].TempoCorrecao));
                     writer.Write((byte)0);
@@ -1487,7 +1487,7 @@ namespace InjecaoCompleta.Services.Helpers
                 var tempoCorrecao = new byte[NumEstagiosExtrasEgs];
                 for (int i = 0; i < Math.Min(sfi.Egs.Geral.ConfiguracoesMarchas.Count - NumEstagiosEgs, NumEstagiosExtrasEgs); i++)
                 {
-                    cInjecao[i] = CoerceCorrecaoDecimalBack(sfi.Egs.Geral.ConfiguracoesMarchas[NumEstagiosEgs + i].CorrecaoInjecao, 0.1m);
+                    cInjecao[i] = CoerceCorrecaoDecimalBack(sfi.Egs.Geral.ConfiguracoesMarchas[NumEstagiosEgs + i].CorrecaoInjecao, PassoCorrecaoInjecaoEgs);
                     cAlvoSonda[i] = CoerceCorrecaoAlvoSondaBack(sfi.Egs.Geral.ConfiguracoesMarchas[NumEstagiosEgs + i].CorrecaoAlvoSonda);
                     tempoCorrecao[i] = CoerceTempo100MsBack(sfi.Egs.Geral.ConfiguracoesMarchas[NumEstagiosEgs + i].TempoCorrecao);
                 }
