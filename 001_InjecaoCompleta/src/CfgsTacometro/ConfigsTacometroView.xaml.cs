@@ -11,7 +11,7 @@ namespace InjecaoCompleta.CfgsTacometro
     {
         public ConfigsTacometroView()
         {
-            this.InitializeComponent();
+            InitializeComponent();
         }
     }
 

@@ -31,7 +31,7 @@ namespace InjecaoCompleta.Graph.Canais
             ((INotifyCollectionChanged) _ptr).CollectionChanged += (s, e) => RaiseCollectionChanged(e);
         }
 
-        public TConvert this[double instante] => this.GetValor(instante);
+        public TConvert this[double instante] => GetValor(instante);
         object ICanal.this[double instante] => GetValor(instante);
 
         public TConvert Max => CoerceValor(_ptr.Max);
@@ -59,9 +59,9 @@ namespace InjecaoCompleta.Graph.Canais
 
         public double MaxInst => _ptr.MaxInst;
 
-        object ICanal.Max => this.Max;
+        object ICanal.Max => Max;
 
-        object ICanal.Min => this.Min;
+        object ICanal.Min => Min;
 
         #region Event
 
