@@ -58,10 +58,10 @@ namespace InjecaoCompleta.Mapa
             set { PropertyNotifier.SetAndRaiseIfNecessary(ref _mapaA, value, OnMapaAChanged); }
         }
 
-        private void OnMapaAChanged(MapaLinhasRPMViewModel<TData, TCarga> arg1,
-            MapaLinhasRPMViewModel<TData, TCarga> arg2)
+        private void OnMapaAChanged(MapaLinhasRPMViewModel<TData, TCarga> oldValue,
+            MapaLinhasRPMViewModel<TData, TCarga> newValue)
         {
-            OnMapaChanged(arg1, arg2);
+            OnMapaChanged(oldValue, newValue);
 
             if (_mapaAColunasObserver != null)
             {
@@ -69,9 +69,9 @@ namespace InjecaoCompleta.Mapa
                 _mapaAColunasObserver = null;
             }
 
-            if (arg2 != null)
+            if (newValue != null)
                 _mapaAColunasObserver = new CollectionItemObserver<ObservableCollection<MapaColunaViewModel<TCarga>>,
-                    MapaColunaViewModel<TCarga>>(arg2.Colunas)
+                    MapaColunaViewModel<TCarga>>(newValue.Colunas)
                 {
                     ObserverFactory = n =>
                         new PropertyObserver<MapaColunaViewModel<TCarga>>(n).RegisterHandler(m => m.IsVisible, m => RefreshGraphRange())
@@ -84,10 +84,10 @@ namespace InjecaoCompleta.Mapa
             set { PropertyNotifier.SetAndRaiseIfNecessary(ref _mapaB, value, OnMapaBChanged); }
         }
 
-        private void OnMapaBChanged(MapaLinhasRPMViewModel<TData, TCarga> arg1,
-            MapaLinhasRPMViewModel<TData, TCarga> arg2)
+        private void OnMapaBChanged(MapaLinhasRPMViewModel<TData, TCarga> oldValue,
+            MapaLinhasRPMViewModel<TData, TCarga> newValue)
         {
-            OnMapaChanged(arg1, arg2);
+            OnMapaChanged(oldValue, newValue);
 
             if (_mapaBColunasObserver != null)
             {
@@ -95,9 +95,9 @@ namespace InjecaoCompleta.Mapa
                 _mapaBColunasObserver = null;
             }
 
-            if (arg2 != null)
+            if (newValue != null)
                 _mapaBColunasObserver = new CollectionItemObserver<ObservableCollection<MapaColunaViewModel<TCarga>>,
-                    MapaColunaViewModel<TCarga>>(arg2.Colunas)
+                    MapaColunaViewModel<TCarga>>(newValue.Colunas)
                 {
                     ObserverFactory = n =>
                         new PropertyObserver<MapaColunaViewModel<TCarga>>(n).RegisterHandler(m => m.IsVisible, m => RefreshGraphRange())
@@ -146,10 +146,10 @@ namespace InjecaoCompleta.Mapa
             Graph.Visible = new Range(Graph.MinimoInstante, visibleMaxValue);
         }
 
-        private void OnMapaChanged(MapaLinhasRPMViewModel<TData, TCarga> arg1, MapaLinhasRPMViewModel<TData, TCarga> arg2)
+        private void OnMapaChanged(MapaLinhasRPMViewModel<TData, TCarga> oldValue, MapaLinhasRPMViewModel<TData, TCarga> newValue)
         {
-            Graph.Annotations.Remove(arg1);
-            Graph.Annotations.Add(arg2);
+            Graph.Annotations.Remove(oldValue);
+            Graph.Annotations.Add(newValue);
         }
     }
 
