@@ -102,7 +102,7 @@ namespace InjecaoCompleta.Wizards.NewMap2
                 item.Options.Add(new CfgEntradaOption
                 {
                     Label = item.OffOptionLabel,
-                    Entrada = default(int?),
+                    Entrada = null,
                 });
             }
 

@@ -108,7 +108,7 @@ namespace InjecaoCompleta.Wizards.NewMap2
                 item.Options.Add(new CfgSaidaOption
                 {
                     Label = item.OffOptionLabel,
-                    Saida = default(int?),
+                    Saida = null,
                 });
             }
 
