@@ -69,9 +69,9 @@ namespace InjecaoCompleta.DashCalibracao
 
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
-            var temp = (TipoMedidorCalibracao)item;
+            var tipo = (TipoMedidorCalibracao)item;
 
-            switch (temp)
+            switch (tipo)
             {
                 case TipoMedidorCalibracao.Rpm:
                     return RpmTemplate;
