@@ -10,9 +10,6 @@ using InjecaoCompleta.Resources.Strings;
 using InjecaoCompleta.Services.File;
 using InjecaoCompleta.Wizards.NewMap;
 using Uiis = UIInteractionService.Interfaces;
-using Rotacao = ALMETO.Core.RPM;
-using TpsRotacao = ALMETO.Core.TPS;
-using MapaTaticoModel = ALMETO.Infrastructure.Models.OperableTempoInjecao;
 
 namespace InjecaoCompleta
 {
@@ -44,7 +41,7 @@ namespace InjecaoCompleta
                     if (mapBaseOpen)
                     {
                         mapa.ConfiguracoesIgnicao.TensaoRefRpm = mapa.ConfiguracoesIgnicao.SensorRodaFonica == SensorRodaFonica.Indutivo
-                            ? new decimal(3, 0, 0, false, 1)
+                            ? 0.3M
                             : 1M;
                         mapa.ConfiguracoesIgnicao.TensaoRefRpmAlta = 1M;
                     }
@@ -101,14 +98,14 @@ namespace InjecaoCompleta
                     switch (tipo)
                     {
                         case SequenciaInjecaoWizardPage.TipoInjecaoOptions.SemiSequencial:
-                            DividirValoresMapa<MapaTaticoModel, MAP, Rotacao>(mapa.MapaInjecaoMAPCollection[0], 2);
-                            DividirValoresMapa<MapaTaticoModel, TpsRotacao, Rotacao>(mapa.MapaInjecaoTPSCollection[0], 2);
+                            DividirValoresMapa<OperableTempoInjecao, MAP, RPM>(mapa.MapaInjecaoMAPCollection[0], 2);
+                            DividirValoresMapa<OperableTempoInjecao, TPS, RPM>(mapa.MapaInjecaoTPSCollection[0], 2);
                             break;
                         case SequenciaInjecaoWizardPage.TipoInjecaoOptions.Normal:
-                            DividirValoresMapa<MapaTaticoModel, MAP, Rotacao>(
+                            DividirValoresMapa<OperableTempoInjecao, MAP, RPM>(
                                 mapa.MapaInjecaoMAPCollection[0],
                                 sfi.ConfiguracoesIgnicao.NumeroCilindros);
-                            DividirValoresMapa<MapaTaticoModel, TpsRotacao, Rotacao>(
+                            DividirValoresMapa<OperableTempoInjecao, TPS, RPM>(
                                 mapa.MapaInjecaoTPSCollection[0],
                                 sfi.ConfiguracoesIgnicao.NumeroCilindros);
                             break;
@@ -240,7 +237,7 @@ namespace InjecaoCompleta
                     CopyMapa(sfi.CorrecaoPontoMAP, mapa.CorrecaoPontoMAP);
                     if (mapa.ConfiguracoesIgnicao.TipoMapaIgnicao == TipoMapa.Completo)
                     {
-                        Rotacao rpm;
+                        RPM rpm;
                         PontoIgnicao correcao;
                         if (mapa.ConfiguracoesInjecao.TipoInjecaoMotor == TipoInjecaoMotor.Monoponto)
                         {
@@ -306,7 +303,7 @@ namespace InjecaoCompleta
             #region Carregar mapa base do arquivo
             var mapAddition = "SONDA_";
             var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
-            var sensorSonda = (SensorSondaChoice)(sfi.MapaSondaMAP.SensorSonda.AtivarCorrecao ? sfi.MapaSondaMAP.SensorSonda.Choice : SensorSondaChoice.Oniomterica);
+            var sensorSonda = sfi.MapaSondaMAP.SensorSonda.AtivarCorrecao ? sfi.MapaSondaMAP.SensorSonda.Choice : SensorSondaChoice.Oniomterica;
             mapAddition += $"Sonda-{sensorSonda}_";
             mapAddition += $"Correcao-{sfi.ConfiguracoesInjecao.CargaCorrecaoSonda}_";
             mapAddition += $"Comb-{tipoCombustivel}";
