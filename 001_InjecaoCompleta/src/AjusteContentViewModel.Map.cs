@@ -76,23 +76,23 @@ namespace InjecaoCompleta
             var vazaoInjetor = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context[VazaoInjetoresWizardPage.VazaoInjetoresContextKey];
             var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
             var tipoMotor = sfi.ConfiguracoesInjecao.TipoInjecaoMotor;
-            var mapAddition = "INJECAO_";
-            mapAddition += $"Bico-{vazaoInjetor}_";
-            mapAddition += $"Comb-{tipoCombustivel}_";
-            mapAddition += $"Motor-{tipoMotor}";
+            var mapBaseFile = "INJECAO_";
+            mapBaseFile += $"Bico-{vazaoInjetor}_";
+            mapBaseFile += $"Comb-{tipoCombustivel}_";
+            mapBaseFile += $"Motor-{tipoMotor}";
             if (tipoMotor != TipoInjecaoMotor.Monoponto)
             {
                 var graduacaoSincronismo = wizard.Context[ComandoValvulasWizardPage.GraduacaoContextKey];
-                mapAddition += $"_Grad-{graduacaoSincronismo}";
+                mapBaseFile += $"_Grad-{graduacaoSincronismo}";
             }
-            mapAddition += MapaCompletoSemSenhaFileExtension;
-            mapAddition = GetBaseFile(mapAddition);
-            var mapBaseOpen = File.Exists(mapAddition);
+            mapBaseFile += MapaCompletoSemSenhaFileExtension;
+            mapBaseFile = GetBaseFile(mapBaseFile);
+            var mapBaseOpen = File.Exists(mapBaseFile);
             if (mapBaseOpen)
             {
                 try
                 {
-                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapAddition, progress);
+                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapBaseFile, progress);
                     
                     var tipo = (SequenciaInjecaoWizardPage.TipoInjecaoOptions)wizard.Context[SequenciaInjecaoWizardPage.TipoInjecaoContextKey];
                     switch (tipo)
@@ -216,17 +216,17 @@ namespace InjecaoCompleta
             #region Carregar mapa base do arquivo
             var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
             var taxaCompressao = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context[TaxaCompressaoMotorWizardPage.TaxaCompressaoMotorContextKey];
-            var mapAddition = "IGNICAO_";
-            mapAddition += $"Comb-{tipoCombustivel}_";
-            mapAddition += $"Comp-{taxaCompressao}";
-            mapAddition += MapaCompletoSemSenhaFileExtension;
-            mapAddition = GetBaseFile(mapAddition);
-            var mapBaseOpen = File.Exists(mapAddition);
+            var mapBaseFile = "IGNICAO_";
+            mapBaseFile += $"Comb-{tipoCombustivel}_";
+            mapBaseFile += $"Comp-{taxaCompressao}";
+            mapBaseFile += MapaCompletoSemSenhaFileExtension;
+            mapBaseFile = GetBaseFile(mapBaseFile);
+            var mapBaseOpen = File.Exists(mapBaseFile);
             if (mapBaseOpen)
             {
                 try
                 {
-                    var sfi = await FileServiceFactory.Instance.FileService.GetAsync(mapAddition, progress);
+                    var sfi = await FileServiceFactory.Instance.FileService.GetAsync(mapBaseFile, progress);
                     CopyMapa(sfi.MapaPontoMAP, mapa.MapaPontoMAP);
                     CopyMapa(sfi.MapaPontoTPS, mapa.MapaPontoTPS);
                     CopyMapa(sfi.MapaPontoPartidaTemperatura, mapa.MapaPontoPartidaTemperatura);
@@ -301,20 +301,20 @@ namespace InjecaoCompleta
         private static async Task<bool> MapaBaseSonda(SFI sfi, SFIWizard wizard, IProgress<int> progress)
         {
             #region Carregar mapa base do arquivo
-            var mapAddition = "SONDA_";
+            var mapBaseFile = "SONDA_";
             var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
             var sensorSonda = sfi.MapaSondaMAP.SensorSonda.AtivarCorrecao ? sfi.MapaSondaMAP.SensorSonda.Choice : SensorSondaChoice.Oniomterica;
-            mapAddition += $"Sonda-{sensorSonda}_";
-            mapAddition += $"Correcao-{sfi.ConfiguracoesInjecao.CargaCorrecaoSonda}_";
-            mapAddition += $"Comb-{tipoCombustivel}";
-            mapAddition += MapaCompletoSemSenhaFileExtension;
-            mapAddition = GetBaseFile(mapAddition);
-            var mapBaseOpen = File.Exists(mapAddition);
+            mapBaseFile += $"Sonda-{sensorSonda}_";
+            mapBaseFile += $"Correcao-{sfi.ConfiguracoesInjecao.CargaCorrecaoSonda}_";
+            mapBaseFile += $"Comb-{tipoCombustivel}";
+            mapBaseFile += MapaCompletoSemSenhaFileExtension;
+            mapBaseFile = GetBaseFile(mapBaseFile);
+            var mapBaseOpen = File.Exists(mapBaseFile);
             if (mapBaseOpen)
             {
                 try
                 {
-                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapAddition, progress);
+                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapBaseFile, progress);
                     CopyMapa(mapa.MapaSondaTPS, sfi.MapaSondaTPS);
                     CopyMapa(mapa.MapaSondaMAP, sfi.MapaSondaMAP);
                 }
