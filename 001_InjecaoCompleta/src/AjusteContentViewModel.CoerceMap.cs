@@ -130,9 +130,9 @@ namespace InjecaoCompleta
             if (sfi.VersaoModulo < (SemVersion)"6.1.0-beta.7" && novaVersao >= (SemVersion)"6.1.0-beta.7")
             {
                 int prox = 1;
-                foreach (var bar in sfi.Ebc.ControleBooster.Estagios)
+                foreach (var estagio in sfi.Ebc.ControleBooster.Estagios)
                 {
-                    bar.EstagioEgs = prox >= 5 ? prox : prox++;
+                    estagio.EstagioEgs = prox >= 5 ? prox : prox++;
                 }
             }
 
@@ -151,12 +151,12 @@ namespace InjecaoCompleta
                 };
                 var x = 0;
                 var y = 0;
-                foreach (var pontoIgnicao in
+                foreach (var linhaMapa in
                     sfi.MapaPonto2Step.AsGenericEnumerable().ToList())
                 {
-                    pontoIgnicao.Linha.Rotacoes = rot[x];
+                    linhaMapa.Linha.Rotacoes = rot[x];
                     y = 0;
-                    foreach (var item in pontoIgnicao.AsGenericEnumerable())
+                    foreach (var item in linhaMapa.AsGenericEnumerable())
                     {
                         if (x == 0)
                         {
@@ -504,12 +504,11 @@ namespace InjecaoCompleta
                 
                 for (int i = 0; i < 4; i++)
                 {
-                    var x = sfi.ConfiguracoesInjecao.SequenciaInjecao.AsGenericEnumerable().ElementAt(i);
+                    var sequencia = sfi.ConfiguracoesInjecao.SequenciaInjecao.AsGenericEnumerable().ElementAt(i);
                     for (int j = 0; j < 4; j++)
                     {
-                        var item = sfi.ConfiguracoesInjecao.SequenciaInjecao.ElementAt(i);
-                        var xItem = x.AsGenericEnumerable().ElementAt(j);
-                        if (xItem.Data.Value)
+                        var celula = sequencia.AsGenericEnumerable().ElementAt(j);
+                        if (celula.Data.Value)
                         {
                             var proximo = i < 2 ? i + 2 : i - 2;
                             sfi.ConfiguracoesInjecao.SequenciaInjecao.AsGenericEnumerable().ElementAt(proximo).AsGenericEnumerable().ElementAt(j).Data.Value = true;
@@ -519,9 +518,9 @@ namespace InjecaoCompleta
 
                 var linha = 0;
                 var coluna = 0;
-                foreach (var xItem in sfi.ConfiguracoesInjecao.SequenciaInjecao.AsGenericEnumerable())
+                foreach (var sequencia in sfi.ConfiguracoesInjecao.SequenciaInjecao.AsGenericEnumerable())
                 {
-                    foreach (var item in xItem.AsGenericEnumerable())
+                    foreach (var item in sequencia.AsGenericEnumerable())
                     {
                         if (linha >= 4 || coluna >= 4)
                         {
