@@ -294,18 +294,18 @@ namespace InjecaoCompleta
             
             idx = 0;
             _escalaRpmMapaPonto2Step.DisableValueCheck();
-            foreach (var mx in sfi.MapaPonto2Step.AsGenericEnumerable())
+            foreach (var item in sfi.MapaPonto2Step.AsGenericEnumerable())
             {
-                ((IMapaLinhaItem<OperablePontoIgnicao, MAP, RPM>)MapaSFI.MapaPonto2Step.AsGenericEnumerable().ElementAt(idx)).Linha.Rotacoes = ((IMapaLinhaItem<OperablePontoIgnicao, MAP, RPM>)mx).Linha.Rotacoes;
+                MapaSFI.MapaPonto2Step.AsGenericEnumerable().ElementAt(idx).Linha.Rotacoes = item.Linha.Rotacoes;
                 idx++;
             }
             _escalaRpmMapaPonto2Step.EnableValueCheck();
             
             idx = 0;
             _escalaMapMapaPonto2Step.DisableValueCheck();
-            foreach (var mx in sfi.MapaPonto2Step.AsGenericEnumerable().First().AsGenericEnumerable())
+            foreach (var item in sfi.MapaPonto2Step.AsGenericEnumerable().First().AsGenericEnumerable())
             {
-                MapaSFI.MapaPonto2Step.AsGenericEnumerable().First().AsGenericEnumerable().ElementAt(idx).Carga.Pressao = mx.Carga.Pressao;
+                MapaSFI.MapaPonto2Step.AsGenericEnumerable().First().AsGenericEnumerable().ElementAt(idx).Carga.Pressao = item.Carga.Pressao;
                 idx++;
             }
             _escalaMapMapaPonto2Step.EnableValueCheck();
@@ -604,18 +604,18 @@ namespace InjecaoCompleta
 
             idx = 0;
             _escalaRpmDefasagem.DisableValueCheck();
-            foreach (var mx in sfi.MapaDefasagemMap.AsGenericEnumerable())
+            foreach (var item in sfi.MapaDefasagemMap.AsGenericEnumerable())
             {
-                ((IMapaLinhaItem<OperablePontoIgnicao, MAP, RPM>)MapaSFI.MapaDefasagemMap.AsGenericEnumerable().ElementAt(idx)).Linha.Rotacoes = ((IMapaLinhaItem<OperablePontoIgnicao, MAP, RPM>)mx).Linha.Rotacoes;
+                MapaSFI.MapaDefasagemMap.AsGenericEnumerable().ElementAt(idx).Linha.Rotacoes = item.Linha.Rotacoes;
                 idx++;
             }
             _escalaRpmDefasagem.EnableValueCheck();
 
             idx = 0;
             _escalaMapDefasagem.DisableValueCheck();
-            foreach (var mx in sfi.MapaDefasagemMap.AsGenericEnumerable().First().AsGenericEnumerable())
+            foreach (var item in sfi.MapaDefasagemMap.AsGenericEnumerable().First().AsGenericEnumerable())
             {
-                MapaSFI.MapaDefasagemMap.AsGenericEnumerable().First().AsGenericEnumerable().ElementAt(idx).Carga.Pressao = mx.Carga.Pressao;
+                MapaSFI.MapaDefasagemMap.AsGenericEnumerable().First().AsGenericEnumerable().ElementAt(idx).Carga.Pressao = item.Carga.Pressao;
                 idx++;
             }
             _escalaMapDefasagem.EnableValueCheck();
@@ -728,7 +728,7 @@ namespace InjecaoCompleta
             _escalaRpmMapaCtrlContraPressao.DisableValueCheck();
             foreach (var item in sfi.ControleContraPressao.Mapa.AsGenericEnumerable())
             {
-                ((IMapaLinhaItem<MAP, MAP, RPM>)MapaSFI.ControleContraPressao.Mapa.AsGenericEnumerable().ElementAt(idx)).Linha.Rotacoes = ((IMapaLinhaItem<MAP, MAP, RPM>)item).Linha.Rotacoes;
+                MapaSFI.ControleContraPressao.Mapa.AsGenericEnumerable().ElementAt(idx).Linha.Rotacoes = item.Linha.Rotacoes;
                 idx++;
             }
             _escalaRpmMapaCtrlContraPressao.EnableValueCheck();
