@@ -147,13 +147,13 @@ namespace InjecaoCompleta
 
             MapaSondaMAP = mapaSondaMap;
 
-            var mediaGrupoSondaMap = new NavBarItemViewModel<SondaConfigAvancada.SondaConfigAvancadaViewModel>
+            var configAvancadaSondaMap = new NavBarItemViewModel<SondaConfigAvancada.SondaConfigAvancadaViewModel>
             {
                 Label = SondaConfigAvancadaStrings.WindowTitle,
                 HeaderBackground = Colors.LightBlue
             };
 
-            ConfigAvancadaSondaMap = mediaGrupoSondaMap;
+            ConfigAvancadaSondaMap = configAvancadaSondaMap;
 
             var mapaSondaTps = new NavBarItemViewModel<MapaSondaTPSViewModel>
             {
@@ -163,13 +163,13 @@ namespace InjecaoCompleta
 
             MapaSondaTPS = mapaSondaTps;
 
-            var mediaGrupoSondaTps = new NavBarItemViewModel<SondaConfigAvancada.SondaConfigAvancadaViewModel>
+            var configAvancadaSondaTps = new NavBarItemViewModel<SondaConfigAvancada.SondaConfigAvancadaViewModel>
             {
                 Label = SondaConfigAvancadaStrings.WindowTitle,
                 HeaderBackground = Colors.LightBlue
             };
 
-            ConfigAvancadaSondaTps = mediaGrupoSondaTps;
+            ConfigAvancadaSondaTps = configAvancadaSondaTps;
 
             var injecaoRapida = new NavBarItemViewModel<InjecaoRapidaViewModel>
             {
@@ -581,14 +581,14 @@ namespace InjecaoCompleta
 
             AtuadorFordV8 = atuadorFordV8;
 
-            var StartStopModule = new NavBarItemViewModel<FuncaoStartStopViewModel>
+            var startStopModule = new NavBarItemViewModel<FuncaoStartStopViewModel>
             {
                 Label = "Start/Stop",
                 HeaderBackground = Colors.LightGreen,
                 MinVersion = new SemVersion(6, 2, 0, "beta.11")
             };
 
-            StartStop = StartStopModule;
+            StartStop = startStopModule;
 
             navBarGrpComplementares.NavBarItems.Add(dataloggerConfig);
             navBarGrpComplementares.NavBarItems.Add(marchaLenta);
@@ -638,13 +638,13 @@ namespace InjecaoCompleta
 
             CorteArrancada = funcArrancada;
 
-            var twoStepOptions = new NavBarItemViewModel<MapaCompletoPontoMAPViewModel>
+            var mapaPonto2Step = new NavBarItemViewModel<MapaCompletoPontoMAPViewModel>
             {
                 Label = MainWindowStrings.MapaPonto,
                 HeaderBackground = Colors.LightSteelBlue
             };
 
-            MapaPonto2Step = twoStepOptions;
+            MapaPonto2Step = mapaPonto2Step;
 
             var controleRotacao = new NavBarItemViewModel<ControleRotacaoViewModel>(AlmetoDevice.Advanced)
             {
