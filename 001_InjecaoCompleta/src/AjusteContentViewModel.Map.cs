@@ -10,9 +10,6 @@ using InjecaoCompleta.Resources.Strings;
 using InjecaoCompleta.Services.File;
 using InjecaoCompleta.Wizards.NewMap;
 using Uiis = UIInteractionService.Interfaces;
-using Rotacao = ALMETO.Core.RPM;
-using TpsRotacao = ALMETO.Core.TPS;
-using MapaTaticoModel = ALMETO.Infrastructure.Models.OperableTempoInjecao;
 
 namespace InjecaoCompleta
 {
@@ -44,7 +41,7 @@ namespace InjecaoCompleta
                     if (mapBaseOpen)
                     {
                         mapa.ConfiguracoesIgnicao.TensaoRefRpm = mapa.ConfiguracoesIgnicao.SensorRodaFonica == SensorRodaFonica.Indutivo
-                            ? new decimal(3, 0, 0, false, 1)
+                            ? 0.3M
                             : 1M;
                         mapa.ConfiguracoesIgnicao.TensaoRefRpmAlta = 1M;
                     }
@@ -79,36 +76,36 @@ namespace InjecaoCompleta
             var vazaoInjetor = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context[VazaoInjetoresWizardPage.VazaoInjetoresContextKey];
             var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
             var tipoMotor = sfi.ConfiguracoesInjecao.TipoInjecaoMotor;
-            var mapAddition = "INJECAO_";
-            mapAddition += $"Bico-{vazaoInjetor}_";
-            mapAddition += $"Comb-{tipoCombustivel}_";
-            mapAddition += $"Motor-{tipoMotor}";
+            var mapBaseFile = "INJECAO_";
+            mapBaseFile += $"Bico-{vazaoInjetor}_";
+            mapBaseFile += $"Comb-{tipoCombustivel}_";
+            mapBaseFile += $"Motor-{tipoMotor}";
             if (tipoMotor != TipoInjecaoMotor.Monoponto)
             {
                 var graduacaoSincronismo = wizard.Context[ComandoValvulasWizardPage.GraduacaoContextKey];
-                mapAddition += $"_Grad-{graduacaoSincronismo}";
+                mapBaseFile += $"_Grad-{graduacaoSincronismo}";
             }
-            mapAddition += MapaCompletoSemSenhaFileExtension;
-            mapAddition = GetBaseFile(mapAddition);
-            var mapBaseOpen = File.Exists(mapAddition);
+            mapBaseFile += MapaCompletoSemSenhaFileExtension;
+            mapBaseFile = GetBaseFile(mapBaseFile);
+            var mapBaseOpen = File.Exists(mapBaseFile);
             if (mapBaseOpen)
             {
                 try
                 {
-                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapAddition, progress);
+                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapBaseFile, progress);
                     
                     var tipo = (SequenciaInjecaoWizardPage.TipoInjecaoOptions)wizard.Context[SequenciaInjecaoWizardPage.TipoInjecaoContextKey];
                     switch (tipo)
                     {
                         case SequenciaInjecaoWizardPage.TipoInjecaoOptions.SemiSequencial:
-                            DividirValoresMapa<MapaTaticoModel, MAP, Rotacao>(mapa.MapaInjecaoMAPCollection[0], 2);
-                            DividirValoresMapa<MapaTaticoModel, TpsRotacao, Rotacao>(mapa.MapaInjecaoTPSCollection[0], 2);
+                            DividirValoresMapa<OperableTempoInjecao, MAP, RPM>(mapa.MapaInjecaoMAPCollection[0], 2);
+                            DividirValoresMapa<OperableTempoInjecao, TPS, RPM>(mapa.MapaInjecaoTPSCollection[0], 2);
                             break;
                         case SequenciaInjecaoWizardPage.TipoInjecaoOptions.Normal:
-                            DividirValoresMapa<MapaTaticoModel, MAP, Rotacao>(
+                            DividirValoresMapa<OperableTempoInjecao, MAP, RPM>(
                                 mapa.MapaInjecaoMAPCollection[0],
                                 sfi.ConfiguracoesIgnicao.NumeroCilindros);
-                            DividirValoresMapa<MapaTaticoModel, TpsRotacao, Rotacao>(
+                            DividirValoresMapa<OperableTempoInjecao, TPS, RPM>(
                                 mapa.MapaInjecaoTPSCollection[0],
                                 sfi.ConfiguracoesIgnicao.NumeroCilindros);
                             break;
@@ -219,17 +216,17 @@ namespace InjecaoCompleta
             #region Carregar mapa base do arquivo
             var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
             var taxaCompressao = (InjecaoCompleta.Wizards.NewMap.Nivel)wizard.Context[TaxaCompressaoMotorWizardPage.TaxaCompressaoMotorContextKey];
-            var mapAddition = "IGNICAO_";
-            mapAddition += $"Comb-{tipoCombustivel}_";
-            mapAddition += $"Comp-{taxaCompressao}";
-            mapAddition += MapaCompletoSemSenhaFileExtension;
-            mapAddition = GetBaseFile(mapAddition);
-            var mapBaseOpen = File.Exists(mapAddition);
+            var mapBaseFile = "IGNICAO_";
+            mapBaseFile += $"Comb-{tipoCombustivel}_";
+            mapBaseFile += $"Comp-{taxaCompressao}";
+            mapBaseFile += MapaCompletoSemSenhaFileExtension;
+            mapBaseFile = GetBaseFile(mapBaseFile);
+            var mapBaseOpen = File.Exists(mapBaseFile);
             if (mapBaseOpen)
             {
                 try
                 {
-                    var sfi = await FileServiceFactory.Instance.FileService.GetAsync(mapAddition, progress);
+                    var sfi = await FileServiceFactory.Instance.FileService.GetAsync(mapBaseFile, progress);
                     CopyMapa(sfi.MapaPontoMAP, mapa.MapaPontoMAP);
                     CopyMapa(sfi.MapaPontoTPS, mapa.MapaPontoTPS);
                     CopyMapa(sfi.MapaPontoPartidaTemperatura, mapa.MapaPontoPartidaTemperatura);
@@ -240,7 +237,7 @@ namespace InjecaoCompleta
                     CopyMapa(sfi.CorrecaoPontoMAP, mapa.CorrecaoPontoMAP);
                     if (mapa.ConfiguracoesIgnicao.TipoMapaIgnicao == TipoMapa.Completo)
                     {
-                        Rotacao rpm;
+                        RPM rpm;
                         PontoIgnicao correcao;
                         if (mapa.ConfiguracoesInjecao.TipoInjecaoMotor == TipoInjecaoMotor.Monoponto)
                         {
@@ -304,20 +301,20 @@ namespace InjecaoCompleta
         private static async Task<bool> MapaBaseSonda(SFI sfi, SFIWizard wizard, IProgress<int> progress)
         {
             #region Carregar mapa base do arquivo
-            var mapAddition = "SONDA_";
+            var mapBaseFile = "SONDA_";
             var tipoCombustivel = (InjecaoCompleta.Wizards.NewMap.TipoCombustivel)wizard.Context[SFIWizardPage.TipoCombustivelContextKey];
-            var sensorSonda = (SensorSondaChoice)(sfi.MapaSondaMAP.SensorSonda.AtivarCorrecao ? sfi.MapaSondaMAP.SensorSonda.Choice : SensorSondaChoice.Oniomterica);
-            mapAddition += $"Sonda-{sensorSonda}_";
-            mapAddition += $"Correcao-{sfi.ConfiguracoesInjecao.CargaCorrecaoSonda}_";
-            mapAddition += $"Comb-{tipoCombustivel}";
-            mapAddition += MapaCompletoSemSenhaFileExtension;
-            mapAddition = GetBaseFile(mapAddition);
-            var mapBaseOpen = File.Exists(mapAddition);
+            var sensorSonda = sfi.MapaSondaMAP.SensorSonda.AtivarCorrecao ? sfi.MapaSondaMAP.SensorSonda.Choice : SensorSondaChoice.Oniomterica;
+            mapBaseFile += $"Sonda-{sensorSonda}_";
+            mapBaseFile += $"Correcao-{sfi.ConfiguracoesInjecao.CargaCorrecaoSonda}_";
+            mapBaseFile += $"Comb-{tipoCombustivel}";
+            mapBaseFile += MapaCompletoSemSenhaFileExtension;
+            mapBaseFile = GetBaseFile(mapBaseFile);
+            var mapBaseOpen = File.Exists(mapBaseFile);
             if (mapBaseOpen)
             {
                 try
                 {
-                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapAddition, progress);
+                    var mapa = await FileServiceFactory.Instance.FileService.GetAsync(mapBaseFile, progress);
                     CopyMapa(mapa.MapaSondaTPS, sfi.MapaSondaTPS);
                     CopyMapa(mapa.MapaSondaMAP, sfi.MapaSondaMAP);
                 }
