@@ -16,7 +16,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 {
     /// <summary>
     /// Ativar e desativar o tempo real: a imagem do mapa vai à RAM do módulo e cada ligação que as peças guardam
-    /// (SetTempoReal, FieldPathSenders, TempoRealBindings, os Get*Path, SendFieldPath, os EnviarAlteracoes*, UpdateSfiData) passa
+    /// (SetTempoReal, FieldPathSenders, TempoRealBindings, os Send*Path, SendFieldPath, os EnviarAlteracoes*, UpdateSfiData) passa
     /// a observar a parte do mapa que envia, uma vez cada.
     /// </summary>
     internal partial class USBDeviceEFIService
@@ -35,7 +35,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
             SetTempoReal(tempoRealRequest);
             LigarFieldPathSenders();
             LigarTempoRealBindings();
-            LigarGetPaths();
+            LigarSendPaths();
             LigarFieldPathSending();
             LigarEnviarAlteracoes();
             LigarUpdateSfiData();
@@ -272,75 +272,75 @@ namespace InjecaoCompleta.Services.DeviceEFI
             ObservarTempoReal(egs, b.OnEgsConfiguracoes6Changed, nameof(Model.EGS.Geral.ManterCorteBotaoApertado));
         }
 
-        private void LigarGetPaths()
+        private void LigarSendPaths()
         {
             var calibracao = mapaSfi.Ebc.CalibracaoAtuadores;
-            ObservarTempoReal(calibracao, GetCalibracaoAtuadoresMinimoPath, nameof(CalibracaoAtuadores.PulsoInjecaoMinimo));
-            ObservarTempoReal(calibracao, GetCalibracaoAtuadoresMaximoPath, nameof(CalibracaoAtuadores.PulsoAlivioMaximo));
-            ObservarTempoReal(calibracao, GetCalibracaoAtuadoresAlivioMinimoPath, nameof(CalibracaoAtuadores.PulsoAlivioMinimo));
+            ObservarTempoReal(calibracao, SendCalibracaoAtuadoresMinimoPath, nameof(CalibracaoAtuadores.PulsoInjecaoMinimo));
+            ObservarTempoReal(calibracao, SendCalibracaoAtuadoresMaximoPath, nameof(CalibracaoAtuadores.PulsoAlivioMaximo));
+            ObservarTempoReal(calibracao, SendCalibracaoAtuadoresAlivioMinimoPath, nameof(CalibracaoAtuadores.PulsoAlivioMinimo));
 
-            mapaSfi.MapaDefasagemMap.ForEach(rpm => ObservarTempoReal(rpm, GetEscalaRpmDefasagemPath, nameof(RPM.Rotacoes)));
+            mapaSfi.MapaDefasagemMap.ForEach(rpm => ObservarTempoReal(rpm, SendEscalaRpmDefasagemPath, nameof(RPM.Rotacoes)));
             foreach (var tps in mapaSfi.MapaDefasagemTps.AsGenericEnumerable().First().AsGenericEnumerable())
             {
-                ObservarTempoReal(tps.Carga, GetEscalaTpsDefasagemPath, nameof(TPS.Porcentagem));
+                ObservarTempoReal(tps.Carga, SendEscalaTpsDefasagemPath, nameof(TPS.Porcentagem));
             }
             foreach (var map in mapaSfi.MapaDefasagemMap.AsGenericEnumerable().First().AsGenericEnumerable())
             {
-                ObservarTempoReal(map.Carga, GetEscalaMapDefasagemPath, nameof(MAP.Pressao));
+                ObservarTempoReal(map.Carga, SendEscalaMapDefasagemPath, nameof(MAP.Pressao));
             }
 
             var nitro = mapaSfi.NitroPwmConfig;
-            ObservarTempoReal(nitro, GetNitroPressaoMinimaPath, nameof(NitroPwmConfig.MinPressaoComb));
-            ObservarTempoReal(nitro, GetNitroTemperaturaMinimaPath, nameof(NitroPwmConfig.MinTempMotor));
-            ObservarTempoReal(nitro, GetPorcentagemNitroTwoStepPath, nameof(NitroPwmConfig.PorcentagemTwoStep));
-            ObservarTempoReal(nitro, GetConfiguracoes4Path, nameof(NitroPwmConfig.CargaMapa));
-            ObservarTempoReal(nitro, GetDelayNitroPath, nameof(NitroPwmConfig.DelayNitro));
-            ObservarTempoReal(nitro, GetConfiguracoes3OpcoesPath, nameof(NitroPwmConfig.AtivacaoNitro));
-            ObservarTempoReal(nitro, GetFrequenciaNitroPwmPath, nameof(NitroPwmConfig.Frequencia));
-            ObservarTempoReal(nitro, GetConfiguracoes5Path, nameof(NitroPwmConfig.EnablePorcentagemNitroMarchas));
-            ObservarTempoReal(nitro, GetConfiguracoes6OpcoesPath, nameof(NitroPwmConfig.ModoDelayNitro));
+            ObservarTempoReal(nitro, SendNitroPressaoMinimaPath, nameof(NitroPwmConfig.MinPressaoComb));
+            ObservarTempoReal(nitro, SendNitroTemperaturaMinimaPath, nameof(NitroPwmConfig.MinTempMotor));
+            ObservarTempoReal(nitro, SendPorcentagemNitroTwoStepPath, nameof(NitroPwmConfig.PorcentagemTwoStep));
+            ObservarTempoReal(nitro, SendConfiguracoes4Path, nameof(NitroPwmConfig.CargaMapa));
+            ObservarTempoReal(nitro, SendDelayNitroPath, nameof(NitroPwmConfig.DelayNitro));
+            ObservarTempoReal(nitro, SendConfiguracoes3OpcoesPath, nameof(NitroPwmConfig.AtivacaoNitro));
+            ObservarTempoReal(nitro, SendFrequenciaNitroPwmPath, nameof(NitroPwmConfig.Frequencia));
+            ObservarTempoReal(nitro, SendConfiguracoes5Path, nameof(NitroPwmConfig.EnablePorcentagemNitroMarchas));
+            ObservarTempoReal(nitro, SendConfiguracoes6OpcoesPath, nameof(NitroPwmConfig.ModoDelayNitro));
 
-            ObservarTempoReal(mapaSfi.ConfiguracoesCan, GetTipoMotorOption, nameof(ConfiguracoesCan.TipoPainelCan));
-            ObservarTempoReal(mapaSfi.ConfiguracoesCan, GetConfiguracoesOpcoesPath, nameof(ConfiguracoesCan.EnviarMedidores));
+            ObservarTempoReal(mapaSfi.ConfiguracoesCan, SendTipoPainelCanPath, nameof(ConfiguracoesCan.TipoPainelCan));
+            ObservarTempoReal(mapaSfi.ConfiguracoesCan, SendConfiguracoesOpcoesPath, nameof(ConfiguracoesCan.EnviarMedidores));
 
-            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidProporcionalPath, nameof(PidSonda.Proporcional));
-            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidIntegralPath, nameof(PidSonda.Integral));
-            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidDerivativoPath, nameof(PidSonda.Derivativo));
-            ObservarTempoReal(mapaSfi.PidSonda, GetSondaPidFrequenciaAtuacaoPath, nameof(PidSonda.Frequencia));
+            ObservarTempoReal(mapaSfi.PidSonda, SendSondaPidProporcionalPath, nameof(PidSonda.Proporcional));
+            ObservarTempoReal(mapaSfi.PidSonda, SendSondaPidIntegralPath, nameof(PidSonda.Integral));
+            ObservarTempoReal(mapaSfi.PidSonda, SendSondaPidDerivativoPath, nameof(PidSonda.Derivativo));
+            ObservarTempoReal(mapaSfi.PidSonda, SendSondaPidFrequenciaAtuacaoPath, nameof(PidSonda.Frequencia));
 
-            ObservarTempoReal(mapaSfi.AcionamentoMAP, GetAcionamentoMAPPath, nameof(AcionamentoMAP.ValorMAP));
+            ObservarTempoReal(mapaSfi.AcionamentoMAP, SendAcionamentoMAPPath, nameof(AcionamentoMAP.ValorMAP));
 
             var saida = mapaSfi.SaidaTemporizada;
-            ObservarTempoReal(saida, GetOptionPath, nameof(SaidaTemporizada.SaidaTemporizadaOption));
-            ObservarTempoReal(saida, GetTemposPath, nameof(SaidaTemporizada.Duracao));
-            ObservarTempoReal(saida, GetAlvoPath, nameof(SaidaTemporizada.AlvoTps));
-            ObservarTempoReal(saida, GetAlvoMapPath, nameof(SaidaTemporizada.AlvoMap));
-            ObservarTempoReal(saida, GetAlvoTempoPath, nameof(SaidaTemporizada.AlvoTempo));
-            ObservarTempoReal(saida, GetConfiguracoes5OpcoesSaida, nameof(SaidaTemporizada.AcionarComReducaoDaCarga));
-            ObservarTempoReal(saida, GetDelayV3Path, nameof(SaidaTemporizada.Delay));
-            ObservarTempoReal(saida, GetDelayPath, nameof(SaidaTemporizada.Delay));
+            ObservarTempoReal(saida, SendOptionPath, nameof(SaidaTemporizada.SaidaTemporizadaOption));
+            ObservarTempoReal(saida, SendTemposPath, nameof(SaidaTemporizada.Duracao));
+            ObservarTempoReal(saida, SendAlvoPath, nameof(SaidaTemporizada.AlvoTps));
+            ObservarTempoReal(saida, SendAlvoMapPath, nameof(SaidaTemporizada.AlvoMap));
+            ObservarTempoReal(saida, SendAlvoTempoPath, nameof(SaidaTemporizada.AlvoTempo));
+            ObservarTempoReal(saida, SendConfiguracoes5OpcoesSaida, nameof(SaidaTemporizada.AcionarComReducaoDaCarga));
+            ObservarTempoReal(saida, SendDelayV3Path, nameof(SaidaTemporizada.Delay));
+            ObservarTempoReal(saida, SendDelayPath, nameof(SaidaTemporizada.Delay));
 
             var injecaoRapida = mapaSfi.InjecaoRapidaV2;
-            ObservarTempoReal(injecaoRapida, GetPulsoInicialPath, nameof(InjecaoRapidaV2.VariacaoCargaRapida));
-            ObservarTempoReal(injecaoRapida, GetPulsoMaximoPath, nameof(InjecaoRapidaV2.PulsoMaximo));
-            ObservarTempoReal(injecaoRapida.Frio, GetTemperaturaFrioPath, nameof(EstagioInjecaoRapida.Temperatura));
-            ObservarTempoReal(injecaoRapida.Frio, GetPulsoInicialFrioPath, nameof(EstagioInjecaoRapida.PulsoInicial));
-            ObservarTempoReal(injecaoRapida.Frio, GetPulsoIntermediarioFrioPath, nameof(EstagioInjecaoRapida.PulsoIntermediario));
-            ObservarTempoReal(injecaoRapida.Frio, GetRpmIntermediariaFrioPath, nameof(EstagioInjecaoRapida.RotacaoIntermediaria));
-            ObservarTempoReal(injecaoRapida.Frio, GetRpmMaximaFrioPath, nameof(EstagioInjecaoRapida.RotacaoMaxima));
-            ObservarTempoReal(injecaoRapida.Frio, GetManterPorFrioPath, nameof(EstagioInjecaoRapida.TempoInjecaoRapida));
-            ObservarTempoReal(injecaoRapida.Quente, GetTemperaturaQuentePath, nameof(EstagioInjecaoRapida.Temperatura));
-            ObservarTempoReal(injecaoRapida.Quente, GetPulsoInicialQuentePath, nameof(EstagioInjecaoRapida.PulsoInicial));
-            ObservarTempoReal(injecaoRapida.Quente, GetPulsoIntermediarioQuentePath, nameof(EstagioInjecaoRapida.PulsoIntermediario));
-            ObservarTempoReal(injecaoRapida.Quente, GetRpmIntermediariaQuentePath, nameof(EstagioInjecaoRapida.RotacaoIntermediaria));
-            ObservarTempoReal(injecaoRapida.Quente, GetRpmMaximaQuentePath, nameof(EstagioInjecaoRapida.RotacaoMaxima));
-            ObservarTempoReal(injecaoRapida.Quente, GetManterPorQuentePath, nameof(EstagioInjecaoRapida.TempoInjecaoRapida));
+            ObservarTempoReal(injecaoRapida, SendPulsoInicialPath, nameof(InjecaoRapidaV2.VariacaoCargaRapida));
+            ObservarTempoReal(injecaoRapida, SendPulsoMaximoPath, nameof(InjecaoRapidaV2.PulsoMaximo));
+            ObservarTempoReal(injecaoRapida.Frio, SendTemperaturaFrioPath, nameof(EstagioInjecaoRapida.Temperatura));
+            ObservarTempoReal(injecaoRapida.Frio, SendPulsoInicialFrioPath, nameof(EstagioInjecaoRapida.PulsoInicial));
+            ObservarTempoReal(injecaoRapida.Frio, SendPulsoIntermediarioFrioPath, nameof(EstagioInjecaoRapida.PulsoIntermediario));
+            ObservarTempoReal(injecaoRapida.Frio, SendRpmIntermediariaFrioPath, nameof(EstagioInjecaoRapida.RotacaoIntermediaria));
+            ObservarTempoReal(injecaoRapida.Frio, SendRpmMaximaFrioPath, nameof(EstagioInjecaoRapida.RotacaoMaxima));
+            ObservarTempoReal(injecaoRapida.Frio, SendManterPorFrioPath, nameof(EstagioInjecaoRapida.TempoInjecaoRapida));
+            ObservarTempoReal(injecaoRapida.Quente, SendTemperaturaQuentePath, nameof(EstagioInjecaoRapida.Temperatura));
+            ObservarTempoReal(injecaoRapida.Quente, SendPulsoInicialQuentePath, nameof(EstagioInjecaoRapida.PulsoInicial));
+            ObservarTempoReal(injecaoRapida.Quente, SendPulsoIntermediarioQuentePath, nameof(EstagioInjecaoRapida.PulsoIntermediario));
+            ObservarTempoReal(injecaoRapida.Quente, SendRpmIntermediariaQuentePath, nameof(EstagioInjecaoRapida.RotacaoIntermediaria));
+            ObservarTempoReal(injecaoRapida.Quente, SendRpmMaximaQuentePath, nameof(EstagioInjecaoRapida.RotacaoMaxima));
+            ObservarTempoReal(injecaoRapida.Quente, SendManterPorQuentePath, nameof(EstagioInjecaoRapida.TempoInjecaoRapida));
 
-            ObservarTempoReal(mapaSfi.AtuadorFordV8, GetTpsAtuadorFordRacingPath, nameof(AtuadorFordV8.TpsMinimo));
-            ObservarTempoReal(mapaSfi.AtuadorFordV8, GetRpmAtuadorFordRacingPath, nameof(AtuadorFordV8.RotacaoAtuacao));
+            ObservarTempoReal(mapaSfi.AtuadorFordV8, SendTpsAtuadorFordRacingPath, nameof(AtuadorFordV8.TpsMinimo));
+            ObservarTempoReal(mapaSfi.AtuadorFordV8, SendRpmAtuadorFordRacingPath, nameof(AtuadorFordV8.RotacaoAtuacao));
 
-            ObservarTempoReal(mapaSfi.StartStop, GetConfiguracoes5StartStopPath, nameof(FuncaoStartStop.Modo));
-            ObservarTempoReal(mapaSfi.StartStop, GetTempoStartStopPath, nameof(FuncaoStartStop.TempoMaxAcionamento));
+            ObservarTempoReal(mapaSfi.StartStop, SendConfiguracoes5StartStopPath, nameof(FuncaoStartStop.Modo));
+            ObservarTempoReal(mapaSfi.StartStop, SendTempoStartStopPath, nameof(FuncaoStartStop.TempoMaxAcionamento));
         }
 
         private void LigarFieldPathSending()
@@ -549,7 +549,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
             ObservarTempoReal(ventoinha.Estagios[1].TemperaturaDesativacao, n => OnPropertyChanged(n, SfiProtocol.Ventilador2DesligarFieldPath, tempoRealRequest, m => SfiProtocol.CoerceTemperaturaEletroventiladorBackToByte(m.Graus)), nameof(Temperatura.Graus));
             ObservarTempoReal(ventoinha.Estagios[0], n => SendFieldPath(mapaSfi.Booster, "Configuracoes3", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
             ObservarTempoReal(ventoinha.Estagios[1], n => SendFieldPath(mapaSfi.ComandoVariavel, "Configuracoes4", mapaSfi, tempoRealRequest), nameof(EstagioEletroventilador.AcionamentoArCondicionado));
-            ObservarTempoReal(mapaSfi.SaidaTemporizada, n => GetConfiguracoes6OpcoesPath(mapaSfi.NitroPwmConfig), nameof(SaidaTemporizada.AcionamentoInvertido));
+            ObservarTempoReal(mapaSfi.SaidaTemporizada, n => SendConfiguracoes6OpcoesPath(mapaSfi.NitroPwmConfig), nameof(SaidaTemporizada.AcionamentoInvertido));
 
             var marchaLenta = mapaSfi.ControleMarchaLenta;
             ObservarTudo(() =>

@@ -17,17 +17,17 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region Calibracao Atuadores
 
-        private void GetCalibracaoAtuadoresMinimoPath(CalibracaoAtuadores n)
+        private void SendCalibracaoAtuadoresMinimoPath(CalibracaoAtuadores n)
         {
             OnPropertyChanged(n, "PulsoInjecaoMinPath", tempoRealRequest, m => SfiProtocol.CoerceTempoCalibracaoAtuadoresBack(m.PulsoInjecaoMinimo));
         }
 
-        private void GetCalibracaoAtuadoresMaximoPath(CalibracaoAtuadores n)
+        private void SendCalibracaoAtuadoresMaximoPath(CalibracaoAtuadores n)
         {
             OnPropertyChanged(n, "PulsoAlivioMaxPath", tempoRealRequest, m => SfiProtocol.CoerceTempoCalibracaoAtuadoresBack(m.PulsoAlivioMaximo));
         }
 
-        private void GetCalibracaoAtuadoresAlivioMinimoPath(CalibracaoAtuadores n)
+        private void SendCalibracaoAtuadoresAlivioMinimoPath(CalibracaoAtuadores n)
         {
             OnPropertyChanged(n, "PulsoAlivioMinPath", tempoRealRequest, m => SfiProtocol.CoerceTempoCalibracaoAtuadoresBack(m.PulsoAlivioMinimo));
         }
@@ -36,16 +36,16 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region Escalar Defasagem
 
-        private void GetEscalaRpmDefasagemPath(RPM n)
+        private void SendEscalaRpmDefasagemPath(RPM n)
         {
             OnPropertyChanged(n, "EscalaRpmDefasagemFieldPath", tempoRealRequest, m => m.Rotacoes, GetIndexOf(mapaSfi.MapaDefasagemMap, n));
         }
-        private void GetEscalaTpsDefasagemPath(TPS n)
+        private void SendEscalaTpsDefasagemPath(TPS n)
         {
             OnPropertyChanged(n, "EscalaTpsDefasagemFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.Porcentagem),
                 GetIndexOfCarga(mapaSfi.MapaDefasagemTps.AsGenericEnumerable().First(), n));
         }
-        private void GetEscalaMapDefasagemPath(MAP n)
+        private void SendEscalaMapDefasagemPath(MAP n)
         {
             OnPropertyChanged(n, "EscalaMapDefasagemFieldPath", tempoRealRequest, m => SfiProtocol.CoerceEscalaPressaoBackToShort(m.Pressao), GetIndexOfCarga(mapaSfi.MapaDefasagemMap.AsGenericEnumerable().First(), n));
         }
@@ -54,19 +54,19 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region NITRO GLOBAL
 
-        private void GetNitroPressaoMinimaPath(NitroPwmConfig n)
+        private void SendNitroPressaoMinimaPath(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "NitroPressaoMinimaFieldPath", tempoRealRequest, m => SfiProtocol.CoerceNitroPressaoMinimaBackToByte(m.MinPressaoComb));
         }
-        private void GetNitroTemperaturaMinimaPath(NitroPwmConfig n)
+        private void SendNitroTemperaturaMinimaPath(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "NitroTemperaturaMinimaFieldPath", tempoRealRequest, m => SfiProtocol.CoerceNitroTemperaturaMinimaBackToByte(m.MinTempMotor));
         }
-        private void GetPorcentagemNitroTwoStepPath(NitroPwmConfig n)
+        private void SendPorcentagemNitroTwoStepPath(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "PorcentagemNitroTwoStepFieldPath", tempoRealRequest, m => m.PorcentagemTwoStep);
         }
-        private void GetConfiguracoes4Path(NitroPwmConfig n)
+        private void SendConfiguracoes4Path(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "Configuracoes4", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes4Back(
                     mapaSfi.ConfiguracoesIgnicao.TipoMapaIgnicao,
@@ -79,11 +79,11 @@ namespace InjecaoCompleta.Services.DeviceEFI
                     mapaSfi.ComandoVariavel.ModoAcionamento)
                 );
         }
-        private void GetDelayNitroPath(NitroPwmConfig n)
+        private void SendDelayNitroPath(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "DelayNitroFieldPath", tempoRealRequest, m => SfiProtocol.CoerceDelayNitroBack(m.DelayNitro));
         }
-        private void GetConfiguracoes3OpcoesPath(NitroPwmConfig n)
+        private void SendConfiguracoes3OpcoesPath(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "Configuracoes3", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes3Back(
                     mapaSfi.ConfiguracoesInjecao.SaidaBanca5,
@@ -96,12 +96,12 @@ namespace InjecaoCompleta.Services.DeviceEFI
             );
         }
 
-        private void GetFrequenciaNitroPwmPath(NitroPwmConfig n)
+        private void SendFrequenciaNitroPwmPath(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "FrequenciaNitroPwmFieldPath", tempoRealRequest, m => SfiProtocol.CoerceNitroPwmFrequenciaBack(m.Frequencia));
         }
 
-        private void GetConfiguracoes5Path(NitroPwmConfig n)
+        private void SendConfiguracoes5Path(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "Configuracoes5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes5Back(
                     m.EnablePorcentagemNitroMarchas,
@@ -115,7 +115,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                 );
         }
 
-        private void GetConfiguracoes6OpcoesPath(NitroPwmConfig n)
+        private void SendConfiguracoes6OpcoesPath(NitroPwmConfig n)
         {
             OnPropertyChanged(n, "Configuracoes6FieldPath", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes6Back(
                     mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step,
@@ -135,12 +135,12 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region CONFIGURAÇÕES CAN
 
-        private void GetTipoMotorOption(ConfiguracoesCan n)
+        private void SendTipoPainelCanPath(ConfiguracoesCan n)
         {
             OnPropertyChanged(n, "PainelConectadoFieldPath", tempoRealRequest, m => (byte)m.TipoPainelCan);
         }
 
-        private void GetConfiguracoesOpcoesPath(ConfiguracoesCan n)
+        private void SendConfiguracoesOpcoesPath(ConfiguracoesCan n)
         {
             OnPropertyChanged(n, "Configuracoes", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoesBack(
                     VersaoModulo,
@@ -160,22 +160,22 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region PID Correção Sonda
 
-        void GetSondaPidProporcionalPath(PidSonda n)
+        void SendSondaPidProporcionalPath(PidSonda n)
         {
             OnPropertyChanged(n, "SondaPidProporcionalFieldPath", tempoRealRequest, m => m.Proporcional);
         }
 
-        void GetSondaPidIntegralPath(PidSonda n)
+        void SendSondaPidIntegralPath(PidSonda n)
         {
             OnPropertyChanged(n, "SondaPidIntegralFieldPath", tempoRealRequest, m => m.Integral);
         }
 
-        void GetSondaPidDerivativoPath(PidSonda n)
+        void SendSondaPidDerivativoPath(PidSonda n)
         {
             OnPropertyChanged(n, "SondaPidDerivativoFieldPath", tempoRealRequest, m => m.Derivativo);
         }
 
-        void GetSondaPidFrequenciaAtuacaoPath(PidSonda n)
+        void SendSondaPidFrequenciaAtuacaoPath(PidSonda n)
         {
             OnPropertyChanged(n, "SondaPidFrequenciaAtuacaoFieldPath", tempoRealRequest, m => m.Frequencia);
         }
@@ -184,7 +184,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region Configuração Acionamento MAP da Sonda
 
-        private void GetAcionamentoMAPPath(AcionamentoMAP n)
+        private void SendAcionamentoMAPPath(AcionamentoMAP n)
         {
             OnPropertyChanged(n, "AcionamentoMAPFieldPath", tempoRealRequest, m => SfiProtocol.CoerceAcionamentoMAPBack(m.ValorMAP));
         }
@@ -193,31 +193,31 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region SAIDA 5 - TEMPORIZADA
 
-        private void GetOptionPath(SaidaTemporizada n)
+        private void SendOptionPath(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "SaidaTemporizadaOptionFieldPath", tempoRealRequest, m => (byte)m.SaidaTemporizadaOption);
         }
 
-        private void GetTemposPath(SaidaTemporizada n)
+        private void SendTemposPath(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "SaidaTemporizadaDuracaoFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTemposSaidaTemporizadaBack(m.Duracao));
         }
-        private void GetAlvoPath(SaidaTemporizada n)
+        private void SendAlvoPath(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "SaidaTemporizadaAlvoTpsFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTpsBack(m.AlvoTps));
         }
 
-        private void GetAlvoMapPath(SaidaTemporizada n)
+        private void SendAlvoMapPath(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "SaidaTemporizadaAlvoMapFieldPath", tempoRealRequest, m => SfiProtocol.CoerceEscalaPressaoBackToShort(m.AlvoMap));
         }
 
-        private void GetAlvoTempoPath(SaidaTemporizada n)
+        private void SendAlvoTempoPath(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "SaidaTemporizadaAlvoTempoFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempo100MsBack(m.AlvoTempo));
         }
 
-        private void GetConfiguracoes5OpcoesSaida(SaidaTemporizada n)
+        private void SendConfiguracoes5OpcoesSaida(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "Configuracoes5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes5Back(
                     mapaSfi.NitroPwmConfig.EnablePorcentagemNitroMarchas,
@@ -231,12 +231,12 @@ namespace InjecaoCompleta.Services.DeviceEFI
                 );
         }
 
-        private void GetDelayV3Path(SaidaTemporizada n)
+        private void SendDelayV3Path(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "SaidaTemporizadaDelayV3FieldPath", tempoRealRequest, m => SfiProtocol.CoerceTemposSaidaTemporizadaV3Back(m.Delay));
         }
 
-        private void GetDelayPath(SaidaTemporizada n)
+        private void SendDelayPath(SaidaTemporizada n)
         {
             OnPropertyChanged(n, "SaidaTemporizadaDelayFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTemposSaidaTemporizadaBack(m.Delay));
         }
@@ -244,72 +244,72 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region INJECAO RAPIDA V2
 
-        void GetPulsoInicialPath(InjecaoRapidaV2 n)
+        void SendPulsoInicialPath(InjecaoRapidaV2 n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2PulsoInicialFieldPath", tempoRealRequest, m => m.VariacaoCargaRapida);
         }
 
-        void GetPulsoMaximoPath(InjecaoRapidaV2 n)
+        void SendPulsoMaximoPath(InjecaoRapidaV2 n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2TPSPulsoMaximoFieldPath", tempoRealRequest, m => m.PulsoMaximo);
         }
 
-        void GetTemperaturaFrioPath(EstagioInjecaoRapida n)
+        void SendTemperaturaFrioPath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2TemperaturaFrioFieldPath", tempoRealRequest, m => SfiProtocol.CoerceInjecaoRapidaTemperaturaBackToByte(m.Temperatura));
         }
 
-        void GetPulsoInicialFrioPath(EstagioInjecaoRapida n)
+        void SendPulsoInicialFrioPath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2PulsoInicialFrioFieldPath", tempoRealRequest, m => SfiProtocol.CoerceInjecaoRapidaTempoInjecaoV2Back(m.PulsoInicial));
         }
 
-        void GetPulsoIntermediarioFrioPath(EstagioInjecaoRapida n)
+        void SendPulsoIntermediarioFrioPath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2PulsoIntermediarioFrioFieldPath", tempoRealRequest, m => SfiProtocol.CoerceInjecaoRapidaTempoInjecaoV2Back(m.PulsoIntermediario));
         }
 
-        void GetRpmIntermediariaFrioPath(EstagioInjecaoRapida n)
+        void SendRpmIntermediariaFrioPath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2RotacaoIntermediariaFrioFieldPath", tempoRealRequest, m => m.RotacaoIntermediaria);
         }
 
-        void GetRpmMaximaFrioPath(EstagioInjecaoRapida n)
+        void SendRpmMaximaFrioPath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2RotacaoMaximaFrioFieldPath", tempoRealRequest, m => m.RotacaoMaxima);
         }
 
-        void GetManterPorFrioPath(EstagioInjecaoRapida n)
+        void SendManterPorFrioPath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2ManterPorFrioFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoInjecaoRapidaBack(m.TempoInjecaoRapida));
         }
 
-        void GetTemperaturaQuentePath(EstagioInjecaoRapida n)
+        void SendTemperaturaQuentePath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2TemperaturaQuenteFieldPath", tempoRealRequest, m => SfiProtocol.CoerceInjecaoRapidaTemperaturaBackToByte(m.Temperatura));
         }
 
-        void GetPulsoInicialQuentePath(EstagioInjecaoRapida n)
+        void SendPulsoInicialQuentePath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2PulsoInicialQuenteFieldPath", tempoRealRequest, m => SfiProtocol.CoerceInjecaoRapidaTempoInjecaoV2Back(m.PulsoInicial));
         }
 
-        void GetPulsoIntermediarioQuentePath(EstagioInjecaoRapida n)
+        void SendPulsoIntermediarioQuentePath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2PulsoIntermediarioQuenteFieldPath", tempoRealRequest, m => SfiProtocol.CoerceInjecaoRapidaTempoInjecaoV2Back(m.PulsoIntermediario));
         }
 
-        void GetRpmIntermediariaQuentePath(EstagioInjecaoRapida n)
+        void SendRpmIntermediariaQuentePath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2RotacaoIntermediariaQuenteFieldPath", tempoRealRequest, m => m.RotacaoIntermediaria);
         }
 
-        void GetRpmMaximaQuentePath(EstagioInjecaoRapida n)
+        void SendRpmMaximaQuentePath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2RotacaoMaximaQuenteFieldPath", tempoRealRequest, m => m.RotacaoMaxima);
         }
 
-        void GetManterPorQuentePath(EstagioInjecaoRapida n)
+        void SendManterPorQuentePath(EstagioInjecaoRapida n)
         {
             OnPropertyChanged(n, "InjecaoRapidaV2ManterPorQuenteFieldPath", tempoRealRequest, m => SfiProtocol.CoerceTempoInjecaoRapidaBack(m.TempoInjecaoRapida));
         }
@@ -318,11 +318,11 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region Anti Lag
 
-        void GetTpsAtuadorFordRacingPath(AtuadorFordV8 n)
+        void SendTpsAtuadorFordRacingPath(AtuadorFordV8 n)
         {
             OnPropertyChanged(n, "TpsAtuadorFordRacingFieldPath", tempoRealRequest, m => SfiProtocol.CoerceAntiLagTpsBack(m.TpsMinimo));
         }
-        void GetRpmAtuadorFordRacingPath(AtuadorFordV8 n)
+        void SendRpmAtuadorFordRacingPath(AtuadorFordV8 n)
         {
             OnPropertyChanged(n, "RpmAtuadorFordRacingFieldPath", tempoRealRequest, m => m.RotacaoAtuacao);
         }
@@ -331,7 +331,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
         #region START STOP
 
-        private void GetConfiguracoes5StartStopPath(FuncaoStartStop n)
+        private void SendConfiguracoes5StartStopPath(FuncaoStartStop n)
         {
             OnPropertyChanged(n, "Configuracoes5FieldPath", tempoRealRequest, m => SfiProtocol.CoerceConfiguracoes5Back(
                     mapaSfi.NitroPwmConfig.EnablePorcentagemNitroMarchas,
@@ -345,7 +345,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                 );
         }
 
-        private void GetTempoStartStopPath(FuncaoStartStop n)
+        private void SendTempoStartStopPath(FuncaoStartStop n)
         {
             OnPropertyChanged(n, "TempoStartStopFieldPath", tempoRealRequest, m => m.TempoMaxAcionamento);
         }
