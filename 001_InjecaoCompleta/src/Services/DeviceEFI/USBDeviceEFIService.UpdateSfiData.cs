@@ -24,37 +24,37 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				mapaSfi.CtrlAlinhamento,
                 nameof(ControleAlinhamento.CtrlAlinhamentoFreqFieldPath),
 				tempoRealRequest,
-                new Func<ControleAlinhamento, ushort>(m => m.Freq));
+                m => m.Freq);
 
             OnPropertyChanged(
                 mapaSfi.CtrlAlinhamento,
                 nameof(ControleAlinhamento.CtrlAlinhamentoIntensidadeFieldPath),
 				tempoRealRequest,
-                new Func<ControleAlinhamento, ushort>(m => m.Intensidade.CoerceControleAlinhamentoIntensidadeBack()));
+                m => m.Intensidade.CoerceControleAlinhamentoIntensidadeBack());
 
             OnPropertyChanged(
                 mapaSfi.CtrlAlinhamento,
                 nameof(ControleAlinhamento.CtrlAlinhamentoTempoSaidaFieldPath),
 				tempoRealRequest,
-                new Func<ControleAlinhamento, byte>(m => m.TempoMaxAcionamento.CoerceTempo100MsBack()));
+                m => m.TempoMaxAcionamento.CoerceTempo100MsBack());
 
             OnPropertyChanged(
                 mapaSfi.CtrlAlinhamento,
                 nameof(ControleAlinhamento.CtrlAlinhamentoTentativasAdicionalFieldPath),
 				tempoRealRequest,
-                new Func<ControleAlinhamento, byte>(m => m.TentativasAdicional));
+                m => m.TentativasAdicional);
 
             OnPropertyChanged(
                 mapaSfi.CtrlAlinhamento,
                 nameof(ControleAlinhamento.CtrlAlinhamentoIntensidadeAdicionalFieldPath),
 				tempoRealRequest,
-                new Func<ControleAlinhamento, ushort>(m => m.IntensidadeAdicional.CoerceControleAlinhamentoIntensidadeBack()));
+                m => m.IntensidadeAdicional.CoerceControleAlinhamentoIntensidadeBack());
 
 			OnPropertyChanged(
 				mapaSfi.CtrlAlinhamento,
 				nameof(ControleAlinhamento.Configuracoes6FieldPath),
 				tempoRealRequest,
-				new Func<ControleAlinhamento, uint>(m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
+				m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
 					mapaSfi.CtrlAlinhamento.AtivarTransBrake2Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento3Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento2Step,
@@ -63,13 +63,13 @@ namespace InjecaoCompleta.Services.DeviceEFI
 					mapaSfi.Egs.Geral.ManterCorteBotaoApertado,
 					mapaSfi.SaidaTemporizada.AcionamentoInvertido,
 					VersaoModulo)
-					));
+					);
 
 			OnPropertyChanged(
 				mapaSfi.CtrlAlinhamento,
 				nameof(ControleAlinhamento.Configuracoes6FieldPath),
 				tempoRealRequest,
-				new Func<ControleAlinhamento, uint>(m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
+				m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
 					mapaSfi.CtrlAlinhamento.AtivarTransBrake2Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento3Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento2Step,
@@ -78,13 +78,13 @@ namespace InjecaoCompleta.Services.DeviceEFI
 					mapaSfi.Egs.Geral.ManterCorteBotaoApertado,
 					mapaSfi.SaidaTemporizada.AcionamentoInvertido,
 					VersaoModulo)
-			));
+			);
 
 			OnPropertyChanged(
 				mapaSfi.CtrlAlinhamento,
 				nameof(ControleAlinhamento.Configuracoes6FieldPath),
 				tempoRealRequest,
-				new Func<ControleAlinhamento, uint>(m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
+				m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
 					mapaSfi.CtrlAlinhamento.AtivarTransBrake2Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento3Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento2Step,
@@ -93,13 +93,13 @@ namespace InjecaoCompleta.Services.DeviceEFI
 					mapaSfi.Egs.Geral.ManterCorteBotaoApertado,
 					mapaSfi.SaidaTemporizada.AcionamentoInvertido,
 					VersaoModulo)
-			));
+			);
 
 			OnPropertyChanged(
 				mapaSfi.CtrlAlinhamento,
 				nameof(ControleAlinhamento.Configuracoes6FieldPath),
 				tempoRealRequest,
-				new Func<ControleAlinhamento, uint>(m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
+				m => mapaSfi.CtrlAlinhamento.AtivarTransBrake3Step.CoerceConfiguracoes6Back(
 					mapaSfi.CtrlAlinhamento.AtivarTransBrake2Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento3Step,
 					mapaSfi.CtrlAlinhamento.AtivarCtrlAlinhamento2Step,
@@ -108,7 +108,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 					mapaSfi.Egs.Geral.ManterCorteBotaoApertado,
 					mapaSfi.SaidaTemporizada.AcionamentoInvertido,
 					VersaoModulo)
-			));
+			);
 
 			#endregion
 
@@ -118,31 +118,31 @@ namespace InjecaoCompleta.Services.DeviceEFI
                 mapaSfi.PuntaTaco,
                 nameof(PuntaTaco.PuntaTacoTpsFieldPath),
 				tempoRealRequest,
-                new Func<PuntaTaco, ushort>(m => m.TpsAdic.CoerceTpsBack()));
+                m => m.TpsAdic.CoerceTpsBack());
 
             OnPropertyChanged(
                 mapaSfi.PuntaTaco,
                 nameof(PuntaTaco.PuntaTacoDuracaoFieldPath),
 				tempoRealRequest,
-                new Func<PuntaTaco, byte>(m => m.Duracao.CoerceTempo10MsBack()));
+                m => m.Duracao.CoerceTempo10MsBack());
 
             OnPropertyChanged(
                 mapaSfi.PuntaTaco,
                 nameof(PuntaTaco.PuntaTacoDelayTrocaMarchaFieldPath),
 				tempoRealRequest,
-                new Func<PuntaTaco, byte>(m => m.DelayTrocaMarcha.CoerceTempo10MsBack()));
+                m => m.DelayTrocaMarcha.CoerceTempo10MsBack());
 
             OnPropertyChanged(
                 mapaSfi.PuntaTaco,
                 nameof(PuntaTaco.PuntaTacoDuracaoTrocaMarchaFieldPath),
 				tempoRealRequest,
-                new Func<PuntaTaco, byte>(m => m.DuracaoTrocaMarcha.CoerceTempo10MsBack()));
+                m => m.DuracaoTrocaMarcha.CoerceTempo10MsBack());
 
             OnPropertyChanged(
                 mapaSfi.PuntaTaco,
                 nameof(PuntaTaco.PuntaTacoRpmMinimoFieldPath),
 				tempoRealRequest,
-                new Func<PuntaTaco, ushort>(m => m.RpmMinimo));
+                m => m.RpmMinimo);
 
 			#endregion
 
@@ -152,27 +152,27 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"ContraPressaoEscalaRpmFieldPath",
 				tempoRealRequest,
-				new Func<RPM, ushort>(m => m.Rotacoes),
+				m => m.Rotacoes,
 				GetIndexOf(mapaSfi.ControleContraPressao.Mapa, n)));
 
 			mapaSfi.ControleContraPressao.Mapa.AsGenericEnumerable().First().AsGenericEnumerable().ForEach(n => OnPropertyChanged(
 				n.Carga,
 				"ContraPressaoEscalaMapFieldPath",
 				tempoRealRequest,
-				new Func<MAP, ushort>(m => m.Pressao.CoerceEbcPressaoBackToUShort()),
+				m => m.Pressao.CoerceEbcPressaoBackToUShort(),
 				GetIndexOfCarga(mapaSfi.ControleContraPressao.Mapa.AsGenericEnumerable().First(), n.Carga)));
 
 			OnPropertyChanged(
 				mapaSfi.ControleContraPressao,
 				nameof(ControleContraPressao.ContraPressaoMaximoCorrecaoFieldPath),
 				tempoRealRequest,
-				new Func<ControleContraPressao, ushort>(m => m.MaximoCorrecao.CoerceEbcPressaoBackToUShort()));
+				m => m.MaximoCorrecao.CoerceEbcPressaoBackToUShort());
 
 			OnPropertyChanged(
 				mapaSfi.ControleContraPressao,
 				nameof(ControleContraPressao.ContraPressaoTempoCorrecaoFieldPath),
 				tempoRealRequest,
-				new Func<ControleContraPressao, byte>(m => m.TempoCorrecao.CoerceTempo10MsBack()));
+				m => m.TempoCorrecao.CoerceTempo10MsBack());
 
 			#endregion
 
@@ -181,7 +181,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"PontoTPS",
 				tempoRealRequest,
-				new Func<OperablePontoIgnicao, short>(m => m.Ponto.CoercePontoIgnicaoBack()),
+				m => m.Ponto.CoercePontoIgnicaoBack(),
 				GetIndexOf(mapaSfi.MapaPontoTPS, l1),
 				GetIndexOf(l1, n))));
 
@@ -189,7 +189,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"PontoMAP",
 				tempoRealRequest,
-				new Func<OperablePontoIgnicao, short>(m => m.Ponto.CoercePontoIgnicaoBack()),
+				m => m.Ponto.CoercePontoIgnicaoBack(),
 				GetIndexOf(mapaSfi.MapaPontoMAP, l1),
 				GetIndexOf(l1, n))));
 
@@ -197,35 +197,35 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"PontoCorrecaoTPS",
 				tempoRealRequest,
-				new Func<OperablePontoIgnicao, short>(m => m.Ponto.CoercePontoIgnicaoBack()),
+				m => m.Ponto.CoercePontoIgnicaoBack(),
 				GetIndexOf(l1, n))));
 
 			mapaSfi.MapaCorrecaoPontoMap.ForEach(l1 => l1.ForEach(n => OnPropertyChanged(
 				n,
 				"PontoCorrecaoMAP",
 				tempoRealRequest,
-				new Func<OperablePontoIgnicao, short>(m => m.Ponto.CoercePontoIgnicaoBack()),
+				m => m.Ponto.CoercePontoIgnicaoBack(),
 				GetIndexOf(l1, n))));
 
 			mapaSfi.MapaPontoTemperaturaMotor.ForEach(l1 => l1.ForEach(n => OnPropertyChanged(
 				n,
 				"PontoTemperaturaMotor",
 				tempoRealRequest,
-				new Func<OperablePontoIgnicao, short>(m => m.Ponto.CoercePontoIgnicaoBack()),
+				m => m.Ponto.CoercePontoIgnicaoBack(),
 				GetIndexOf(l1, n))));
 
 			mapaSfi.MapaPontoTemperaturaAr.ForEach(l1 => l1.ForEach(n => OnPropertyChanged(
 				n,
 				"PontoTemperaturaAr",
 				tempoRealRequest,
-				new Func<OperablePontoIgnicao, short>(m => m.Ponto.CoercePontoIgnicaoBack()),
+				m => m.Ponto.CoercePontoIgnicaoBack(),
 				GetIndexOf(l1, n))));
 
 			mapaSfi.MapaPontoLenta.ForEach(l1 => l1.ForEach(n => OnPropertyChanged(
 				n,
 				"PontoLenta",
 				tempoRealRequest,
-				new Func<OperablePontoIgnicao, short>(m => m.Ponto.CoercePontoIgnicaoBack()),
+				m => m.Ponto.CoercePontoIgnicaoBack(),
 				GetIndexOf(l1, n))));
 			#endregion
 
@@ -235,7 +235,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoTPS1",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoTPSCollection[0], l1),
 				GetIndexOf(l1, n))));
 
@@ -243,7 +243,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoTPS2",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoTPSCollection[1], l1),
 				GetIndexOf(l1, n))));
 
@@ -251,7 +251,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoTPS3",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoTPSCollection[2], l1),
 				GetIndexOf(l1, n))));
 
@@ -259,7 +259,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoTPS4",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoTPSCollection[3], l1),
 				GetIndexOf(l1, n))));
 
@@ -267,7 +267,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoMAP1",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoMAPCollection[0], l1),
 				GetIndexOf(l1, n))));
 
@@ -275,7 +275,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoMAP2",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoMAPCollection[1], l1),
 				GetIndexOf(l1, n))));
 
@@ -283,7 +283,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoMAP3",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoMAPCollection[2], l1),
 				GetIndexOf(l1, n))));
 
@@ -291,7 +291,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 				n,
 				"InjecaoMAP4",
 				tempoRealRequest,
-				new Func<OperableTempoInjecao, ushort>(m => m.Tempo.CoerceTempoInjecaoBack()),
+				m => m.Tempo.CoerceTempoInjecaoBack(),
 				GetIndexOf(mapaSfi.MapaInjecaoMAPCollection[3], l1),
 				GetIndexOf(l1, n))));
 			#endregion
