@@ -79,7 +79,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidade1(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.Velocidade);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade);
 			}
 
 			internal ushort ControleVelocidadeTempo1(EstagioControleVelocidade m)
@@ -94,7 +94,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidadeAntes1(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.VelocidadeAntes);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes);
 			}
 
 			internal sbyte ControleVelocidadePorcentagemCorte1(EstagioControleVelocidade m)
@@ -114,7 +114,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidade2(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.Velocidade);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade);
 			}
 
 			internal ushort ControleVelocidadeTempo2(EstagioControleVelocidade m)
@@ -129,7 +129,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidadeAntes2(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.VelocidadeAntes);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes);
 			}
 
 			internal sbyte ControleVelocidadePorcentagemCorte2(EstagioControleVelocidade m)
@@ -149,7 +149,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidade3(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.Velocidade);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade);
 			}
 
 			internal ushort ControleVelocidadeTempo3(EstagioControleVelocidade m)
@@ -164,7 +164,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidadeAntes3(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.VelocidadeAntes);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes);
 			}
 
 			internal sbyte ControleVelocidadePorcentagemCorte3(EstagioControleVelocidade m)
@@ -184,7 +184,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidade4(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.Velocidade);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade);
 			}
 
 			internal ushort ControleVelocidadeTempo4(EstagioControleVelocidade m)
@@ -199,7 +199,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidadeAntes4(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.VelocidadeAntes);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes);
 			}
 
 			internal sbyte ControleVelocidadePorcentagemCorte4(EstagioControleVelocidade m)
@@ -219,7 +219,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidade5(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.Velocidade);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade);
 			}
 
 			internal ushort ControleVelocidadeTempo5(EstagioControleVelocidade m)
@@ -234,7 +234,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort ControleVelocidadeVelocidadeAntes5(EstagioControleVelocidade m)
 			{
-				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.VelocidadeAntes);
+				return SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes);
 			}
 
 			internal sbyte ControleVelocidadePorcentagemCorte5(EstagioControleVelocidade m)
@@ -434,7 +434,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal short OperableAjusteRapido(OperableCorrecaoDecimal o)
 			{
-				return SfiProtocol.CoerceAjusteRapidoBack(((CorrecaoDecimal)o).Porcentagem);
+				return SfiProtocol.CoerceAjusteRapidoBack(o.Porcentagem);
 			}
 
 			internal short AjusteRapido(CorrecaoDecimal m)
@@ -444,7 +444,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal short OperablePontoIgnicaoValue(OperablePontoIgnicao o)
 			{
-				return SfiProtocol.CoercePontoIgnicaoBack(((PontoIgnicao)o).Ponto);
+				return SfiProtocol.CoercePontoIgnicaoBack(o.Ponto);
 			}
 
 			internal short PontoIgnicaoValue(PontoIgnicao m)
@@ -474,7 +474,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort BoosterRpm1(EstagioBooster m)
 			{
-				return (ushort)m.RPM;
+				return m.RPM;
 			}
 
 			internal byte BoosterTempo1(EstagioBooster m)
@@ -489,7 +489,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort BoosterRpm2(EstagioBooster m)
 			{
-				return (ushort)m.RPM;
+				return m.RPM;
 			}
 
 			internal byte BoosterTempo2(EstagioBooster m)
@@ -504,7 +504,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort BoosterRpm3(EstagioBooster m)
 			{
-				return (ushort)m.RPM;
+				return m.RPM;
 			}
 
 			internal byte BoosterTempo3(EstagioBooster m)
@@ -654,7 +654,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort OperableBorboletaTps1(OperableTPS m)
 			{
-				return SfiProtocol.CoerceBorboletaTpsBack(((TPS)m).Porcentagem);
+				return SfiProtocol.CoerceBorboletaTpsBack(m.Porcentagem);
 			}
 
 			internal ushort MarchaLentaAberturaMaxima(BorboletaMarchaLenta m)
@@ -734,7 +734,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
 
 			internal ushort OperableBorboletaTps2(OperableTPS m)
 			{
-				return SfiProtocol.CoerceBorboletaTpsBack(((TPS)m).Porcentagem);
+				return SfiProtocol.CoerceBorboletaTpsBack(m.Porcentagem);
 			}
 
 			internal byte FuncaoSaidaChoice(FuncaoSaida m)
