@@ -501,7 +501,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                     n,
                     "ControleVelocidadeVelocidade1FieldPath",
                     tempoRealRequest,
-                    m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.Velocidade));
+                    m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.Velocidade));
             }
 
             internal void ControleVelocidadeTempo1FieldPath(EstagioControleVelocidade n)
@@ -528,7 +528,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                     n,
                     "ControleVelocidadeVelocAntes1FieldPath",
                     tempoRealRequest,
-                    m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort((decimal)m.VelocidadeAntes));
+                    m => SfiProtocol.CoerceVelocidadeCtrlVelBackToUshort(m.VelocidadeAntes));
             }
 
             internal void ControleVelocidadePorcentCorte1FieldPath(EstagioControleVelocidade n)
