@@ -280,7 +280,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                     OnPropertyChanged((EstagioBooster)model,
                         "BoosterRPM1",
                         tempoRealRequest,
-                        m => (UInt16)m.RPM
+                        m => m.RPM
                     );
                     break;
 
@@ -304,7 +304,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                     OnPropertyChanged((EstagioBooster)model,
                         "BoosterRPM2",
                         tempoRealRequest,
-                        m => (UInt16)m.RPM
+                        m => m.RPM
                     );
                     break;
 
@@ -328,7 +328,7 @@ namespace InjecaoCompleta.Services.DeviceEFI
                     OnPropertyChanged((EstagioBooster)model,
                         "BoosterRPM3",
                         tempoRealRequest,
-                        m => (UInt16)m.RPM
+                        m => m.RPM
                     );
                     break;
 
