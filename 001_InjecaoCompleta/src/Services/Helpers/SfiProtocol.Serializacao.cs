@@ -44,7 +44,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaPontoTpsLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -55,7 +55,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaPontoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -67,7 +67,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaCorrecaoTankTPSLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -78,7 +78,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaCorrecaoTankMAPLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -89,7 +89,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaPontoTemperaturaMotorLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -101,7 +101,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaPontoTemperaturaArLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -113,7 +113,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaPontoLentaLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -125,7 +125,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in tr.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             
@@ -136,7 +136,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in tr.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
                         
@@ -147,7 +147,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in tr.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             
@@ -158,7 +158,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in tr.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             
@@ -169,7 +169,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             NotifyProgress(progress, progressFactory, 10);
@@ -179,7 +179,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             
@@ -190,7 +190,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             
@@ -201,7 +201,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             
@@ -211,7 +211,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoMotorLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePorcentagemBack(((Correcao)item.Data).Porcentagem));
+                    writer.Write(CoercePorcentagemBack(item.Data.Porcentagem));
                 }
             }
             
@@ -222,7 +222,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoArLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePorcentagemBack(((Correcao)item.Data).Porcentagem));
+                    writer.Write(CoercePorcentagemBack(item.Data.Porcentagem));
                 }
             }
             
@@ -233,7 +233,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePorcentagemBack(((Correcao)item.Data).Porcentagem));
+                    writer.Write(CoercePorcentagemBack(item.Data.Porcentagem));
                 }
             }
             
@@ -244,7 +244,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceAnguloInjecaoBack(((AnguloInjecao)item.Data).Angulo));
+                    writer.Write(CoerceAnguloInjecaoBack(item.Data.Angulo));
                 }
             }
             
@@ -260,7 +260,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in correcaoBateriaRpmLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceCorrecaoBateriaBack(((CorrecaoBateria)item.Data).Tempo, versao));
+                    writer.Write(CoerceCorrecaoBateriaBack(item.Data.Tempo, versao));
                 }
             }
             
@@ -271,7 +271,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in injecaoRpmCorreLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePorcentagemBack(((Correcao)item.Data).Porcentagem));
+                    writer.Write(CoercePorcentagemBack(item.Data.Porcentagem));
                 }
             }
             
@@ -282,7 +282,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in correcaoInjecaoMapLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePorcentagemBack(((Correcao)item.Data).Porcentagem));
+                    writer.Write(CoercePorcentagemBack(item.Data.Porcentagem));
                 }
             }
             
@@ -295,7 +295,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoPartidaTemperaturaLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoerceTempoInjecaoBack(((TempoInjecao)item.Data).Tempo));
+                    writer.Write(CoerceTempoInjecaoBack(item.Data.Tempo));
                 }
             }
             
@@ -305,7 +305,7 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 foreach (var item in mapaInjecaoPartidaTemperaturaLinha.AsGenericEnumerable())
                 {
-                    writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                    writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                 }
             }
             
@@ -578,7 +578,7 @@ namespace InjecaoCompleta.Services.Helpers
                 {
                     foreach (var item in linha.AsGenericEnumerable())
                     {
-                        writer.Write(CoerceAjusteRapidoBack(((CorrecaoDecimal)item.Data).Porcentagem));
+                        writer.Write(CoerceAjusteRapidoBack(item.Data.Porcentagem));
                     }
                 }
             }
@@ -593,7 +593,7 @@ namespace InjecaoCompleta.Services.Helpers
                 {
                     foreach (var item in linha.AsGenericEnumerable())
                     {
-                        writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                        writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                     }
                 }
             }
@@ -654,13 +654,13 @@ namespace InjecaoCompleta.Services.Helpers
             
             writer.Write(CoercePressaoBoosterControlBackToSByte(sfi.Booster.Estagios[0].Pressao));
             writer.Write(CoerceTempoBoosterBack(sfi.Booster.Estagios[0].Tempo));
-            writer.Write((ushort)sfi.Booster.Estagios[0].RPM);
+            writer.Write(sfi.Booster.Estagios[0].RPM);
             writer.Write(CoercePressaoBoosterControlBackToSByte(sfi.Booster.Estagios[1].Pressao));
             writer.Write(CoerceTempoBoosterBack(sfi.Booster.Estagios[1].Tempo));
-            writer.Write((ushort)sfi.Booster.Estagios[1].RPM);
+            writer.Write(sfi.Booster.Estagios[1].RPM);
             writer.Write(CoercePressaoBoosterControlBackToSByte(sfi.Booster.Estagios[2].Pressao));
             writer.Write(CoerceTempoBoosterBack(sfi.Booster.Estagios[2].Tempo));
-            writer.Write((ushort)sfi.Booster.Estagios[2].RPM);
+            writer.Write(sfi.Booster.Estagios[2].RPM);
 
             writer.Write(sfi.ComandoVariavel.Rotacao);
             writer.Write(sfi.ComandoVariavel.AtivarTPSEm);
@@ -962,13 +962,13 @@ namespace InjecaoCompleta.Services.Helpers
             writer.Write(sfi.CheckControl.RotacaoMinimaOleo);
             writer.Write(CoerceAlarmePressaoMinimaCombustivelBackToByte(sfi.CheckControl.PressaoMinimaCombustivel));
             
-            writer.Write((byte)sfi.CheckControl.AcaoAlarmePressaoCombustivel);
-            writer.Write((byte)sfi.CheckControl.AcaoAlarmeExcessoPressao);
-            writer.Write((byte)sfi.CheckControl.AcaoAlarmeExcessoTemperaturaMotor);
-            writer.Write((byte)sfi.CheckControl.AcaoAlarmeInjetorAberto);
-            writer.Write((byte)sfi.CheckControl.AcaoAlarmePressaoMinimaOleo);
-            writer.Write((byte)sfi.CheckControl.AcaoAlarmeFaltaFase);
-            writer.Write((byte)sfi.CheckControl.AcaoAlarmeExcessoRotacao);
+            writer.Write(sfi.CheckControl.AcaoAlarmePressaoCombustivel);
+            writer.Write(sfi.CheckControl.AcaoAlarmeExcessoPressao);
+            writer.Write(sfi.CheckControl.AcaoAlarmeExcessoTemperaturaMotor);
+            writer.Write(sfi.CheckControl.AcaoAlarmeInjetorAberto);
+            writer.Write(sfi.CheckControl.AcaoAlarmePressaoMinimaOleo);
+            writer.Write(sfi.CheckControl.AcaoAlarmeFaltaFase);
+            writer.Write(sfi.CheckControl.AcaoAlarmeExcessoRotacao);
 
             writer.Write(sfi.ShiftLightControl.Estagios.Select(n => n.Rotacao).ToArray()); // Shiftlight
 
@@ -1198,10 +1198,10 @@ namespace InjecaoCompleta.Services.Helpers
             {
                 for (int i = 0; i < NumEstagiosControleVelocidade; i++)
                 {
-                    writer.Write(CoerceVelocidadeCtrlVelBackToUshort((decimal)sfi.ControleVelocidade.Estagios[i].Velocidade));
+                    writer.Write(CoerceVelocidadeCtrlVelBackToUshort(sfi.ControleVelocidade.Estagios[i].Velocidade));
                     writer.Write(CoerceTempoControleVelocBack(sfi.ControleVelocidade.Estagios[i].Tempo));
                     writer.Write(CoercePontoIgnicaoBack(sfi.ControleVelocidade.Estagios[i].Ponto));
-                    writer.Write(CoerceVelocidadeCtrlVelBackToUshort((decimal)sfi.ControleVelocidade.Estagios[i].VelocidadeAntes));
+                    writer.Write(CoerceVelocidadeCtrlVelBackToUshort(sfi.ControleVelocidade.Estagios[i].VelocidadeAntes));
                     writer.Write(sfi.ControleVelocidade.Estagios[i].PorcentagemCorte);
                     writer.Write(sfi.ControleVelocidade.Estagios[i].Correcao);
                 }
@@ -1309,7 +1309,7 @@ namespace InjecaoCompleta.Services.Helpers
                 {
                     foreach (var item in mapaLinha.AsGenericEnumerable())
                     {
-                        writer.Write(CoercePontoIgnicaoBack(((PontoIgnicao)item.Data).Ponto));
+                        writer.Write(CoercePontoIgnicaoBack(item.Data.Ponto));
                     }
                 }
             }
