@@ -1002,15 +1002,15 @@ namespace InjecaoCompleta.Services.Helpers
             }
             writer.Write(tabelaSensorTemperatura);
 
-            ushort var = 0;
+            ushort pullUp = 0;
             for (int j = 0; j < sfi.FuncoesEntrada.Count; j++)
             {
                 var entr = sfi.FuncoesEntrada[j];
 
                 if (entr.Compartilhado && EntradasCompartilhadas.Contains(entr.Choice))
-                    var = (ushort)(var | (1 << j));
+                    pullUp = (ushort)(pullUp | (1 << j));
             }
-            writer.Write(var);
+            writer.Write(pullUp);
             
 
             for (int i = 0; i < 8; i++)
